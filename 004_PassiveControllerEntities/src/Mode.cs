@@ -1,0 +1,13 @@
+namespace PassiveControllerEntities
+{
+    /// <summary>
+    /// The order gives the values 0 to 3.
+    /// </summary>
+    public enum Mode
+    {
+        DATA_SIM,
+        STANDARD,
+        CUSTOM,
+        KIT
+    }
+}

@@ -1,0 +1,14 @@
+namespace PassiveControllerEntities
+{
+    /// <summary>
+    /// Disabled is 0 and the rest follow in order.
+    /// </summary>
+    public enum ThermalSwitchStatus
+    {
+        Disabled = 0,
+        TuneReactor, 
+        LineReactor,
+        ResetCommand,
+        ExternalControlInput
+    }
+}
