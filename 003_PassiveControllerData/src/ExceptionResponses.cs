@@ -16,6 +16,7 @@ namespace PassiveControllerData
         MEMORY_PARITY_ERROR = 8,
         GATEWAY_PATH_UNAVAILBLE = 10,
         GATEWAY_TARGET_DEVICE_FAILED_TO_RESPOND = 11,
-        NO_ERROR = 12
+        NO_ERROR = 12,
+        Success = NO_ERROR
     }
 }

@@ -345,6 +345,8 @@ namespace PassiveControllerData
         STATUS_FAILURE_TO_SEND,
         STATUS_NO_RESPONSE,
         STATUS_BAD_FORM,
+        NoError = STATUS_VALID,
+        NONE = STATUS_VALID,
     }
 
 

@@ -16,6 +16,10 @@ namespace PassiveControllerData
 		public List<int> data { get; private set; }
 		public bool isValid { get; private set; }
 		public ExceptionResponses exception { get; private set; }
+		/// <summary>
+		/// How the exchange went; a packet built from a request or a decoded reply is STATUS_VALID.
+		/// </summary>
+		public PacketStatus Status { get; private set; }
 
 		public override string ToString()
 		{
@@ -75,6 +79,14 @@ namespace PassiveControllerData
 			this.exception = exception;
 			this.isValid = isValid;
 			this.writeValue = 0;
+		}
+
+		/// <summary>
+		/// A failed exchange that carries only its status.
+		/// </summary>
+		public ModbusPacket(PacketStatus status) : this()
+		{
+			this.Status = status;
 		}
 
 		/// <summary>

@@ -133,6 +133,10 @@ namespace PassiveControllerData
             byte[] toReturn;
             lock (dataLock)
             {
+                // Mono never raises DataReceived, so bytes still waiting in the driver are
+                // collected here as well.
+                if (isOpen() && port.BytesToRead > 0)
+                    port_DataReceived(port, null);
                 toReturn = _data.ToArray();
                 _data.Clear();
             }
@@ -201,13 +205,13 @@ namespace PassiveControllerData
             {
                 TimeOfLastActivity = DateTime.Now;
                 List<byte> bytes = new List<byte>();
-                while (port.BytesToRead > 0)
-                {
-                    bytes.Add((byte)port.ReadByte());
-                    comWatchdog.Refresh();
-                }
                 lock (dataLock)
                 {
+                    while (port.BytesToRead > 0)
+                    {
+                        bytes.Add((byte)port.ReadByte());
+                        comWatchdog.Refresh();
+                    }
                     data.AddRange(bytes);
                 }
             }

@@ -20,6 +20,48 @@ namespace PassiveControllerEntities
         POWER = 9,
         ROTATION = 10,
         TEMPERATURE = 11,
+        /// <summary>
+        /// A magnitude-calibration scalar.
+        /// </summary>
+        Scalar = 12,
+
+        // Other names that callers use for the values above.
+        Voltage = VOLTAGE,
+        V = VOLTAGE,
+        VOLTAGE_AC = VOLTAGE,
+        VOLTAGE_L_N = VOLTAGE,
+        RATED_VOLTAGE = VOLTAGE,
+        RatedUnits = VOLTAGE,
+        VWaveform = VOLTAGE,
+        Current = CURRENT,
+        IWaveform = CURRENT,
+        I = REF_CURRENT,
+        RefCurrents = REF_CURRENT,
+        REFERENCE_CURRENT = REF_CURRENT,
+        F_PAC_CURRENT_PRESCALER = REF_CURRENT,
+        U = THD,
+        PERCENT = THD,
+        PERCENTAGE = THD,
+        NONE = SOFTWARE,
+        MISC = SOFTWARE,
+        Misc = SOFTWARE,
+        STRING = SOFTWARE,
+        NUM_32 = SOFTWARE,
+        REVISION = SOFTWARE,
+        Version = SOFTWARE,
+        VersionRev = SOFTWARE,
+        SoftwareRev = SOFTWARE,
+        SW_VERSION = SOFTWARE,
+        SW_SLOT = SOFTWARE,
+        DSP_VER = SOFTWARE,
+        DSP_SW_VER = SOFTWARE,
+        FirmwareVersion = SOFTWARE,
+        HardwareRev = SOFTWARE,
+        FREQUENCY = DETECTED_FREQUENCY,
+        VSpectrum = SPECTRUM,
+        POWER_AC = POWER,
+        PHASE_ROTATION = ROTATION,
+        TEMP = TEMPERATURE,
     }
 
     /// <summary>
@@ -88,6 +130,8 @@ namespace PassiveControllerEntities
                     return 0;
                 case DataCategory.TEMPERATURE:
                     return 10;
+                case DataCategory.Scalar:
+                    return 10;
                 default:
                     return 0;
             }
@@ -125,6 +169,8 @@ namespace PassiveControllerEntities
                 case DataCategory.ROTATION:
                     return 0;
                 case DataCategory.TEMPERATURE:
+                    return 10;
+                case DataCategory.Scalar:
                     return 10;
                 default:
                     return 0;

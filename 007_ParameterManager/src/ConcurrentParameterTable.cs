@@ -373,6 +373,46 @@ namespace ParameterManager
         }
 
         /// <summary>
+        /// Reads every rating table under a board revision folder, laid out as
+        /// boardcfg\TYPE\{frequency}HZ{voltage}V\Rating.xml, so callers can test many models
+        /// without reading files each time. A missing folder gives an empty list.
+        /// </summary>
+        public List<RatingTable> GetAllLookUpTables(string boardcfg)
+        {
+            List<RatingTable> tables = new List<RatingTable>();
+            if (!Directory.Exists(boardcfg))
+            {
+                return tables;
+            }
+            XmlSerializer XmlSer = new XmlSerializer(typeof(List<SerializableKVP<string, List<SerializableKVP<int, int>>>>));
+            foreach (string typeFolder in Directory.GetDirectories(boardcfg))
+            {
+                foreach (string ratingFolder in Directory.GetDirectories(typeFolder))
+                {
+                    System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(Path.GetFileName(ratingFolder), "^([0-9]+)HZ([0-9]+)V$");
+                    string ratingFile = Path.Combine(ratingFolder, "Rating.xml");
+                    if (!m.Success || !File.Exists(ratingFile))
+                    {
+                        continue;
+                    }
+                    LookUpTable table = new LookUpTable();
+                    using (FileStream fs = new FileStream(ratingFile, FileMode.Open, FileAccess.Read))
+                    {
+                        table.RestoreTablesFromList((List<SerializableKVP<string, List<SerializableKVP<int, int>>>>)XmlSer.Deserialize(XmlReader.Create(fs)));
+                    }
+                    tables.Add(new RatingTable
+                    {
+                        filterType = Path.GetFileName(typeFolder),
+                        filterFrequency = m.Groups[1].Value,
+                        filterVoltage = m.Groups[2].Value,
+                        ratingNames = table.getAllRatings()
+                    });
+                }
+            }
+            return tables;
+        }
+
+        /// <summary>
         /// Load by Table Object
         /// </summary>
         /// <param name="lookUpTable"></param>
@@ -610,7 +650,7 @@ namespace ParameterManager
         /// </summary>
         /// <param name="address"></param>
         /// <param name="fastRead"></param>
-        public void EnqueueReadParam(int address, Boolean fastRead)
+        public void EnqueueReadParam(int address, Boolean fastRead = false)
         {
             if (ParametersInt.Keys.Contains(address))
             {
@@ -647,7 +687,7 @@ namespace ParameterManager
         /// Enqueue a specific parameter to be read by ID, an alphanumeric name for the parameter.
         /// </summary>
         /// <param name="baseName">The baseName for the parameter</param>
-        public void EnqueueReadParam(string baseName, Boolean fastRead)
+        public void EnqueueReadParam(string baseName, Boolean fastRead = false)
         {
             if (ParametersString.Keys.Contains(baseName))
             {

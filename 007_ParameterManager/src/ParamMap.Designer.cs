@@ -327,6 +327,15 @@ namespace ParameterManager {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to DSP_MCU_NUM_RO.
+        /// </summary>
+        public static string DSP_MCU_NUM_RO {
+            get {
+                return ResourceManager.GetString("DSP_MCU_NUM_RO", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to DSP_MODEL_NUM_RO.
         /// </summary>
         public static string DSP_MODEL_NUM_RO {
