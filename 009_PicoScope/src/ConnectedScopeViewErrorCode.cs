@@ -6,6 +6,8 @@ namespace PicoScope
     public enum ConnectedScopeViewErrorCode
     {
         NotConnected,
-        Connected
+        Connected,
+        NULL = NotConnected,
+        SUCCESS = Connected
     }
 }

@@ -6,6 +6,10 @@ namespace PicoScope
     public enum DeviceOptions
     {
         Scope,
-        None
+        None,
+        PicoScope = Scope,
+        Dont_Reconfigure = None,
+        CursorLogic = 2,
+        PQ3915 = Scope
     }
 }

@@ -7,6 +7,8 @@ namespace PicoScope
     {
         None,
         Manual,
-        Automated
+        Automated,
+        scope = Automated,
+        pbcMode = Manual
     }
 }
