@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using PassiveControllerEntities;
+using PassiveControllerLogic;
 
 using ParameterManager;
 using System.ComponentModel;
@@ -75,7 +76,7 @@ namespace PassiveControllerInterface
         public SoftwareRevHierarchy GetPQconnectRev()
         {
             // Display the revisions
-            var val = logic.getFormattedValue(data.ParamTable[ParamMap.DSP_SW_VER].Value, DataCategory.NONE);
+            var val = PCLogic.getFormattedValue(data.ParamTable[ParamMap.DSP_SW_VER].Value, DataCategory.NONE);
             SoftwareRevHierarchy foundValue;
             // On a failed parse foundValue is the enum's default, so an unknown revision compares
             // as that value in the revision checks.
@@ -196,7 +197,7 @@ namespace PassiveControllerInterface
             // Status Updates
             lblSystemState.Text = getSystemStateMessage();
             lblCalibrationState.Text = getCalibrationMessage();
-            textBoxRatedVoltage.Text = logic.getFormattedValue(data.ParamTable[ParamMap.RATED_VOLTAGE_RO].Value, DataCategory.VOLTAGE_L_N);
+            textBoxRatedVoltage.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.RATED_VOLTAGE_RO].Value, DataCategory.VOLTAGE_L_N);
 
             // Retrieve Software Serial number
             UInt32 jobNumberRaw;

@@ -316,7 +316,7 @@ namespace PassiveControllerData
         /// <summary>
         /// Reads one trace channel per tick from the active waveform's group. With activeWaveform 0
         /// and fetchSpectrums false it reads channels 0, 1 and 2, then resets to 0 and moves to DX.
-        /// With fetchSpectrums true the index jumps from 3 to 12, reads 12, 13 and 14, then resets
+        /// With fetchSpectrums true the index jumps from 3 to 15, reads 15, 16 and 17, then resets
         /// to 0 and moves to DX.
         /// </summary>
         void UpdateWaveforms()
@@ -330,9 +330,10 @@ namespace PassiveControllerData
             ModbusInterface.ReadModbusTrace(serialInterface, modbusSlaveID, trace, DataScale.GetScaleFactor(trace.category));
             traceUpdateIndex += 1;
 
-            // Waveform n uses trace channels 3n to 3n+2 and spectrum channels 12+3n to 14+3n.
+            // Waveform n uses trace channels 3n to 3n+2 and spectrum channels 15+3n to 17+3n: the
+            // spectra follow the three DX channels at 12 to 14.
             int channelBase = 3 * (int)activeWaveform;
-            int dxBase = dxTraceBase + 3 * (int)activeWaveform;
+            int dxBase = dxTraceBase + 3 + 3 * (int)activeWaveform;
 
             // The read above uses the old index, so after activeWaveform changes, one channel from
             // the previous position is read before the index moves to channelBase.

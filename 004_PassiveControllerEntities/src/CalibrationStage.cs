@@ -20,6 +20,16 @@ namespace PassiveControllerEntities
         ReadyToSave,
         Saving,
         Exit,
-        Clear
+        Clear,
+
+        // Other names that calibrator.cs uses for the values above.
+        IDLE = PendingStart,
+        WAITINGFOROPEN = AwaitingContactor,
+        OPENSTATEVERIFIED = SelectTable,
+        LEGACYWRITTEN = WriteTable,
+        CALIBRATING = AutoCal,
+        CALIBRATIONDONE = ReadyToSave,
+        SAVINGEXIT = Saving,
+        CALIBRATIONSAVED = Exit,
     }
 }

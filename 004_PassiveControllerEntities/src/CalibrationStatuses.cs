@@ -12,7 +12,14 @@ namespace PassiveControllerEntities
         CURRENT_NOT_FOUND,
         SAMPLE_COUNT_ERROR,
         MISSING_SCALAR_ERROR,
-        PARSE_ERROR
+        PARSE_ERROR,
+
+        // Other names that AverageCalReader uses for the values above.
+        OK = NO_ERROR,
+        XMLError = PARSE_ERROR,
+        MissingCalibrationData = MISSING_SCALAR_ERROR,
+        WrongCalibrationSampleCount = SAMPLE_COUNT_ERROR,
+        RatingDoesNotExist = CURRENT_NOT_FOUND,
     }
 
     /// <summary>
@@ -29,6 +36,23 @@ namespace PassiveControllerEntities
         UNSPECIFIED_ERROR,
         INVALID_MODEL_PARSE,
         FAILED_PARAMETER_TABLE_LOAD,
-        NOT_DONE_WRITE_RATINGS_TABLES
+        NOT_DONE_WRITE_RATINGS_TABLES,
+        /// <summary>
+        /// The chosen rating is not in the loaded parameter table (calibrator).
+        /// </summary>
+        ERROR_INVALID_RATING_NAME = 10,
+        /// <summary>
+        /// The controller reports a magnetics calibration already running (calibrator).
+        /// </summary>
+        ERROR_CANNOT_ENTER_CALMODEFROMSUS = 11,
+
+        // Other names that calibrator.cs uses for the values above.
+        ERROR_NONE = NO_ERROR,
+        ERROR_TIMEOUT_REENTERING_RUNMODE = COMMAND_TIMEOUT,
+        ERROR_INPUTCONTACTOR_NOT_OPENED = STATUS_OPEN_MODE,
+        ERROR_NOT_IN_CORRECT_STAGE = INVALID_STATE_BRANCH,
+        ERROR_INVALID_INPUTMODEL = INVALID_MODEL_PARSE,
+        ERROR_CONCURRENT_PARAMETER_TABLE_NOT_LOADED = FAILED_PARAMETER_TABLE_LOAD,
+        ERROR_WRITING_RATING_TABLE = NOT_DONE_WRITE_RATINGS_TABLES,
     }
 }

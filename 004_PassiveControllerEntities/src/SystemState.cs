@@ -34,6 +34,17 @@ namespace PassiveControllerEntities
             /// NUM is a count, not a state. It bounds the range check below.
             /// </summary>
             NUM,
+
+            // Other names that calibrator.cs uses for the states above.
+            READY_CAL = CALIBRATE_OFFSETS,
+            READY_CAL_MAG = CALIBRATE_MAG,
+            WAITING_FOR_MAGCAL_ENABLE = PRE_CAL,
+            // States calibrator.cs reads that have no number above: the next free ones, for the
+            // device stand-in.
+            ACTIVE = 24,
+            CAL_CONTACTOR_RECLOSING = 25,
+            MAGCAL_PROGRESS = 26,
+            WAITING_FOR_CURRENT_REFERENCE = 27,
         };
 
         public static string GetSystemStateFullString(int state)

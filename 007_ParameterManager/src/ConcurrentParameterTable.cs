@@ -42,7 +42,7 @@ namespace ParameterManager
         /// <summary>
         /// Implementation of the chain list of Parameter objects.
         /// </summary>
-        private ConcurrentBag<Parameter> _chainHeads;
+        private ConcurrentBag<Parameter> _chainHeads = new ConcurrentBag<Parameter>();
         public List<Parameter> ChainHeads
         {
             get

@@ -2,7 +2,7 @@ using System;
 using ParameterManager;
 using PassiveControllerData;
 
-namespace PassiveControllerInterface
+namespace PassiveControllerLogic
 {
     /// <summary>
     /// Unit serial number: a line number in one parameter and a job number split across two 16-bit

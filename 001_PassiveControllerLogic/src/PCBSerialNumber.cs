@@ -1,7 +1,7 @@
 using ParameterManager;
 using PassiveControllerData;
 
-namespace PassiveControllerInterface
+namespace PassiveControllerLogic
 {
     /// <summary>
     /// Handles the PCB serial number, which the controller stores as two 16-bit halves, plus a
