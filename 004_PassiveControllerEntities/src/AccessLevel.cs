@@ -2,13 +2,15 @@ namespace PassiveControllerEntities
 {
     /// <summary>
     /// Parameter access levels the program asks the controller for, lowest first: callers compare
-    /// them with &gt;=. The number is the level written to PARAM_KEY_A on an unlock.
+    /// them with &gt;=. The number is the level written to PARAM_KEY_A on an unlock, which the
+    /// controller then reports in its access register, as ParamAccessLevel numbers it: user, tech
+    /// (both tech settings levels) and factory.
     /// </summary>
     public enum AccessLevel
     {
-        Locked = 0,
-        T1_Settings = 1,
-        T2_Settings = 2,
-        Factory_Settings = 3,
+        Locked = ParamAccessLevel.USER,
+        T1_Settings = ParamAccessLevel.TECH,
+        T2_Settings = ParamAccessLevel.TECH,
+        Factory_Settings = ParamAccessLevel.FACTORY,
     }
 }

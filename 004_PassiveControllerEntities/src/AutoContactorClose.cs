@@ -6,6 +6,8 @@ namespace PassiveControllerEntities
     public enum AutoContactorClose
     {
         Disabled = 0,
-        Enabled  = 1
+        Enabled  = 1,
+        AUTO_CLOSE_DISABLED = Disabled,
+        AUTO_CLOSE_ENABLED  = Enabled
     }
 }

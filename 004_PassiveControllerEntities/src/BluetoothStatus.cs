@@ -11,6 +11,15 @@ namespace PassiveControllerEntities
         NotResponding      = 3,
         RadioDisabled      = 4,
         FirmwareMisMatch   = 5,
-        UnknownError       = 6
+        UnknownError       = 6,
+        IDLE                = Idle,
+        AWAITING_CONNECTION = AwaitingConnection,
+        CONNECTION          = Connection,
+        Connected           = Connection,
+        RESPONSE_ERROR      = NotResponding,
+        DISABLED            = RadioDisabled,
+        ModuleDisabled      = RadioDisabled,
+        FIRMWARE_MISMATCH   = FirmwareMisMatch,
+        ERROR               = FirmwareMisMatch
     }
 }

@@ -6,6 +6,10 @@ namespace PassiveControllerEntities
     public enum CTStatus
     {
         Disabled = 0,
-        Enabled = 1
+        Enabled = 1,
+        CT_DISABLE = Disabled,
+        CT_Enabled = Enabled,
+        Enable = Enabled,
+        LINE_CT = Enabled
     }
 }

@@ -10,5 +10,6 @@ namespace PassiveControllerEntities
         ABC = 2,
         AC = 3,
         NUM = 4,
+        CurrentTransformerMode = ABC,
     }
 }

@@ -8,6 +8,10 @@ namespace PassiveControllerEntities
         DATA_SIM,
         STANDARD,
         CUSTOM,
-        KIT
+        KIT,
+        DataSim = DATA_SIM,
+        Null = DATA_SIM,
+        Kit = KIT,
+        Hybrid = KIT
     }
 }

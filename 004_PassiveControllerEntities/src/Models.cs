@@ -43,6 +43,46 @@ namespace PassiveControllerEntities
         /// <summary>
         /// Invalid Type
         /// </summary>
-        INVALID      = 300
+        INVALID      = 300,
+
+        /// <summary>
+        /// Names the program uses: a family is its factory number, _UNREGISTERED its kit number
+        /// and _LEGACY its datasim number. HGM and HST are families 6 and 7 of each group.
+        /// </summary>
+        NONE             = __,
+        Disconnected     = __,
+        HSD              = HSD_FACTORY,
+        HSD_UNREGISTERED = HSD_KIT,
+        HSD_LEGACY       = HSD_DATASIM,
+        HGL              = HGL_FACTORY,
+        HGL_UNREGISTERED = HGL_KIT,
+        HGL_LEGACY       = HGL_DATASIM,
+        HGP              = HGP_FACTORY,
+        HGP_UNREGISTERED = HGP_KIT,
+        HGP_LEGACY       = HGP_DATASIM,
+        HSL              = HSL_FACTORY,
+        HSL_UNREGISTERED = HSL_KIT,
+        HSL_LEGACY       = HSL_DATASIM,
+        HSE              = HSE_FACTORY,
+        HSE_UNREGISTERED = HSE_KIT,
+        HSE_LEGACY       = HSE_DATASIM,
+        HGM_LEGACY       = 6,
+        HGM              = 106,
+        HGM_UNREGISTERED = 206,
+        HST              = 107,
+        HST_UNREGISTERED = 207,
+
+        /// <summary>
+        /// User calibration is for the kit group: UnitPowerQuality up to, not including, PowerQuality.
+        /// </summary>
+        UnitPowerQuality = BLANK_KIT,
+        PowerQuality     = INVALID,
+
+        /// <summary>
+        /// The sine-wave updater's bounds: the slave model is the kit group's blank number, models
+        /// after it up to, not including, Software_Simulator are its SWF models.
+        /// </summary>
+        PQcSine_150_Slave  = BLANK_KIT,
+        Software_Simulator = INVALID
     }
 }

@@ -18,5 +18,6 @@ namespace PassiveControllerEntities
         RESTORE_NON_CAL_DEFAULTS = 200,
         RESTORE_DEFAULTS = 255,
         RESTORE_UNIT_CAL_DEFAULTS = 300,
+        UserCommand_UN_CAL = RESTORE_UNIT_CAL_DEFAULTS,
     }
 }

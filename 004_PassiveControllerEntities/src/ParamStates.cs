@@ -115,6 +115,17 @@ namespace PassiveControllerEntities
 
         UNPROTECT_EEPROM,
 
-        PROTECT_EEPROM
+        PROTECT_EEPROM,
+
+        /// <summary>
+        /// The program's own value before any state has been read; the controller never reports it.
+        /// </summary>
+        DISCONNECTED,
+
+        Write = INIT_START,
+        SelfTest = INIT_FLASH_TEST,
+        SetDefault = INIT_FROM_DEFAULT,
+        SetDefaultAndWriteFlash = RESTORE_DEFAULTS,
+        WriteFlash = INIT_SAVE_CURRENT_VALUES
     };
 }

@@ -48,6 +48,10 @@ namespace PassiveControllerEntities
         /// <summary>
         /// Count sentinel (4); keep it last.
         /// </summary>
-        NumWaveforms
+        NumWaveforms,
+        LineVoltageWaveform = LineVoltage,
+        LineCurrentWaveform = LineCurrent,
+        LoadVoltageWaveform = LoadVoltage,
+        LoadCurrentWaveform = LoadCurrent
     }
 }

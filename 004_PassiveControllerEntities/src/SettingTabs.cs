@@ -9,6 +9,12 @@ namespace PassiveControllerEntities
         RelayAndStatusAlerts,
         Modbus,
         Bluetooth,
-        Ethernet
+        Ethernet,
+        // The snapshot's five tab names, one per tab, so each tab is captured.
+        tabMeasurements = ContactorControl,
+        tabAlarms = RelayAndStatusAlerts,
+        tabCommunications = Modbus,
+        tabTest = Bluetooth,
+        tabFactory = Ethernet
     }
 }

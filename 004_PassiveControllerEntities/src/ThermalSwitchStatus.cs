@@ -9,6 +9,9 @@ namespace PassiveControllerEntities
         TuneReactor, 
         LineReactor,
         ResetCommand,
-        ExternalControlInput
+        ExternalControlInput,
+        SwitchDisabled = Disabled,
+        ThermalSwitchOpen = TuneReactor,
+        ThermalSwitchClosed = LineReactor
     }
 }

@@ -45,9 +45,9 @@ namespace PassiveControllerLogic.Test
                 logic.WriteAccessKeys((int)AccessLevel.Factory_Settings, 0);
                 Task<bool> unlock = Task.Run(() => logic.UnlockParameterAccess((int)AccessLevel.Factory_Settings));
 
-                Assert.Equal(new[] { "503=3", "504=30", "500=30" }, Serve(data, unlock, 1));
+                Assert.Equal(new[] { "503=2", "504=30", "500=30" }, Serve(data, unlock, 1));
                 Assert.True(unlock.Result);
-                Assert.Equal(3, data.ParamTable[ParamMap.PARAM_ACCESS_LEVEL_RO].Value);
+                Assert.Equal(2, data.ParamTable[ParamMap.PARAM_ACCESS_LEVEL_RO].Value);
             }
             finally { data.Terminate(); }
         }

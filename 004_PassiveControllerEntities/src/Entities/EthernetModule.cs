@@ -173,7 +173,7 @@ namespace Entities
             return version;
         }
 
-        public enum ConfigBits { Null = 0, DHCPEnable = 1, ComTimeout = 2 };
+        public enum ConfigBits { Null = 0, DHCPEnable = 1, ComTimeout = 2, EnableDHCP = DHCPEnable, DisableCOMTimeout = ComTimeout };
 
         /// <summary>
         /// Returns true only when the selected bit is set. Null returns false for any value.
