@@ -11,7 +11,6 @@ using PassiveControllerEntities;
 using PassiveControllerInterface.Properties;
 using PicoScope;
 using Color = System.Drawing.Color;
-using EventLog = ParameterManager.EventLog;
 using Filter = PassiveControllerLogic.FilterModel;
 using Settings = PassiveControllerInterface.Properties.Settings;
 using PassiveControllerEntities;

@@ -10,7 +10,7 @@ using ParameterManager;
 using PassiveControllerEntities;
 using PassiveControllerInterface;
 using PassiveControllerLogic;
-using PassFail;
+using static PassiveControllerInterface.PassFail;
 
 namespace PassiveControllerInterface
 {

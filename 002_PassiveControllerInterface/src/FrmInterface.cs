@@ -21,10 +21,8 @@ using System.Windows.Forms.DataVisualization.Charting;
 using PassiveControllerData;
 using PassiveControllerEntities;
 using PassiveControllerLogic;
-using System.Windows.Documents;
 using System.Diagnostics;
 using System.Diagnostics.Eventing.Reader;
-using PassiveControllerInterface.Common;
 
 namespace PassiveControllerInterface
 {

@@ -9,7 +9,6 @@
 using PassiveControllerData;
 using PassiveControllerEntities;
 using PassiveControllerInterface.Properties;
-using PassiveControllerJSON;
 using PassiveControllerLogic;
 using ParameterManager;
 using System;

@@ -50,6 +50,16 @@ namespace PassiveControllerInterface.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        internal static System.Drawing.Bitmap HGM {
+            get {
+                object obj = ResourceManager.GetObject("HGM", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         internal static System.Drawing.Bitmap HGL_logo {
             get {
                 object obj = ResourceManager.GetObject("HGL_logo", resourceCulture);

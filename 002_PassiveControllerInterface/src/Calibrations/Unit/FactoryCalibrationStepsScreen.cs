@@ -20,8 +20,6 @@ using System.Windows.Forms;
 using PassiveControllerData;
 using PassiveControllerLogic;
 using System.Drawing;
-using Microsoft.WindowsAPICodePack.Shell;
-using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
 using System.Diagnostics;
 using PassiveControllerEntities;
 using PassiveControllerInterface.Dashboard;
