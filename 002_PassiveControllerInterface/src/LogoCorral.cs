@@ -39,7 +39,7 @@ namespace PassiveControllerInterface
         {
             switch (model)
             {
-                case Models.HSD:
+                case Models.HSD_FACTORY:
                 case Models.HSD_UNREGISTERED:
                 case Models.HSD_LEGACY:
                     picBlank.Visible = false;
@@ -51,7 +51,7 @@ namespace PassiveControllerInterface
                     picHGM.Visible = false;
                     break;
 
-                case Models.HGL:
+                case Models.HGL_FACTORY:
                 case Models.HGL_UNREGISTERED:
                 case Models.HGL_LEGACY:
                     picBlank.Visible = false;
@@ -63,7 +63,7 @@ namespace PassiveControllerInterface
                     picHGM.Visible = false;
                     break;
 
-                case Models.HGP:
+                case Models.HGP_FACTORY:
                 case Models.HGP_UNREGISTERED:
                 case Models.HGP_LEGACY:
                     picBlank.Visible = false;
@@ -75,7 +75,7 @@ namespace PassiveControllerInterface
                     picHGM.Visible = false;
                     break;
 
-                case Models.HSL:
+                case Models.HSL_FACTORY:
                 case Models.HSL_UNREGISTERED:
                 case Models.HSL_LEGACY:
                     picBlank.Visible = false;
@@ -104,7 +104,7 @@ namespace PassiveControllerInterface
 
                 // These cases sit below default, which changes nothing: C# matches case labels
                 // regardless of their order, so HSE values still reach this branch.
-                case Models.HSE:
+                case Models.HSE_FACTORY:
                 case Models.HSE_UNREGISTERED:
                 case Models.HSE_LEGACY:
                     picBlank.Visible = false;

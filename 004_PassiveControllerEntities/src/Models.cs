@@ -46,24 +46,19 @@ namespace PassiveControllerEntities
         INVALID      = 300,
 
         /// <summary>
-        /// Names the program uses: a family is its factory number, _UNREGISTERED its kit number
-        /// and _LEGACY its datasim number. HGM and HST are families 6 and 7 of each group.
+        /// Names the program uses: _UNREGISTERED is a family's kit number and _LEGACY its datasim
+        /// number. HGM and HST are families 6 and 7 of each group.
         /// </summary>
         NONE             = __,
         Disconnected     = __,
-        HSD              = HSD_FACTORY,
         HSD_UNREGISTERED = HSD_KIT,
         HSD_LEGACY       = HSD_DATASIM,
-        HGL              = HGL_FACTORY,
         HGL_UNREGISTERED = HGL_KIT,
         HGL_LEGACY       = HGL_DATASIM,
-        HGP              = HGP_FACTORY,
         HGP_UNREGISTERED = HGP_KIT,
         HGP_LEGACY       = HGP_DATASIM,
-        HSL              = HSL_FACTORY,
         HSL_UNREGISTERED = HSL_KIT,
         HSL_LEGACY       = HSL_DATASIM,
-        HSE              = HSE_FACTORY,
         HSE_UNREGISTERED = HSE_KIT,
         HSE_LEGACY       = HSE_DATASIM,
         HGM_LEGACY       = 6,

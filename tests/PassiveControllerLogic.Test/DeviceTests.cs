@@ -1,0 +1,113 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using ParameterManager;
+using PassiveControllerData;
+using Xunit;
+
+// Test classes run one after another: each PCData loads the installed parameter table, and under
+// Mono a second, concurrent open of that file in the process fails with a sharing violation
+// (ConcurrentParameterTable opens it read-write), leaving that PCData with an empty table.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace PassiveControllerLogic.Test
+{
+    /// <summary>
+    /// The controller stand-in (stubs/start-device.sh, model 103 HGP_FACTORY, revision CT) on a
+    /// free /dev/ttyUSB<n>, polled by a PCData on that port. Needs setup.sh (the data folder and
+    /// the pty shim) and the shim preloaded in the test process (LD_PRELOAD).
+    /// </summary>
+    public sealed class DeviceFixture : IDisposable
+    {
+        public readonly PCData Data;
+        readonly Process device;
+
+        public DeviceFixture()
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "PassiveController.slnx")))
+                root = Path.GetDirectoryName(root.TrimEnd('/'));
+            int n = 0;
+            while (File.Exists("/dev/ttyUSB" + n))
+                n++;
+            string port = "/dev/ttyUSB" + n;
+            device = Process.Start(new ProcessStartInfo("bash", $"\"{root}/stubs/start-device.sh\" 103 CT {n}") { UseShellExecute = false });
+            DeviceTests.Until(() => File.Exists(port));
+
+            Data = new PCData { baud = 115200, parity = System.IO.Ports.Parity.Even, modbusSlaveID = 10 };
+            Data.SetPort(port);
+        }
+
+        public void Dispose()
+        {
+            Data.Terminate();
+            Process.Start("kill", device.Id.ToString()).WaitForExit();
+            device.WaitForExit(5000);
+        }
+    }
+
+    public class DeviceTests : IClassFixture<DeviceFixture>
+    {
+        readonly PCData data;
+
+        public DeviceTests(DeviceFixture device)
+        {
+            data = device.Data;
+        }
+
+        public static void Until(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (!condition() && DateTime.Now < end)
+                Thread.Sleep(10);
+            Assert.True(condition());
+        }
+
+        [Fact]
+        public void ReportedModelAndRevisionTableLoadsThenParametersWaveformsAndHistoryAreRead()
+        {
+            Until(() => data.ParamTable[ParamMap.DSP_SW_VER].Value != 0 && data.ParamTable[ParamMap.DSP_MODEL_NUM_RO].Value != 0);
+            Assert.True(new PCLogic(data).UpdateTableFromRev());
+            Assert.True(data.isTableLoaded);
+            Assert.Matches(@"CT[\\/]HGP[\\/]ParameterTable\.xml$", data.ParamTable.CurrentTable);
+
+            data.setHistoryRefreshEnable();
+            Until(() => data.ParamTable[ParamMap.RATED_VOLTAGE_RO].Value == 480);
+            // Line voltage AB: a sine of the rated 480 V, peak 678.8 V.
+            Until(() => data.TraceTable[0].Maximum() > 678 && data.TraceTable[0].Minimum() < -678);
+            Until(() => data.HistoryTable[99].GetFormatedChecksumString() == "OK");
+        }
+
+        [Fact]
+        public void QueuedWriteReachesTheDeviceAndReadsBack()
+        {
+            Parameter mode = data.ParamTable[ParamMap.SYS_CONTROL_MODE];
+            data.ParamTable.EnqueueWriteParam(ParamMap.SYS_CONTROL_MODE, 2);
+            Until(() => mode.IsWriteSuccessful != 0);
+            Assert.Equal(1, mode.IsWriteSuccessful);
+
+            // The controller mirrors the control mode in its read-only copy.
+            Parameter mirror = data.ParamTable[ParamMap.SYS_CONTROL_MODE_RO];
+            data.ParamTable.EnqueueReadParam(ParamMap.SYS_CONTROL_MODE_RO, false);
+            Until(() => mirror.IsLastReadSuccessful != 0);
+            Assert.Equal(2, mirror.Value);
+        }
+
+        [Fact]
+        public void ReadOfAnAddressTheDeviceLacksIsAnExceptionReply()
+        {
+            data.SuspendBackgroundProcess();
+            try
+            {
+                ModbusPacket reply = ModbusInterface.ReadModbus(data.serialInterface, data.modbusSlaveID, 5000);
+                Assert.True(reply.isValid);
+                Assert.Equal(ExceptionResponses.ILLEGAL_DATA_ADDRESS, reply.exception);
+            }
+            finally
+            {
+                data.ReleaseBackgroundProcess();
+            }
+        }
+    }
+}
