@@ -158,6 +158,15 @@ namespace PassiveControllerInterface
         }
 
         /// <summary>
+        /// Takes the Enable columns out of the grid, for the AlertManager of newer firmware.
+        /// </summary>
+        protected void RemoveEnableColumns()
+        {
+            dgvFaultControl.Columns.Remove(clmEnabled);
+            dgvFaultControl.Columns.Remove(clmEnableRO);
+        }
+
+        /// <summary>
         /// Any finished cell edit marks the panel dirty and turns Clear Changes on. Nothing in this
         /// control resets userEditedFaults or disables the button again, so the host must do both.
         /// </summary>
@@ -191,5 +200,23 @@ namespace PassiveControllerInterface
 
 
 
+    }
+
+    /// <summary>
+    /// The alert manager of firmware from sw_rev_LEDCore_ControlCore on: the same per-fault grid
+    /// without the Enable columns, so a row is Number, Name, Relay, Relay (read-only), Contactor,
+    /// Contactor (read-only).
+    /// </summary>
+    public class AlertManager : AlertManagerLegacy
+    {
+        public AlertManager()
+        {
+            RemoveEnableColumns();
+        }
+
+        public void AddRow(string faultNumber, string faultTitle, bool relay, string relayContent, bool contactor, string contactorContent)
+        {
+            getRows().Add(new object[] { faultNumber, faultTitle, relay, relayContent, contactor, contactorContent });
+        }
     }
 }

@@ -63,7 +63,7 @@ namespace PassiveControllerInterface
                         // The radio is enabled but its module is not responding, so only the
                         // enable/disable and status boxes stay usable. This lets the radio be
                         // power-cycled while the settings that need a live module stay locked.
-                        if((data.ParamTable[ParamMap.BGM_MODULE_STATUS].Value == (int)bluetoothStates.BT_NOT_RESPONDING) && (data.ParamTable[ParamMap.BLUETOOTH_ENABLE].Value == 0x01))
+                        if((data.ParamTable[ParamMap.BGM_MODULE_STATUS].Value == (int)BluetoothStatus.NotResponding) && (data.ParamTable[ParamMap.BLUETOOTH_ENABLE].Value == 0x01))
                         {
                             groubBoxBluetoothSecurity.Enabled = false;
                             groubBoxHighSecSettings.Enabled = false;
@@ -129,7 +129,7 @@ namespace PassiveControllerInterface
  #region updateBluetoothControls
            // A disable flag of 0 takes priority over whatever status the module reports.
            if (data.ParamTable[ParamMap.BLUETOOTH_ENABLE].Value == 0x00 ||
-                bgmModuleStatus == (int)bluetoothStates.BT_DISABLED)
+                bgmModuleStatus == (int)BluetoothStatus.RadioDisabled)
             {
                 buttonBluetoothDisconnect.Enabled = false;
                 buttonBluetoothDeleteBonds.Enabled = false;
@@ -138,7 +138,7 @@ namespace PassiveControllerInterface
                 textboxBluetoothConnectionState.Text = "Disabled";
                 textboxBluetoothConnectionState.ForeColor = System.Drawing.Color.Black;
             }
-            else if (bgmModuleStatus == (int)bluetoothStates.BT_READY)
+            else if (bgmModuleStatus == (int)BluetoothStatus.Idle)
             {
                 buttonBluetoothDisconnect.Enabled = false;
                 buttonBluetoothDeleteBonds.Enabled = true;
@@ -147,7 +147,7 @@ namespace PassiveControllerInterface
                 textboxBluetoothConnectionState.Text = "Idle";
                 textboxBluetoothConnectionState.ForeColor = System.Drawing.Color.Black;
             }
-            else if (bgmModuleStatus == (int)bluetoothStates.BT_WAITING)
+            else if (bgmModuleStatus == (int)BluetoothStatus.AwaitingConnection)
             {
                 buttonBluetoothDisconnect.Enabled = false;
                 buttonBluetoothDeleteBonds.Enabled = true;
@@ -156,7 +156,7 @@ namespace PassiveControllerInterface
                 textboxBluetoothConnectionState.Text = "Awaiting Connection";
                 textboxBluetoothConnectionState.ForeColor = System.Drawing.Color.Black;
             }
-            else if (bgmModuleStatus == (int)bluetoothStates.BT_CONNECTED)
+            else if (bgmModuleStatus == (int)BluetoothStatus.Connection)
             {
                 buttonBluetoothDisconnect.Enabled = true;
                 buttonBluetoothDeleteBonds.Enabled = true;
@@ -165,7 +165,7 @@ namespace PassiveControllerInterface
                 textboxBluetoothConnectionState.Text = "Connected";
                 textboxBluetoothConnectionState.ForeColor = System.Drawing.Color.Black;
             }
-            else if (bgmModuleStatus == (int)bluetoothStates.BT_NOT_RESPONDING)
+            else if (bgmModuleStatus == (int)BluetoothStatus.NotResponding)
             {
                 buttonBluetoothDisconnect.Enabled = false;
                 buttonBluetoothDeleteBonds.Enabled = false;
@@ -176,7 +176,7 @@ namespace PassiveControllerInterface
                 textboxBluetoothConnectionState.Text = "Not Responding";
                 textboxBluetoothConnectionState.ForeColor = System.Drawing.Color.Red;
             }
-            else if (bgmModuleStatus == (int)bluetoothStates.BT_VER_MISMATCH)
+            else if (bgmModuleStatus == (int)BluetoothStatus.FirmwareMisMatch)
             {
                 buttonBluetoothDisconnect.Enabled = true;
                 buttonBluetoothDeleteBonds.Enabled = true;
@@ -348,7 +348,7 @@ namespace PassiveControllerInterface
                 textBoxEthernetModuleHardwareVersion.Text = Entities.EthernetModule.GetModuleHardwareType(moduleHardwareWord);
 
                 Entities.EthernetModule.ApplicationStatus appstatus;
-                Entities.EthernetModule.ModuleStatus modstatus;
+                int modstatus;
                 Entities.EthernetModule.ParseStatusA((ushort)data.ParamTable[ParamMap.FIELDBUS_STATUS_A].Value, out appstatus, out modstatus);
 
                 textBoxEthernetAppStatus.Text = Entities.EthernetModule.GetApplicationStatusString(appstatus);

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Diagnostics;
 using System.Windows.Forms;
-using static PassiveControllerInterface.MainInterface;
 using System.Runtime.CompilerServices;
 
 namespace PassiveControllerInterface
@@ -422,7 +421,7 @@ namespace PassiveControllerInterface
 
                 // When the system is timing out while the contactor is still closed, the box is
                 // orange instead of green, to tell it apart from a steady close.
-                if (currentTable[ParameterManager.ParamMap.SYS_STATE].Value == (int)SystemState.TIMING_OUT && currentTable[ParameterManager.ParamMap.CNT_CLOSED].Value == 1)
+                if (currentTable[ParameterManager.ParamMap.SYS_STATE].Value == (int)SystemState.SystemStates.DEBUG_FORCE_CLOSE && currentTable[ParameterManager.ParamMap.CNT_CLOSED].Value == 1)
                 {
                     textboxContactor.Text = "CLOSED";
                     textboxContactor.BackColor = Color.DarkOrange;
@@ -456,7 +455,7 @@ namespace PassiveControllerInterface
                 }
 
                 // Update kVAR Maxima for potentially new PF_Step_1_kVAR
-                if (currentTable[ParameterManager.ParamMap.SYS_CONTROL_MODE].Value == (int)CONTROL_MODE.AUTOPF)
+                if (currentTable[ParameterManager.ParamMap.SYS_CONTROL_MODE].Value == (int)SystemControlModes.AUTOMATIC_KVAR)
                 {
                     kVARMaxTarget = currentTable[ParameterManager.ParamMap.SYS_PF_STEP_1_KVAR].Value + (int)(currentTable[ParameterManager.ParamMap.SYS_PF_STEP_1_KVAR].Value * 0.5);
                     kVARMinTarget = -(currentTable[ParameterManager.ParamMap.SYS_PF_STEP_1_KVAR].Value + (int)(currentTable[ParameterManager.ParamMap.SYS_PF_STEP_1_KVAR].Value * 0.5));
@@ -495,7 +494,7 @@ namespace PassiveControllerInterface
             // use the requested mode read in UpdateContactorGUI.
             switch (currentTable[ParameterManager.ParamMap.SYS_CONTROL_MODE_RO].Value)
             {
-                case (int)CONTROL_MODE.AUTOLOAD:
+                case (int)SystemControlModes.AUTOMATIC_LOAD:
                     buttonRequestAutoLoad.Enabled = false;
                     buttonRequestAutoPF.Enabled = true;
                     buttonRequestExternal.Enabled = true;
@@ -564,7 +563,7 @@ namespace PassiveControllerInterface
                     }
                     break;
 
-                case (int)CONTROL_MODE.AUTOPF:
+                case (int)SystemControlModes.AUTOMATIC_KVAR:
                     buttonRequestAutoLoad.Enabled = true;
                     buttonRequestAutoPF.Enabled = false;
                     buttonRequestExternal.Enabled = true;
@@ -632,7 +631,7 @@ namespace PassiveControllerInterface
 
                 // In EXTERNAL and the forced modes, no setpoint sliders apply, so all four sliders
                 // and their labels are hidden.
-                case (int)CONTROL_MODE.EXTERNAL:
+                case (int)SystemControlModes.EXTERNAL:
                     buttonRequestAutoLoad.Enabled = true;
                     buttonRequestAutoPF.Enabled = true;
                     buttonRequestExternal.Enabled = false;
@@ -662,7 +661,7 @@ namespace PassiveControllerInterface
 
                     break;
 
-                case (int)CONTROL_MODE.FORCE_CLOSED:
+                case (int)SystemControlModes.FORCE_CLOSE:
                     buttonRequestAutoLoad.Enabled = true;
                     buttonRequestAutoPF.Enabled = true;
                     buttonRequestExternal.Enabled = true;
@@ -691,7 +690,7 @@ namespace PassiveControllerInterface
                     textboxContactorMode.Text = "FORCE CLOSED";
                     break;
 
-                case (int)CONTROL_MODE.FORCE_OPEN:
+                case (int)SystemControlModes.FORCE_OPEN:
                     buttonRequestAutoLoad.Enabled = true;
                     buttonRequestAutoPF.Enabled = true;
                     buttonRequestExternal.Enabled = true;
@@ -720,7 +719,7 @@ namespace PassiveControllerInterface
                     textboxContactorMode.Text = "FORCE OPEN";
                     break;
 
-                case (int)CONTROL_MODE.FORCE_DEBUG_CLOSED:
+                case (int)SystemControlModes.DEBUG_FORCE_CLOSE:
                     buttonRequestAutoLoad.Enabled = true;
                     buttonRequestAutoPF.Enabled = true;
                     buttonRequestExternal.Enabled = true;
@@ -750,7 +749,7 @@ namespace PassiveControllerInterface
 
                 // DISABLED only disables the whole contactor tab. Buttons and sliders keep their
                 // last state, and this method never sets the panel back to enabled.
-                case (int)CONTROL_MODE.DISABLED:
+                case (int)SystemControlModes.NO_CONTACTOR:
                     panelTabContactor.Enabled = false;
                     break;
 
