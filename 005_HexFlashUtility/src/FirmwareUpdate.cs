@@ -34,7 +34,7 @@ namespace Hex_Flash_Utility
         private int detectedModelNum;
         private string detectedModel;
         private string detectedSoftware;
-        private string targetRev;
+        protected string targetRev;
 
         private LoadingToast ctrlUnlocking;
         private ConcurrentParameterTable ParamTable;
@@ -428,7 +428,7 @@ namespace Hex_Flash_Utility
         {
             verifyParamAccessLevel();
         }
-        private List<string> readBestUpdateFile(string model, string revision)
+        protected virtual List<string> readBestUpdateFile(string model, string revision)
         {
             try
             {

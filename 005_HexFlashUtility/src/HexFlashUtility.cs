@@ -100,7 +100,7 @@ namespace Hex_Flash_Utility
 
         public HexFlashUtility(string comPort, string hexFile)
         {
-            HexLines = File.ReadAllLines(hexFile);
+            HexLines = File.ReadAllText(hexFile).Replace("\r\n", "\r\n?").Split('?');
             TotalHexLines = HexLines.Length;
             HexFlashInit(comPort);
         }
@@ -196,6 +196,8 @@ namespace Hex_Flash_Utility
                             // Only this state waits; the send states each move here straight after
                             // transmitting.
                             case COMMAND_STATE.AwaitingResponse:
+                                // Mono never raises DataReceived, so a waiting reply is read here.
+                                if (Type.GetType("Mono.Runtime") != null && serialPort.BytesToRead > 0) readData(serialPort, null);
                                 //if awaiting ack && (TimeNow - LastTX timestamp) > timeout -> resend command
                                 if (DateTime.Now.Subtract(txTimeStamp).TotalMilliseconds > responseTimeout)
                                 {

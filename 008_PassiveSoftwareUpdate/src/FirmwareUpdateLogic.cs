@@ -157,6 +157,8 @@ namespace PassiveSoftwareUpdate
                     switch (NextCommand)
                     {
                         case COMMAND_STATE.AwaitingResponse:
+                            // Mono never raises DataReceived, so a waiting reply is read here.
+                            if (Type.GetType("Mono.Runtime") != null && Connection.serialPort.BytesToRead > 0) readData(Connection.serialPort, null);
                             if (DateTime.Now.Subtract(responseTimeout).TotalMilliseconds > this.responseTimeout)
                             {
                                 NextCommand = COMMAND_STATE.Resend;

@@ -256,7 +256,7 @@ namespace SinewaveSoftwareUpdate
         private void branchToBootloader()
         {
             serialInterface.openComs();
-            bool result = ModbusInterface.WriteModbusSingle(serialInterface, modbusSlaveID, ParamTable[ParamMap.BOOTLOADER_START], value: 1);
+            bool result = ModbusInterface.WriteModbusSingle(serialInterface, modbusSlaveID, ParamTable[ParamMap.BOOTLOADER_START], 1);
             if (!result) return;
             // Gives the device time to reset into its bootloader before the port is released for
             // the update logic.
@@ -525,7 +525,7 @@ namespace SinewaveSoftwareUpdate
             // but none shows a message, and most of those end the process.
             FirmwareUpdateLogic.FirmwareUpdateFileException result = FirmwareUpdateLogic.ReadBestUpdateFile(this.detectedModel, this.detectedSoftware, this.detectedMCUModule, filePath, out hexLinesFetched);
 
-            if (result == FirmwareUpdateLogic.FirmwareUpdateFileException.none)
+            if (result == FirmwareUpdateLogic.FirmwareUpdateFileException.noError)
             {
 
 

@@ -174,6 +174,8 @@ namespace SinewaveSoftwareUpdate
                     switch (NextCommand)
                     {
                         case COMMAND_STATE.AwaitingResponse:
+                            // Mono never raises DataReceived, so a waiting reply is read here.
+                            if (Type.GetType("Mono.Runtime") != null && Connection.serialPort.BytesToRead > 0) readData(Connection.serialPort, null);
                             if (DateTime.Now.Subtract(start).TotalMilliseconds > responseTimeout)
                             {
                                 NextCommand = COMMAND_STATE.Resend;
