@@ -87,6 +87,7 @@ namespace PassiveControllerLogic.Test
             List<string> found = repo.SearchingforScopes();
             Assert.Single(found);
             Assert.True(repo.ConnectToScope(found[0].Split(' ').Last()));
+            repo.SetConnectedPicoChannels(PicoScope4000Library.Imports.Range.Range_50V);
 
             var capture = new Capture(repo.ConnectedScope);
             capture.StartCapture();
@@ -94,12 +95,12 @@ namespace PassiveControllerLogic.Test
             repo.CloseConnectedPico();
 
             Assert.Equal(0, capture.scopeOverflow);
-            // The simulated inputs are 15 mV peak; BlockModeSampling scales volts by 100.
+            // The simulated inputs are 4.8 V rms; BlockModeSampling scales volts by 100.
             for (int ch = 0; ch < 3; ch++)
             {
                 List<double> samples = capture.Scaled.GetChannelData(ch);
                 Assert.Equal(repo.ConnectedScope.BUFFER_SIZE, samples.Count);
-                Assert.Equal(1.5 / Math.Sqrt(2), Math.Sqrt(samples.Average(v => v * v)), 0.02);
+                Assert.Equal(480, Math.Sqrt(samples.Average(v => v * v)), 1.0);
             }
         }
     }

@@ -1,6 +1,8 @@
 // Stand-in for the PicoScope 4000 (ps4000a) vendor wrapper library PicoScope4000Library, which is not
 // served. It holds only the members that 009_PicoScope calls and simulates one scope unit whose
-// channels A, B and C carry a 60 Hz three-phase sine (phases 0, -120 and +120 degrees, 15 mV peak).
+// channels A, B and C carry a 60 Hz three-phase sine (phases 0, -120 and +120 degrees): the 480 V rms
+// line voltages of a PCB calibration fixture seen through 100:1 probes, 4.8 V rms at the inputs.
+// With PICOSCOPE_STANDIN_UNPLUGGED=1 in the environment no unit is attached.
 // Samples are computed from the channel ranges, the timebase and the sample count that the caller
 // sets, as signed 16-bit ADC counts where short.MaxValue is the full scale of the channel's range.
 using System;
@@ -66,7 +68,7 @@ namespace PicoScope4000Library
         public delegate void ps4000aBlockReady(short handle, short status, IntPtr pVoid);
 
         private static readonly double[] rangeMv = { 10, 20, 50, 100, 200, 500, 1000, 2000, 5000, 10000, 20000, 50000 };
-        private const double SignalHz = 60, SignalPeakMv = 15;
+        private const double SignalHz = 60, SignalPeakMv = 4800 * 1.4142135623730951;
         private const int MaxSamples = 1 << 24;
         private static readonly string[] unitInfo =
         {
@@ -81,6 +83,8 @@ namespace PicoScope4000Library
         private static int capturedSamples;
         private static double intervalNs;
 
+        private static readonly bool unplugged = Environment.GetEnvironmentVariable("PICOSCOPE_STANDIN_UNPLUGGED") == "1";
+
         private static bool IsOpen(short handle) => handle != 0 && handle == openHandle;
 
         // Sample clock of 100 MHz divided by timebase + 1.
@@ -90,7 +94,7 @@ namespace PicoScope4000Library
         public static uint OpenUnit(ref short handle, StringBuilder serial)
         {
             handle = 0;
-            if (openHandle != 0 || (serial != null && serial.ToString() != unitInfo[(int)PicoInfo.PICO_BATCH_AND_SERIAL]))
+            if (unplugged || openHandle != 0 || (serial != null && serial.ToString() != unitInfo[(int)PicoInfo.PICO_BATCH_AND_SERIAL]))
                 return NOT_FOUND;
             handle = openHandle = nextHandle++;
             return OK;
