@@ -99,7 +99,7 @@ namespace PassiveControllerLogic
             /// Dumps the parameters.
             /// </summary>
             /// <returns></returns>
-        private string DumpParameters()
+        public string DumpParameters()
         {
             // Writes one "address,name,value," row per parameter, in the order GetParamAddresses
             // returns them.
@@ -132,8 +132,9 @@ namespace PassiveControllerLogic
             /// <param name="SerialType">Type of the serial.</param>
             /// <param name="salesOrder">The sales order.</param>
             /// <param name="partNumber">The part number.</param>
+            /// <param name="filePath">The file to write; when empty, the serial number's file in LogFilePath.</param>
             /// <returns></returns>
-        public string DumpParametersToFile(bool updateSerialNumber, String SerialType, string salesOrder = "", string partNumber = "")
+        public string DumpParametersToFile(bool updateSerialNumber, String SerialType, string salesOrder = "", string partNumber = "", string filePath = "")
         {
             try
             {
@@ -141,7 +142,8 @@ namespace PassiveControllerLogic
                     return "File path not valid.";
                 // When updateSerialNumber is set, this call can raise the job number and write it
                 // back to the parameter data before the file is written.
-                string filePath = GetFilePath(updateSerialNumber, SerialType, salesOrder, partNumber);
+                if (string.IsNullOrEmpty(filePath))
+                    filePath = GetFilePath(updateSerialNumber, SerialType, salesOrder, partNumber);
                 // The file is the parameter rows, then a "log," row, then the free log text.
                 string fileContents = DumpParameters() + "log," + Environment.NewLine + logText;
                 File.WriteAllText(filePath, fileContents);

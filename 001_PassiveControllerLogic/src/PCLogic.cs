@@ -274,7 +274,7 @@ namespace PassiveControllerLogic
 
         public static AccessLevel VerifyEngineeringAccessLevel(string password)
         {
-            return password == engineeringPassword ? AccessLevel.Factory_Settings : AccessLevel.Locked;
+            return password == engineeringPassword ? AccessLevel.Engineering : AccessLevel.Locked;
         }
 
         /// <summary>

@@ -127,7 +127,7 @@ namespace PassiveControllerInterface
         {
             if (!suspendWriteEvents)
             {
-                data.ParamTable.EnqueueWriteParam(ParamMap.PARAM_USER_CMD_REQ, (int)UserCommand.LOAD_PARAMS);
+                data.ParamTable.EnqueueWriteParam(ParamMap.PARAM_USER_CMD_REQ, (int)ParamStateCommands.LOAD_FLASH_VALUES);
             }
         }
 
@@ -135,7 +135,7 @@ namespace PassiveControllerInterface
         {
             if (!suspendWriteEvents)
             {
-                data.ParamTable.EnqueueWriteParam(ParamMap.PARAM_USER_CMD_REQ, (int)UserCommand.DEFAULT_ALL_PARAMETERS);
+                data.ParamTable.EnqueueWriteParam(ParamMap.PARAM_USER_CMD_REQ, (int)ParamStateCommands.RESTORE_DEFAULTS);
             }
         }
 
@@ -143,7 +143,7 @@ namespace PassiveControllerInterface
         {
             if (!suspendWriteEvents)
             {
-                data.ParamTable.EnqueueWriteParam(ParamMap.PARAM_USER_CMD_REQ, (int)UserCommand.DEFAULT_NON_CAL_PARAMS);
+                data.ParamTable.EnqueueWriteParam(ParamMap.PARAM_USER_CMD_REQ, (int)ParamStateCommands.RESTORE_NON_CAL_DEFAULTS);
             }
         }
 
@@ -543,5 +543,25 @@ namespace PassiveControllerInterface
             // set only in the constructor.
             panelPCBSN.Visible = (int)pqConnectRev > 3; // Only version 4 and higher actually have this setting
         }
+    }
+
+    /// <summary>
+    /// Values written to the rated voltage parameter: volts times the voltage scale of 10, as
+    /// RATED_VOLTAGE_RO is read back.
+    /// </summary>
+    public enum RatedVoltageEnums
+    {
+        VAC_240 = 2400,
+        VAC_400 = 4000,
+        VAC_480 = 4800,
+        VAC_600 = 6000
+    }
+
+    /// <summary>
+    /// SYS_NULL_EN values: any nonzero value starts the null (0 is read as not running).
+    /// </summary>
+    public enum GatingMode
+    {
+        START_GATING = 1
     }
 }

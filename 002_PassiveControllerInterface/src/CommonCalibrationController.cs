@@ -628,14 +628,14 @@ namespace PassiveControllerInterface
             
         }
 
-        public Boolean IsConnectionValid()
+        public Boolean IsConnectionValid(ParamAccessLevel minimumAccessLevel = ParamAccessLevel.adminpassword)
         {
             // Returns false when communication has expired, or when a successful read shows an
-            // access level below adminpassword. Otherwise it queues a fresh read and returns true,
+            // access level below the minimum (adminpassword unless given). Otherwise it queues a fresh read and returns true,
             // so a level not yet read still counts as valid until a low value arrives.
             if (data.IsCommExpired()) { return false; }
             if (data.ParamTable[ParamMap.PARAM_ACCESS_LEVEL_RO].IsLastReadSuccessful == 1
-                    && data.ParamTable[ParamMap.PARAM_ACCESS_LEVEL_RO].Value < (int)ParamAccessLevel.adminpassword)
+                    && data.ParamTable[ParamMap.PARAM_ACCESS_LEVEL_RO].Value < (int)minimumAccessLevel)
             {
                 return false;
             }
@@ -956,7 +956,7 @@ namespace PassiveControllerInterface
                 // cached rated frequency rather than injFrequency.
                 if (!data.ParamTable.IsRatingTableLoaded)
                 {
-                    bool check = data.ParamTable.LoadLookUpTable(injVoltage, data.ParamTable[ParamMap.RATED_FREQUENCY].Value);
+                    string check = data.ParamTable.LoadLookUpTable(injVoltage, data.ParamTable[ParamMap.RATED_FREQUENCY].Value);
                 }
             }
             else
@@ -1077,7 +1077,7 @@ namespace PassiveControllerInterface
             if (type == Mode.CUSTOM)
             { model = PassiveControllerEntities.ModelSelect.ModelIntGet(this.Filter.type, Mode.CUSTOM); }
             else
-            { model = PassiveControllerEntities.ModelSelect.ModelIntGet(this.Filter.type); }
+            { model = PassiveControllerEntities.ModelSelect.ModelIntGet(this.Filter.type, type); }
             this.data.ParamTable.EnqueueWriteParam(ParamMap.DSP_MODEL_NUM, model);
             this.data.ParamTable.EnqueueReadParam(ParamMap.DSP_MODEL_NUM, true);
             

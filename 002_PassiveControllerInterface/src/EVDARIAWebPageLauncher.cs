@@ -40,12 +40,29 @@ namespace PassiveControllerInterface
         IJavaScriptExecutor jsExecutor;
 
         /// <summary>
+        /// The site's employee page; the PartsTestingUrl setting (app.json) replaces it.
+        /// </summary>
+        private static string EmployeePageUrl =>
+            ConfigService.LoadConfig().PartsTestingUrl ?? "http://parts-testing.example/PartsTesting/HG/Employee/Index";
+
+        /// <summary>
+        /// Chrome options carrying the BrowserArguments setting (app.json), e.g. the headless ones
+        /// where there is no desktop; each caller adds its own after them.
+        /// </summary>
+        private static ChromeOptions NewChromeOptions()
+        {
+            var options = new ChromeOptions();
+            options.AddArguments(ConfigService.LoadConfig().BrowserArguments ?? new List<string>());
+            return options;
+        }
+
+        /// <summary>
         /// Launches the visible browser, docks it in a thin strip at the right edge of the primary
         /// screen, opens the employee page and locks typing there.
         /// </summary>
         private void StartBrowser()
         {
-            var options = new ChromeOptions();
+            var options = NewChromeOptions();
 
             options.AddArgument("--disable-gpu");
             options.AddArgument("--window-size=1920,1080");
@@ -69,7 +86,7 @@ namespace PassiveControllerInterface
             // script through this field.
             jsExecutor = (IJavaScriptExecutor)driver;
 
-            NavigateAndRestrict("http://parts-testing.example/PartsTesting/HG/Employee/Index");
+            NavigateAndRestrict(EmployeePageUrl);
         }
 
         /// <summary>
@@ -557,7 +574,7 @@ namespace PassiveControllerInterface
             {
                 // Uses its own headless browser, separate from any instance session and without
                 // the typing lock, so it can run while the visible page is in use.
-                var options = new ChromeOptions();
+                var options = NewChromeOptions();
                 options.AddArgument("--headless");
                 options.AddArgument("--disable-gpu");
                 options.AddArgument("--window-size=1920,1080");
@@ -569,7 +586,7 @@ namespace PassiveControllerInterface
                 // browser whether the check passes or fails.
                 using (IWebDriver driver = new ChromeDriver(service, options))
                 {
-                    driver.Navigate().GoToUrl("http://parts-testing.example/PartsTesting/HG/Employee/Index");
+                    driver.Navigate().GoToUrl(EmployeePageUrl);
 
                     // Wait for page to load properly
                     try
@@ -656,7 +673,7 @@ namespace PassiveControllerInterface
                 var pQconnectFactoryService = new PQconnectFactoryService();
                 try
                 {
-                    var options = new ChromeOptions();
+                    var options = NewChromeOptions();
                     options.AddArgument("--headless");
                     options.AddArgument("--disable-gpu");
                     options.AddArgument("--window-size=1920,1080");
@@ -666,7 +683,7 @@ namespace PassiveControllerInterface
 
                     using (IWebDriver driver = new ChromeDriver(serviceDriver, options))
                     {
-                        driver.Navigate().GoToUrl("http://parts-testing.example/PartsTesting/HG/Employee/Index");
+                        driver.Navigate().GoToUrl(EmployeePageUrl);
                         var wait = new WebDriverWait(driver, TimeSpan.FromSeconds(10));
 
                         // Employee ID field

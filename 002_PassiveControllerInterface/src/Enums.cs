@@ -7,7 +7,7 @@ namespace PassiveControllerInterface
     public enum OffsetStatus { NOT_CAL, CAL_OK, CAL_ERROR }
 
     public enum LogLevel { Info, Warning, Error, Summary, Debug }
-    public enum LogType { AutomaticUnitCal, UnitCal, PCBCal }
+    public enum LogType { AutomaticUnitCal, UnitCal, PCBCal, PQvision = UnitCal }
 
 
 }

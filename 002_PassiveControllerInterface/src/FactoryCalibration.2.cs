@@ -66,10 +66,10 @@ namespace PassiveControllerInterface
 			if (File.Exists(filePath))
 			{
 				string fileContents = File.ReadAllText(filePath);
-                customRatingTableRecheck = Controller.data.ParamTable.LoadCustomWriteValueSet(gbxConfigurationReCheck.customParamPartNum, fileContents);
+                Controller.customRatingTableRecheck = Controller.data.ParamTable.LoadCustomWriteValueSet(gbxConfigurationReCheck.customParamPartNum, fileContents);
 			
 				// If the table holds several DSP_MODEL_NUM entries, the last one enumerated wins.
-				foreach (KeyValuePair<int, ParameterManager.Parameter> kvp in customRatingTableRecheck)
+				foreach (KeyValuePair<int, ParameterManager.Parameter> kvp in Controller.customRatingTableRecheck)
 				{
 					if (Controller.data.ParamTable[kvp.Key].BaseName == ParamMap.DSP_MODEL_NUM)
 					{
@@ -119,7 +119,7 @@ namespace PassiveControllerInterface
 				modelVal = gbxConfigurationReCheck.modelRecheck;
 			}
 
-			if (modelVal == ModelSelect.ModelIntGet(Controller.Filter.type))
+			if (modelVal == ModelSelect.ModelIntGet(Controller.Filter.type, Mode.STANDARD))
 			{
 				model = true;
 			}
@@ -176,7 +176,7 @@ namespace PassiveControllerInterface
 		{
 			// PQconnect revisions below 16 get a contactor reset before the test ratings are
 			// written.
-			if (Controller.GetPQconnectRev() < 16)
+			if ((int)Controller.GetPQconnectRev() < 16)
 			{
 				Controller.SetContactorReset(true);
 			}
@@ -296,7 +296,7 @@ namespace PassiveControllerInterface
 					MeteringRecheckGUIUpdate(SystemControlModes.FORCE_CLOSE, true);
 					MeteringCheckGUIUpdate(false, true, false, true);
 				}
-				else if (Controller.GetPQconnectRev() < 16) {
+				else if ((int)Controller.GetPQconnectRev() < 16) {
 					Controller.SetContactorReset(true);
 					Controller.SetContactor(SystemControlModes.FORCE_CLOSE);
 					Log.AppendLog("Control mode set to " + "FORCE CLOSE.");
@@ -473,7 +473,7 @@ namespace PassiveControllerInterface
 			// After the close check, pass or fail, the contactor write is queued back to
 			// FORCE_OPEN. MeteringRecheckGUIUpdate() then defaults to FORCE_OPEN without text
 			// boxes, so all six reading boxes are cleared and disabled.
-			Controller.data.ParamTable.EnqueueWriteParam(ParamMap.SYS_CONTROL_MODE, (uint)SystemControlModes.FORCE_OPEN);
+			Controller.data.ParamTable.EnqueueWriteParam(ParamMap.SYS_CONTROL_MODE, (int)SystemControlModes.FORCE_OPEN);
 			MeteringRecheckGUIUpdate();
 			Log.AppendLog("FC: Contactor control mode set to " + SystemControlModes.FORCE_OPEN.ToString() + ".");
 
@@ -523,7 +523,7 @@ namespace PassiveControllerInterface
 			// Unparsed current boxes reach this call as 0 when force open is checked with blank
 			// currents.
 			return Controller.MeteringRecheckValidation(vLineARecheck, vLineBRecheck, vLineCRecheck, iLineARecheck,
-				iLineBRecheck, iLineCRecheck, out OpenCntCurrentPresent);
+				iLineBRecheck, iLineCRecheck, out OpenCntCurrentPresent, out _);
 		}
 
 		/// <summary>
@@ -534,8 +534,8 @@ namespace PassiveControllerInterface
 			// The network setting is saved as the inverse of "save locally". If log setup fails,
 			// the box is forced back to checked, which raises this handler again with local
 			// saving.
-			Settings.Default.AccessNetwork = !cbxSaveLocally.Checked;
-			Settings.Default.Save();
+			Properties.Settings.Default.AccessNetwork = !cbxSaveLocally.Checked;
+			Properties.Settings.Default.Save();
 			if (!Controller.SetupLogFile(cbxSaveLocally.Checked, true))
 			{
 				MessageBox.Show("Network not available.");
@@ -572,8 +572,9 @@ namespace PassiveControllerInterface
 
 			// FinalValidation runs first, and its result chooses the log subfolder. The completion
 			// alert and the procedure PDF appear only when the dump is written; they do not depend
-			// on validation passing.
-			if (DataDump(1, FinalValidation())) {
+			// on validation passing. The log goes to the shared engineering folder when it can be
+			// reached, otherwise to the local calibration logs.
+			if (DataDump(Directory.Exists(Controller.logFilePath) ? 1 : 0, FinalValidation())) {
 				ShowAlertWindow("Filter Calibration Completed, \nrequres futher validation review Section 7 of of the Procedure ",
 						"The Passive Harmonic Filter has successfully passed Unit Calibration. \n" +
 						" Please proceed with the following steps: \n" +

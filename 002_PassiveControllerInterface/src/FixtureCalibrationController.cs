@@ -102,6 +102,13 @@ namespace PassiveControllerInterface
             PASS,
             FAIL,
         }
+        /// <summary>
+        /// The board's access levels by the names the automatic unit calibration uses.
+        /// </summary>
+        public static class PQconnectAccessLevel
+        {
+            public const ParamAccessLevel ACCESS_FACTORY = ParamAccessLevel.FACTORY;
+        }
 
         /// <summary>
         /// Shared and local base folders for calibration logs; LogFilePathSelection gives the
@@ -343,6 +350,25 @@ namespace PassiveControllerInterface
             return false;
         }
         /// <summary>
+        /// Polls every 500 ms until the state that RefreshStatusParameters last read is one the
+        /// board calibrates from (waiting for the calibration enable, calibrating its offsets or
+        /// its magnitudes), or until the timeout ends.
+        /// </summary>
+        public async Task<Boolean> WaitForValidSystemStateAsync(TimeSpan timeout)
+        {
+            var start = DateTime.UtcNow;
+            while (DateTime.UtcNow - start < timeout)
+            {
+                if (sysState == SystemState.SystemStates.PRE_CAL || sysState == SystemState.SystemStates.CALIBRATE_OFFSETS
+                    || sysState == SystemState.SystemStates.CALIBRATE_MAG)
+                {
+                    return true;
+                }
+                await Task.Delay(500);
+            }
+            return false;
+        }
+        /// <summary>
         /// Waits for the timer to reach zero after having been positive. It only reads
         /// calTimerSeconds and calTimerSecondsOld and never refreshes them. It can only succeed if
         /// RefreshStatusParameters keeps running while it waits.
@@ -516,7 +542,7 @@ namespace PassiveControllerInterface
         {
             data.ParamTable.EnqueueWriteParam(
                 ParamMap.PARAM_USER_CMD_REQ,
-                (uint)ParamStateCommands.UserCommand_UN_CAL
+                (int)ParamStateCommands.UserCommand_UN_CAL
                 );
             pQconnectFactoryService.logInformation.Add("Sent Request: " + ParamStateCommands.UserCommand_UN_CAL + " to " + ParamMap.PARAM_USER_CMD_REQ + " ");
 

@@ -177,7 +177,7 @@ namespace PassiveControllerInterface
             // these charts are bound.
             logic.activeWaveform = currentDisplay;
 
-            if (currentDisplay == WaveformTypes.LINE_VOLTAGE)
+            if (currentDisplay == WaveformTypes.LineVoltage)
             {
 
                 // 60 is used when LINE_FREQ is absent or zero; a zero frequency would make the
@@ -248,7 +248,7 @@ namespace PassiveControllerInterface
                 chartLineVoltageSpectrum.Series["LVS Phase B"].Points.DataBindY(data.TraceTable[16].data);
                 chartLineVoltageSpectrum.Series["LVS Phase C"].Points.DataBindY(data.TraceTable[17].data);
             }
-            else if (currentDisplay == WaveformTypes.LINE_CURRENT)
+            else if (currentDisplay == WaveformTypes.LineCurrent)
             {
                 // The other three views plot against logic.Time instead of building a time list
                 // here, with the same rounding and fallback of 25.
@@ -289,7 +289,7 @@ namespace PassiveControllerInterface
                 chartLineCurrentSpectrum.Series["LCS Phase B"].Points.DataBindY(data.TraceTable[19].data);
                 chartLineCurrentSpectrum.Series["LCS Phase C"].Points.DataBindY(data.TraceTable[20].data);
             }
-            else if (currentDisplay == WaveformTypes.LOAD_VOLTAGE)
+            else if (currentDisplay == WaveformTypes.LoadVoltage)
             {
                 chartLoadVoltageWaveform.ChartAreas[0].AxisX.Minimum = 0;
                 chartLoadVoltageWaveform.ChartAreas[0].AxisX.Interval = waveformTimeAxisInterval;
@@ -330,7 +330,7 @@ namespace PassiveControllerInterface
                 chartLoadVoltageSpectrum.Series["DVS Phase C"].Points.DataBindY(data.TraceTable[23].data);
 
             }
-            else if (currentDisplay == WaveformTypes.LOAD_CURRENT)
+            else if (currentDisplay == WaveformTypes.LoadCurrent)
             {
                 chartLoadCurrentWaveform.ChartAreas[0].AxisX.Minimum = 0;
                 chartLoadCurrentWaveform.ChartAreas[0].AxisX.Interval = waveformTimeAxisInterval;

@@ -362,16 +362,16 @@ namespace PassiveControllerInterface
             switch (tbcGraphs.SelectedIndex)
             {
                 case 0:
-                    currentDisplay = Line_Voltage;
+                    currentDisplay = LineVoltage;
                     break;
                 case 1:
-                    currentDisplay = Line_Current;
+                    currentDisplay = LineCurrent;
                     break;
                 case 2:
-                    currentDisplay = Load_Voltage;
+                    currentDisplay = LoadVoltage;
                     break;
                 case 3:
-                    currentDisplay = Load_Current;
+                    currentDisplay = LoadCurrent;
                     break;
             }
         }
@@ -863,6 +863,25 @@ namespace PassiveControllerInterface
         private void mtsiSave_Click(object sender, EventArgs e)
         {
             saveSettings();
+        }
+
+        /// <summary>
+        /// Opens the unit calibration once the engineering password is given; while one is open it
+        /// is brought to the front instead of opening another.
+        /// </summary>
+        private void mtsiCalibrateEng_Click(object sender, EventArgs e)
+        {
+            if (!EngineeringPassword())
+            {
+                return;
+            }
+            FactoryCalibration frmCalibration = Application.OpenForms.OfType<FactoryCalibration>().FirstOrDefault();
+            if (frmCalibration == null)
+            {
+                frmCalibration = new FactoryCalibration(data, logic);
+                frmCalibration.Show();
+            }
+            frmCalibration.BringToFront();
         }
     }
 }

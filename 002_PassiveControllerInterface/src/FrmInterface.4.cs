@@ -660,7 +660,7 @@ namespace PassiveControllerInterface
                 // them. There is no header row.
                 foreach (int paramKey in pTable.GetParamAddresses())
                 {
-                    Param param = data.ParamTable[paramKey];
+                    ParameterManager.Parameter param = data.ParamTable[paramKey];
 
                     string paramInfo = "";
                     paramInfo += pTable[paramKey].Address.ToString();

@@ -517,7 +517,7 @@ namespace PassiveControllerInterface
 
                     // The debug notice follows the control-mode parameter read from the device.
                     // Any value other than DEBUG hides it.
-                    if (data.ParamTable[ParameterManager.ParamMap.SYS_CONTROL_MODE_RO].Value == (uint)SysControlMode.DEBUG)
+                    if (data.ParamTable[ParameterManager.ParamMap.SYS_CONTROL_MODE_RO].Value == (uint)SystemControlModes.DEBUG_FORCE_CLOSE)
                     {
                         txtDebugNotice.Visible = true;
                     }
@@ -735,7 +735,7 @@ namespace PassiveControllerInterface
         /// </summary>
         private void updateParamAccessElements()
         {
-            uint currentAccessLevel = data.ParamTable[ParameterManager.ParamMap.PARAM_ACCESS_LEVEL_RO].Value;
+            uint currentAccessLevel = (uint)data.ParamTable[ParameterManager.ParamMap.PARAM_ACCESS_LEVEL_RO].Value;
 
             // Update UI elements if the current access level is different
             if (currentAccessLevel != PreviousAccessLevel)

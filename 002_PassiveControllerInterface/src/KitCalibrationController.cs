@@ -33,12 +33,27 @@ namespace PassiveControllerInterface
 
         public Thread AutoCalLoopThread;
 
-        public KitCalibrationController(PCData data, PCLogic logic)
+        /// <summary>
+        /// True for the factory calibration, false for the user calibration.
+        /// </summary>
+        public bool FactoryCalibration;
+
+        public KitCalibrationController(PCData data, PCLogic logic, bool factoryCalibration)
             : base (data, logic, CalibrationType.HardwareSoftwareCalibration)
         {
+            FactoryCalibration = factoryCalibration;
             // Allow PQConnect Software some time to ready itself
             Thread.Sleep(500);
             CalibrationStageUI = CalibrationStage.CheckingPQconnectBoard;
+        }
+
+        /// <summary>
+        /// The factory calibration needs the factory access level; the user calibration is offered
+        /// at the technician (customer) level too.
+        /// </summary>
+        public new Boolean IsConnectionValid()
+        {
+            return base.IsConnectionValid(FactoryCalibration ? ParamAccessLevel.adminpassword : ParamAccessLevel.Customer);
         }
 
         public CalibratorErrorCode CheckingContactorState()

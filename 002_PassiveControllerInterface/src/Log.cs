@@ -27,6 +27,61 @@ namespace PassiveControllerInterface
         }
 
         /// <summary>
+        /// An entry with its level after the time: "time, Warning, text".
+        /// </summary>
+        public void AppendLog(string s, LogLevel level)
+        {
+            AppendLog(level + ", " + s);
+        }
+
+        /// <summary>
+        /// Starts a new session log before any board is connected.
+        /// </summary>
+        public void InitLog(LogType type)
+        {
+            tbxLog.Text = DateTime.Now + ", Log cleared." + Environment.NewLine;
+            AppendLog("PQvision version number: " + PassiveControllerEntities.VersionNumber.GetVersionNumber());
+            AppendLog("Log type: " + type);
+        }
+
+        public void LogButtonClick(string buttonName)
+        {
+            AppendLog("Button clicked: " + buttonName, LogLevel.Info);
+        }
+
+        // The calibration report's rows: a Summary entry whose text is the section name and its
+        // fields joined by " | ", which scripts\generate_html_report.py reads back.
+        public void LogSummaryPair(string key, string value)
+        {
+            LogReportRow("Summary", key, value);
+        }
+
+        public void LogFilterInfoSubgroup(string subgroup, string key, string value)
+        {
+            LogReportRow("Filter Info", subgroup, key, value);
+        }
+
+        public void LogFilterCalibrationData(int address, string name, string value)
+        {
+            LogReportRow("Calibration Data", address.ToString(), name, value);
+        }
+
+        public void LogProgrammingData(string address, string description, string defaultValue, string currentValue, string newValue)
+        {
+            LogReportRow("Programming Data", address, description, defaultValue, currentValue, newValue);
+        }
+
+        public void LogMeteringRecheck(string subGroup, string measuredGroup, string phase, string measured, string reference, string difference, string result)
+        {
+            LogReportRow("Metering Recheck", subGroup, measuredGroup, phase, measured, reference, difference, result);
+        }
+
+        private void LogReportRow(params string[] fields)
+        {
+            AppendLog(string.Join(" | ", fields), LogLevel.Summary);
+        }
+
+        /// <summary>
         /// Starts a new session log. The PQvision branch also reads the PCB serial number from the
         /// controller data and records that PCB calibration was kept. Every other type records that
         /// both PCB and unit calibration were cleared.

@@ -6,6 +6,7 @@ using PassiveControllerEntities;
 using PassiveControllerLogic;
 using PicoScope;
 using static PassiveControllerEntities.SystemState;
+using SystemStates = PassiveControllerEntities.SystemState.SystemStates;
 
 namespace PassiveControllerInterface
 {

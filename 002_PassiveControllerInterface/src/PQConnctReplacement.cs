@@ -319,7 +319,7 @@ namespace PassiveControllerInterface
 
             }
             //Not User Controlled.
-            else if (Controller.GetPQconnectRev() >= PQconnectBoardRevision.Rev13_2)
+            else if (Controller.GetPQconnectRev() >= SoftwareRevHierarchy.HSE_D2_v1)
             {
                 //Doesn't match our config mode.
                 if (Controller.GetPQconnectBoardConfigMode() != ConfigSensingMode.CurrentTransformerMode)
@@ -446,7 +446,7 @@ namespace PassiveControllerInterface
 
             // The thermal-switch options are shown only from Rev03 on; they stay hidden on older
             // boards, so btnOptionsMode_Click then sees them unchecked.
-            if (Controller.GetPQconnectRev() >= PQconnectBoardRevision.Rev03)
+            if (Controller.GetPQconnectRev() >= SoftwareRevHierarchy.REV3)
             {
                 cbxTuneThermalSwitch.Visible = true;
                 cbxLineThermalSwitch.Visible = true;
@@ -700,7 +700,7 @@ namespace PassiveControllerInterface
 
                         // Only boards above Rev03 have their thermal-switch states read back into
                         // the checkboxes and move on to EnableOptions.
-                        if (Controller.GetPQconnectRev() > PQconnectBoardRevision.Rev03)
+                        if (Controller.GetPQconnectRev() > SoftwareRevHierarchy.REV3)
                         {
                             var tuneThermalSwitch = Controller.GetTuneThermalSwitchStatus();
                             var lineThermalSwitch = Controller.GetLineThermalSwitchStatus();
@@ -958,21 +958,21 @@ namespace PassiveControllerInterface
             //Enable Tuning Thermal Switch Option.
             if (cbxTuneThermalSwitch.Checked)
             {
-                Controller.SetTuneThermalSwitch(ThermalSwitchStatus.ThermalSwitchOpen);
+                Controller.SetTuneThermalSwitch((int)ThermalSwitchStatus.ThermalSwitchOpen);
             }
             else
             {
-                Controller.SetTuneThermalSwitch(ThermalSwitchStatus.SwitchDisabled);
+                Controller.SetTuneThermalSwitch((int)ThermalSwitchStatus.SwitchDisabled);
             }
 
             //Enable Line Thermal Switch Option.
             if (cbxLineThermalSwitch.Checked)
             {
-                Controller.SetLineThermalSwitch(ThermalSwitchStatus.ThermalSwitchClosed);
+                Controller.SetLineThermalSwitch((int)ThermalSwitchStatus.ThermalSwitchClosed);
             }
             else
             {
-                Controller.SetLineThermalSwitch(ThermalSwitchStatus.SwitchDisabled);
+                Controller.SetLineThermalSwitch((int)ThermalSwitchStatus.SwitchDisabled);
             }
 
             //Contactor Control Switching for filters that aren't custom from excel files.

@@ -130,4 +130,13 @@ namespace PassiveControllerInterface
             return data.ParamTable[address].Value.ToString();
         }
     }
+
+    /// <summary>
+    /// Values of the board's data mode (SYS_DS_MODE, as GetActiveDataMode returns it): 1 is the
+    /// data simulation mode.
+    /// </summary>
+    public static class DataDigitizerMode
+    {
+        public const int DataSimulationMode = 1;
+    }
 }

@@ -281,9 +281,10 @@ namespace PassiveControllerInterface
                                 dgvSender.EndEdit();
 
                                 // The pin columns use the strings "1" and "0" as their true and
-                                // false values. EndEdit commits the click first, so the cell
-                                // already holds the new state.
-                                if ((string)dgvSender.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == "1")//if clicked to be pinned
+                                // false values (Mono commits a tick as a bool instead), so the
+                                // formatted value is read. EndEdit commits the click first, so the
+                                // cell already holds the new state.
+                                if ((bool)dgvSender.Rows[e.RowIndex].Cells[e.ColumnIndex].FormattedValue)//if clicked to be pinned
                                 {
                                     // Pin changes are only queued here. The refresh loop applies
                                     // them under the table lock, together with the grid updates.

@@ -223,7 +223,7 @@ namespace PassiveControllerInterface
             // adding rows is left enabled. With only that row present, nothing is written.
             if (dgvParameterView.Rows.Count - 1 > 0)
             {
-                ManagedParameterTable pt = data.ParamTable;
+                ConcurrentParameterTable pt = data.ParamTable;
 
                 for (int i = 0; i < dgvParameterView.Rows.Count - 1; i++)
                 {
@@ -294,7 +294,7 @@ namespace PassiveControllerInterface
 
             if((data.ParamTable[ParamMap.PARAM_ACCESS_LEVEL_RO].IsLastReadSuccessful == 1) && (data.ParamTable[ParamMap.PARAM_ACCESS_LEVEL_RO].Value < 2)) return false;
 
-            data.ParamTable.EnqueueReadParam(ParamMap.PARAM_ACCESS_LEVEL_RO, includeDuringCommLoss: false);
+            data.ParamTable.EnqueueReadParam(ParamMap.PARAM_ACCESS_LEVEL_RO, fastRead: false);
 
             return true;
         }

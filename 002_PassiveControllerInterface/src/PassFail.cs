@@ -66,7 +66,8 @@ namespace PassiveControllerInterface
         {
             fail,
             pass,
-            incomplete
+            incomplete,
+            preTest
         }
     }
 }

@@ -12,27 +12,28 @@ using System.Linq;
 
 namespace PassiveControllerInterface
 {
-    public class UserCalibration : Form
+    public class KitCalibration : Form
     {
         private Enter_Password frmPassword = new Enter_Password();
-        private static Calibrator calibrator;
+        private KitCalibrationController Controller;
         private PCData data;
         private PCLogic logic;
         private ParamAccessLevel CurrentAccessLevel;
         private ParamAccessLevel NewAccessLevel;
         private LoadingToast loadingToast = new LoadingToast("Communicating...");
-        private List<String> FullList = new List<string>();
-        private ModelRatingMap mrmModels;
         private string oldModel;
         private bool isCustom;
         private string CustomXMLPath = @"\User Average Calibration Tables\CUSTOM_PARAMETER_TABLES";
-        private string CustomRatingPath = @"\User Average Calibration Tables\CUSTOMS\USER_ADDED_CUSTOM_FILTERS";
         private int calTimerSeconds;
         private bool A3CalMode = false;
         private bool StartAutoCallThread;
         private Thread AutoCalLoopThread;
 
-        public UserCalibration(PCData data, PCLogic logic)
+        /// <summary>
+        /// factoryCalibration is true from the factory Calibrate menu and false from User
+        /// Calibration; the controller then accepts the factory or the technician access level.
+        /// </summary>
+        public KitCalibration(PCData data, PCLogic logic, bool factoryCalibration)
         {
 
             InitializeComponent();
@@ -47,10 +48,8 @@ namespace PassiveControllerInterface
             CurrentAccessLevel = (ParamAccessLevel)data.ParamTable[ParameterManager.ParamMap.PARAM_ACCESS_LEVEL_RO].Value;
             NewAccessLevel = CurrentAccessLevel;
 
-            // The calibrator is static, so every instance of this window shares the last one
-            // created.
-            calibrator = new Calibrator(data, logic);
-            mrmModels = calibrator.GetModelRatingMap();
+            // The controller starts at the board check and drives the steps below.
+            Controller = new KitCalibrationController(data, logic, factoryCalibration);
             ModelSelectItemsUpdate();
             cbxType.BackColor = System.Drawing.SystemColors.Window;
             cbxRatedVolts.BackColor = System.Drawing.SystemColors.Window;
@@ -72,18 +71,17 @@ namespace PassiveControllerInterface
         {
             // Leave the window if the model tables were not loaded, because no model could be
             // selected.
-            if(!mrmModels.IsValid)
+            if(!Controller.mrmModels.IsValid)
             {
                 tmrBackgroundLoop.Stop();
                 Close();
                 MessageBox.Show("Kit models could not be loaded. Please run the latest version of the PQvision installer.", "Error Loading File", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            // A lost connection ends the calibrator session and stops polling before the window
-            // closes.
-            if(!calibrator.IsConnectionValid())
+            // A lost connection stops polling before the window closes; closing ends the
+            // calibration loop.
+            if(!Controller.IsConnectionValid())
             {
-                calibrator.Termintate();
                 tmrBackgroundLoop.Stop();
                 Close();
             }
@@ -91,23 +89,26 @@ namespace PassiveControllerInterface
 
             // Each stage enables only the group box for its own step, so the technician has to go
             // through the steps in order.
-            switch (calibrator.CalStage)
+            switch (Controller.CalibrationStageUI)
             {
-                case CalibrationStage.unknownstate:
+                case KitCalibrationController.CalibrationStage.CheckingPQconnectBoard:
+                    gbxForceCloseContactor.Enabled = false;
+                    gbxSelectModel.Enabled = false;
+                    gbxCalibrationMode.Enabled = false;
+                    gbxAutomaticCalibration.Enabled = false;
+                    gbxFinalization.Enabled = false;
+                    CheckingPQconnectBoard();
+                    break;
+                case KitCalibrationController.CalibrationStage.PendingStart:
+                case KitCalibrationController.CalibrationStage.AwaitingContactor:
                     gbxForceCloseContactor.Enabled = true;
                     gbxSelectModel.Enabled = false;
                     gbxCalibrationMode.Enabled = false;
                     gbxAutomaticCalibration.Enabled = false;
                     gbxFinalization.Enabled = false;
                     break;
-                case CalibrationStage.begin:
-                    gbxForceCloseContactor.Enabled = true;
-                    gbxSelectModel.Enabled = false;
-                    gbxCalibrationMode.Enabled = false;
-                    gbxAutomaticCalibration.Enabled = false;
-                    gbxFinalization.Enabled = false;
-                    break;
-                case CalibrationStage.selectModel:
+                case KitCalibrationController.CalibrationStage.SelectTable:
+                case KitCalibrationController.CalibrationStage.WriteTable:
                     gbxForceCloseContactor.Enabled = false;
                     gbxSelectModel.Enabled = true;
                     gbxCalibrationMode.Enabled = false;
@@ -115,11 +116,11 @@ namespace PassiveControllerInterface
                     gbxFinalization.Enabled = false;
                     GUIAccessLevelUpdate();
                     break;
-                case CalibrationStage.enterCalMode:
+                case KitCalibrationController.CalibrationStage.EnterCalibrationMode:
                     // Step 3 opens only after the controller has confirmed force-close mode
                     // (SYS_CONTROL_MODE 1). Until then the value is re-read on every tick so the
                     // group box follows the device and not a stale cached value.
-                    if (data.ParamTable[ParameterManager.ParamMap.SYS_CONTROL_MODE].Value == 1)
+                    if (data.ParamTable[ParameterManager.ParamMap.SYS_CONTROL_MODE].Value == (int)SystemControlModes.Closed)
                     {
                         gbxForceCloseContactor.Enabled = false;
                         gbxSelectModel.Enabled = false;
@@ -133,7 +134,8 @@ namespace PassiveControllerInterface
                         data.ParamTable.EnqueueReadParam(ParameterManager.ParamMap.SYS_CONTROL_MODE, true);
                     }
                     break;
-                case CalibrationStage.startCalibration:
+                case KitCalibrationController.CalibrationStage.AutoCal:
+                case KitCalibrationController.CalibrationStage.AveCal:
                     gbxForceCloseContactor.Enabled = false;
                     gbxSelectModel.Enabled = false;
                     gbxCalibrationMode.Enabled = false;
@@ -148,23 +150,22 @@ namespace PassiveControllerInterface
                         data.ParamTable.EnqueueWriteParam(ParameterManager.ParamMap.SYS_MAG_CAL_ENABLE, 0);
                     }
                     break;
-                case CalibrationStage.finalize:
+                case KitCalibrationController.CalibrationStage.ReadyToSave:
                     gbxForceCloseContactor.Enabled = false;
                     gbxSelectModel.Enabled = false;
                     gbxCalibrationMode.Enabled = false;
                     gbxAutomaticCalibration.Enabled = false;
                     gbxFinalization.Enabled = true;
                     break;
-                // calDone ends the session, stops the timer and closes the window. The timer must
-                // stop so that no further ticks touch the closed form.
-                case CalibrationStage.calDone:
-                    gbxForceCloseContactor.Enabled = true;
+                // While saving, and on a board that cannot be calibrated, no step is open. The save
+                // closes the window when it is done.
+                case KitCalibrationController.CalibrationStage.Saving:
+                case KitCalibrationController.CalibrationStage.InValidPQconnectBoard:
+                    gbxForceCloseContactor.Enabled = false;
                     gbxSelectModel.Enabled = false;
+                    gbxCalibrationMode.Enabled = false;
                     gbxAutomaticCalibration.Enabled = false;
                     gbxFinalization.Enabled = false;
-                    calibrator.Termintate();
-                    tmrBackgroundLoop.Stop();
-                    this.Close();
                     break;
             }
 
@@ -193,7 +194,7 @@ namespace PassiveControllerInterface
         private void AddCustomSheet_Click(object sender, EventArgs e)
         {
             string customPath = PCData.appData + CustomXMLPath;
-            calibrator.FilterAdder.Clear();
+            Controller.addedFilter.Clear();
             string filePath = string.Empty;
             string fileName = string.Empty;
             bool passwordCorrect = false;
@@ -228,26 +229,22 @@ namespace PassiveControllerInterface
                             string file = Path.GetFileName(filePath);
 
                            
-                            bool readtxt = calibrator.ReadAddedCustomSheet(filePath);
+                            // The controller names the part number after the file (without its
+                            // ".txt") and copies the sheet into the custom tables folder unless
+                            // the model list already holds its filter number.
+                            bool readtxt = Controller.ReadAddedCustomSheet(filePath);
                             if (readtxt)
                             {
-                                // The part number is the file name without its extension. Taking
-                                // four characters off assumes a ".txt" name, which the dialog
-                                // filter below asks for.
-                                calibrator.FilterAdder.PART_NUMBER_VALUE = file.Substring(0, file.Length - 4);
                                 // The model list and the file are matched by FILTER_NUMBER_VALUE,
                                 // not by the file name. A match jumps to the existing model and
                                 // copies nothing.
-                                if (FullList.Contains(calibrator.FilterAdder.FILTER_NUMBER_VALUE))
+                                if (Controller.FullList.Contains(Controller.addedFilter.FILTER_NUMBER_VALUE))
                                 {
                                     MessageBox.Show("The part number contained in the selected text file already exist in PQvision.\n", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                                    cbxModelSelect.SelectedIndex = cbxModelSelect.FindStringExact(calibrator.FilterAdder.FILTER_NUMBER_VALUE);
+                                    cbxModelSelect.SelectedIndex = cbxModelSelect.FindStringExact(Controller.addedFilter.FILTER_NUMBER_VALUE);
                                     PartSelect();
                                     return;
                                 }
-                                // The sheet is copied into the custom tables folder under its own
-                                // file name.
-                                calibrator.CopyCustomSheetToPQvision(filePath, customPath + "\\" + file);
                             }
                             else
                             {
@@ -258,7 +255,7 @@ namespace PassiveControllerInterface
 
                             if (readtxt)
                             {
-                                CustomSheetForm FilterPartNumberBox = new CustomSheetForm(data, logic, calibrator.FilterAdder);
+                                CustomSheetForm FilterPartNumberBox = new CustomSheetForm(data, logic, Controller.addedFilter);
                                 FilterPartNumberBox.Show();
 
                                 if (!asyncWorker.IsBusy)
@@ -285,12 +282,12 @@ namespace PassiveControllerInterface
                                         // The added filter is generated whatever the user's result
                                         // was, and the list is rebuilt only when generation
                                         // succeeds.
-                                        bool done = calibrator.GenerateAddedFilter(PCData.appData + CustomRatingPath);
+                                        bool done = CustomRatingTableRepo.UpdatedUsersCustomFiltersRatingXML(Controller.addedFilter);
                                         FilterPartNumberBox.Close();
                                         if (done)
                                         {
                                             ModelSelectItemsUpdate();
-                                            cbxModelSelect.SelectedIndex = cbxModelSelect.FindStringExact(calibrator.FilterAdder.FILTER_NUMBER_VALUE);
+                                            cbxModelSelect.SelectedIndex = cbxModelSelect.FindStringExact(Controller.addedFilter.FILTER_NUMBER_VALUE);
                                             PartSelect();
                                         }
                                         else
@@ -318,19 +315,17 @@ namespace PassiveControllerInterface
 
         /// <summary>
         /// Button handler that sets the contactor into a manaul mode. 
-        /// Calibration cannot be performed without setting contactor into a manual "force close" mode.
+        /// The kit calibration starts with the contactor in the manual "force open" mode, so the
+        /// rating table is written with the contactor open.
         /// </summary>
         /// <param name="sender">button that handle event</param>
         /// <param name="e">Generated event handler.</param>
         private void btnForceClose_Click(object sender, EventArgs e)
         {
-            btnCalibrationMode.Enabled = true;
-
-            data.ParamTable.EnqueueWriteParam(ParameterManager.ParamMap.SYS_CONTROL_MODE, 1);
+            data.ParamTable.EnqueueWriteParam(ParameterManager.ParamMap.SYS_CONTROL_MODE, (int)SystemControlModes.Open);
             // The read is queued straight after the write so the tick loop sees the new control
             // mode.
             data.ParamTable.EnqueueReadParam(ParameterManager.ParamMap.SYS_CONTROL_MODE, true);
-            bool statusOverride = false;
 
             if (!asyncWorker.IsBusy)
             {
@@ -338,14 +333,13 @@ namespace PassiveControllerInterface
                 asyncWorker = new BackgroundWorker();
                 // The toast is shown only when a new worker starts, and it is hidden in that
                 // worker's completed handler.
-                showLoadingWindow("Awaiting the Contactor Close Command...");
+                showLoadingWindow("Awaiting the Contactor Open Command...");
                 //thread background work (what the thread actually does)
                 asyncWorker.DoWork += delegate (object bwSender, DoWorkEventArgs bwE)
                 {
                     // The check runs off the UI thread so the window keeps painting while it waits
-                    // for the contactor to close.
-                    CalibratorErrorCode result = calibrator.CheckingContactorState(statusOverride);
-                    statusOverride = false;
+                    // for the contactor to open.
+                    CalibratorErrorCode result = Controller.CheckingContactorState();
                     bwE.Result = result;
                 };
 
@@ -354,12 +348,9 @@ namespace PassiveControllerInterface
                 asyncWorker.RunWorkerCompleted += delegate (object bwS, RunWorkerCompletedEventArgs bwE)
                 {
                     CalibratorErrorCode result = (CalibratorErrorCode)bwE.Result;
-                    if (result == CalibratorErrorCode.unknownlogicstate)
+                    if (result == CalibratorErrorCode.UndefinedError)
                     {
                         MessageBox.Show("There seems to be an error that is unknown please close PQvision and try again.", "Invalid State", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                        // statusOverride is captured by the DoWork delegate, so the value set here
-                        // is seen only if this same worker runs again.
-                        statusOverride = true;
                     }
 
                     hideLoadingWindow();
@@ -388,44 +379,41 @@ namespace PassiveControllerInterface
             {
                 return;
             }
-            // Model number, frequency and voltage are written before the rating table is written
-            // from the model on the worker thread.
-            WriteFiltersInfo();
+            // The selected part number's rating table must be found before anything is written.
+            string partNumber = cbxModelSelect.Text;
+            if (!Controller.CheckIfFiltersRatingTableExist(partNumber))
+            {
+                MessageBox.Show("Failed to Load PQvision Ratings Table Restart PQvision and Try again,", "Parameter Table Loading Failure", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            Mode mode = Controller.IsCustomFilter ? Mode.CUSTOM : Mode.Kit;
 
             if (!asyncWorker.IsBusy)
             {
                 // create new BackgroundWorker thread
                 asyncWorker = new BackgroundWorker();
                 showLoadingWindow("Writing and verifying the select model parameters...");
+                Controller.CalibrationStageUI = KitCalibrationController.CalibrationStage.WriteTable;
                 //thread background work (what the thread actually does)
                 asyncWorker.DoWork += delegate (object bwSender, DoWorkEventArgs bwE)
                 {
-                    var result = calibrator.WriteRatingTableFromModel(model, true, isCustom);
-                    bwE.Result = result;
+                    // Model number, ratings and the rating table are written; the unit calibration
+                    // that follows measures the scalars, so no average calibration data is written.
+                    bwE.Result = Controller.WriteDataToPQconnectBoard(partNumber, mode, false);
                 };
 
 
                 //thread background work completed work
                 asyncWorker.RunWorkerCompleted += delegate (object bwS, RunWorkerCompletedEventArgs bwE)
                 {
-                    switch ((CalibratorErrorCode)bwE.Result)
+                    if ((bool)bwE.Result)
                     {
-                        case CalibratorErrorCode.modelmissingdata:
-                            MessageBox.Show("Could not succesfully generate a model number. Please Try Again", "Invalid State", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                            break;
-
-                        case CalibratorErrorCode.failedratingtableload:
-                            MessageBox.Show("Failed to Load PQvision Ratings Table Restart PQvision and Try again,", "Parameter Table Loading Failure", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                            break;
-
-                        case CalibratorErrorCode.communcationerror:
-                            MessageBox.Show("Communication Error Please Try again,", "COM ERROR", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                            break;
-                        // When the last parameter fails, the same worker is started again from its
-                        // completed handler, which repeats the whole rating table write.
-                        case CalibratorErrorCode.lastParameterFailed:
-                            asyncWorker.RunWorkerAsync();
-                            break;
+                        Controller.CalibrationStageUI = KitCalibrationController.CalibrationStage.EnterCalibrationMode;
+                    }
+                    else
+                    {
+                        Controller.CalibrationStageUI = KitCalibrationController.CalibrationStage.SelectTable;
+                        MessageBox.Show("Communication Error Please Try again,", "COM ERROR", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     hideLoadingWindow();
                 };
@@ -445,7 +433,6 @@ namespace PassiveControllerInterface
         /// <param name="e">Generated event handler.</param>
         private void btnEnterCalibration_Click(object sender, EventArgs e)
         {
-            bool statusOverride = false;
             showLoadingWindow("Starting Calibration...");
 
             if (!asyncWorker.IsBusy)
@@ -456,8 +443,8 @@ namespace PassiveControllerInterface
                 //thread background work (what the thread actually does)
                 asyncWorker.DoWork += delegate (object bwSender, DoWorkEventArgs bwE)
                 {
-                    // statusOverride is always false here, so the check runs without an override.
-                    CalibratorErrorCode result = calibrator.CheckingContactorRecloseTimer(statusOverride);
+                    // Returns once the board is calibrating, and starts the controller's watch loop.
+                    CalibratorErrorCode result = Controller.CheckingContactorRecloseTimer();
                     bwE.Result = result;
                 };
 
@@ -467,24 +454,21 @@ namespace PassiveControllerInterface
                 {
                     switch ((CalibratorErrorCode)bwE.Result)
                     {
-                        case CalibratorErrorCode.contactorispermanentlyopen:
+                        case CalibratorErrorCode.SafeState:
                             MessageBox.Show(@"The contactor has been opened due to a detected status condition. Please try again.", "Contactor in Open Mode", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
                             hideLoadingWindow();
                             break;
-                        case CalibratorErrorCode.notPCBCalibrated:
+                        case CalibratorErrorCode.CalibrationFailed:
                             MessageBox.Show(@"Unit Calibration mode cannot be started. Your PQconnect board may have not beeen PCB Calibrated. Please notify Contoso Tech-Support for additional support. Call: 555-010-0100 or email tech-support@contoso.example ", "Invalid Configuration", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             hideLoadingWindow();
                             break;
 
-                        case CalibratorErrorCode.unknownPQState:
+                        case CalibratorErrorCode.BadState:
                             MessageBox.Show("Oops PQvision is having some troubles. Please restart PQvision and try again.", "Oops", MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
                             hideLoadingWindow();
                             break;
-                        case CalibratorErrorCode.communcationerror:
-                            MessageBox.Show("Looks like Unit Calibration command was not sent properly, please try again.", "Unit Calibration Error", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
-                            hideLoadingWindow();
-                            break;
-                        case CalibratorErrorCode.noerror:
+                        case CalibratorErrorCode.OK:
+                            Controller.CalibrationStageUI = KitCalibrationController.CalibrationStage.AutoCal;
                             hideLoadingWindow();
                             break;
                         default:
@@ -520,7 +504,7 @@ namespace PassiveControllerInterface
                 {
                     // The three text boxes are read on the worker thread, and the text is passed
                     // to the calibrator as it stands.
-                    calibrator.SetRMSCurrentValues(txtIRMSA.Text, txtIRMSB.Text, txtIRMSC.Text);
+                    Controller.SetRMSCurrentValues(txtIRMSA.Text, txtIRMSB.Text, txtIRMSC.Text);
                 };
 
 
@@ -555,10 +539,11 @@ namespace PassiveControllerInterface
                 // create new BackgroundWorker thread
                 asyncWorker = new BackgroundWorker();
                 showLoadingWindow("Saving...");
+                Controller.CalibrationStageUI = KitCalibrationController.CalibrationStage.Saving;
                 //thread background work (what the thread actually does)
                 asyncWorker.DoWork += delegate (object bwSender, DoWorkEventArgs bwE)
                 {
-                    calibrator.SaveAndExit(contactor, autoReset);
+                    bwE.Result = Controller.SaveSettings(contactor, autoReset);
                 };
 
 
@@ -566,6 +551,13 @@ namespace PassiveControllerInterface
                 asyncWorker.RunWorkerCompleted += delegate (object bwS, RunWorkerCompletedEventArgs bwE)
                 {
                     hideLoadingWindow();
+                    // A finished save ends the calibration: the timer stops so that no further
+                    // ticks touch the closed form.
+                    if ((bool)bwE.Result)
+                    {
+                        tmrBackgroundLoop.Stop();
+                        this.Close();
+                    }
                 };
                 // now start the thread
                 asyncWorker.RunWorkerAsync();
@@ -664,18 +656,18 @@ namespace PassiveControllerInterface
             cbxRatedFrequency.Text = "";
             cbxRatedVolts.Text = "";
             cbxRatedPower.Text = "";
-            calibrator.Custom_Filter_Part_Number = "";
-            calibrator.Custom_Part_Number = "";
             // Index 0 is the blank entry added first in ModelSelectItemsUpdate, so only index 1
             // and above are real models.
             if (cbxModelSelect.SelectedIndex > 0)
             {
-                if (calibrator.ParseModel(cbxModelSelect.SelectedItem.ToString(),
-                          out string type, out string frequency, out string voltage, out string horsepower, out bool Custom))
+                // The controller looks the part number up in the custom filter lists first, then
+                // parses it as a standard model.
+                if (Controller.GetFilterData(cbxModelSelect.SelectedItem.ToString()))
                 {
-                    WriteDataToCalibration(type, frequency, voltage, horsepower);
-                    cbxRatedPower.Text = horsepower;
-                    if (Custom)
+                    CustomFilterModel filter = Controller.Filter;
+                    WriteDataToCalibration(filter.type, filter.ratedFrequency, filter.ratedVoltage, filter.ratedPower);
+                    cbxRatedPower.Text = filter.ratedPower;
+                    if (Controller.IsCustomFilter)
                     {
                         isCustom = true;
                     }
@@ -705,16 +697,16 @@ namespace PassiveControllerInterface
             cbxRatedFrequency.Text = "";
             cbxRatedVolts.Text = "";
             cbxRatedPower.Text = "";
-            calibrator.Custom_Filter_Part_Number = "";
-            calibrator.Custom_Part_Number = "";
             if (cbxModelSelect.SelectedIndex > 0)
             {
-                if (calibrator.ParseModel(cbxModelSelect.SelectedItem.ToString(),
-                          out string type, out string frequency, out string voltage, out string horsepower, out bool Custom))
+                // The controller looks the part number up in the custom filter lists first, then
+                // parses it as a standard model.
+                if (Controller.GetFilterData(cbxModelSelect.SelectedItem.ToString()))
                 {
-                    WriteDataToCalibration(type, frequency, voltage, horsepower);
-                    cbxRatedPower.Text = horsepower;
-                    if (Custom)
+                    CustomFilterModel filter = Controller.Filter;
+                    WriteDataToCalibration(filter.type, filter.ratedFrequency, filter.ratedVoltage, filter.ratedPower);
+                    cbxRatedPower.Text = filter.ratedPower;
+                    if (Controller.IsCustomFilter)
                     {
                         isCustom = true;
                     }
@@ -777,8 +769,9 @@ namespace PassiveControllerInterface
         /// <param name="e"></param>
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
-            // Closing by any route ends the calibrator session and stops the timer.
-            calibrator.Termintate();
+            // Closing by any route ends the controller's calibration watch loop and stops the
+            // timer.
+            Controller.AutoCalLoopThread?.Abort();
             tmrBackgroundLoop.Stop();
         }
 
@@ -820,29 +813,11 @@ namespace PassiveControllerInterface
             // The blank first entry means nothing is selected yet. The selection handlers treat
             // index 0 as empty.
             cbxModelSelect.Items.Add("");
-            FullList.Clear();
-            // Built-in models come first, then custom sets 1 and 2. FullList is also used for the
-            // duplicate check during import.
-            var customModels = calibrator.GetCustomModels(1);
-            var customModels2 = calibrator.GetCustomModels(2);
+            // Built-in models come first, then the custom and user-added part numbers. FullList is
+            // also used for the duplicate check during import.
+            Controller.ModelSelectItemsUpdate();
 
-            foreach (var item in mrmModels.Values)
-            {
-                FullList.Add(item.ToString());
-            }
-
-            foreach (var item in customModels)
-            {
-                FullList.Add(item.ToString());
-            }
-
-            foreach (var item in customModels2)
-            {
-                FullList.Add(item.ToString());
-            }
-
-
-            cbxModelSelect.Items.AddRange(FullList.ToArray());
+            cbxModelSelect.Items.AddRange(Controller.FullList.ToArray());
 
             cbxModelSelect.SelectedIndex = 0;
 
@@ -888,47 +863,63 @@ namespace PassiveControllerInterface
         /// </summary>
         private void ForceContactorCloseUIUpdate()
         {
-            CalibrationStage calState = calibrator.CalStage;
+            KitCalibrationController.CalibrationStage calState = Controller.CalibrationStageUI;
+            bool contactorOpen = data.ParamTable[ParameterManager.ParamMap.SYS_CONTROL_MODE].Value == (int)SystemControlModes.Open;
             //Update UI for contactor
-            if (calState == CalibrationStage.begin || calState == CalibrationStage.selectModel)
+            if (calState == KitCalibrationController.CalibrationStage.PendingStart || calState == KitCalibrationController.CalibrationStage.AwaitingContactor
+                || calState == KitCalibrationController.CalibrationStage.SelectTable)
             {
-                // If the contactor isn't set to force close
-                if (data.ParamTable[ParameterManager.ParamMap.SYS_CONTROL_MODE].Value != 1)
+                // If the contactor isn't set to force open
+                if (!contactorOpen)
                 {
                     //Disable the the calibration button
                     btnCalibrationMode.Enabled = false;
-                    //Enable the force closed button
+                    //Enable the force open button
                     btnForceClose.Enabled = true;
                 }
                 else
                 {
                     //Enable the the calibration button
                     btnCalibrationMode.Enabled = true;
-                    //Disable the force close button
+                    //Disable the force open button
                     btnForceClose.Enabled = false;
+                    gbxForceCloseContactor.Text = "Step 1 - Force Contactor Open";
 
-                    // In force-close mode the calibrator is told on each tick so it can move the
-                    // stage on.
-                    calibrator.ContactorClosedCheck();
+                    // With the contactor open the controller's check returns at once and moves the
+                    // stage on to the table selection.
+                    if (calState != KitCalibrationController.CalibrationStage.SelectTable)
+                    {
+                        Controller.CheckingContactorState();
+                    }
                 }
             }
 
             //Force the calibration process to begin again if the contactor control mode changes.
-            if (data.ParamTable[ParameterManager.ParamMap.SYS_CONTROL_MODE].Value != 1)
+            if (!contactorOpen)
             {
-                calState = calibrator.CalStage;
-                if (calState == CalibrationStage.selectModel)
+                calState = Controller.CalibrationStageUI;
+                if (calState == KitCalibrationController.CalibrationStage.PendingStart || calState == KitCalibrationController.CalibrationStage.AwaitingContactor)
+                {
+                    // Step 1 waits, and says so, until the contactor reports open; the mode is
+                    // read again on every tick.
+                    Controller.CalibrationStageUI = KitCalibrationController.CalibrationStage.AwaitingContactor;
+                    gbxForceCloseContactor.Text = "Step 1 - Waiting for the contactor to open: set it to Force Open";
+                    data.ParamTable.EnqueueReadParam(ParameterManager.ParamMap.SYS_CONTROL_MODE, true);
+                }
+                if (calState == KitCalibrationController.CalibrationStage.SelectTable)
                 {
                     btnCalibrationMode.Enabled = false;
                     btnForceClose.Enabled = true;
-                    calibrator.ResetCalStage();
-                    MessageBox.Show(@"Contactor Mode was changed while selecting model. Make sure the contactor mode is Force Close, Restarting Calibration Procedure.", "Contactor Open", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    Controller.CalibrationStageUI = KitCalibrationController.CalibrationStage.PendingStart;
+                    MessageBox.Show(@"Contactor Mode was changed while selecting model. Make sure the contactor mode is Force Open, Restarting Calibration Procedure.", "Contactor Closed", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
-                if (calState == CalibrationStage.enterCalMode)
-                {
-                    data.ParamTable.EnqueueWriteParam(ParameterManager.ParamMap.SYS_CONTROL_MODE, 1);
-                    data.ParamTable.EnqueueReadParam(ParameterManager.ParamMap.SYS_CONTROL_MODE, true);
-                }
+            }
+            // The calibration itself runs with the contactor forced closed.
+            if (calState == KitCalibrationController.CalibrationStage.EnterCalibrationMode
+                && data.ParamTable[ParameterManager.ParamMap.SYS_CONTROL_MODE].Value != (int)SystemControlModes.Closed)
+            {
+                data.ParamTable.EnqueueWriteParam(ParameterManager.ParamMap.SYS_CONTROL_MODE, (int)SystemControlModes.Closed);
+                data.ParamTable.EnqueueReadParam(ParameterManager.ParamMap.SYS_CONTROL_MODE, true);
             }
         }
 
@@ -943,48 +934,25 @@ namespace PassiveControllerInterface
         /// </summary>
         private void UIProgressBarUpdate()
         {
-
-            // Queue a fresh state read. The value used below is the cached one from an earlier
-            // read.
-            data.ParamTable.EnqueueReadParam(ParameterManager.ParamMap.SYS_STATE, false);
-            SystemState.SystemStates state = (SystemState.SystemStates)data.ParamTable[ParameterManager.ParamMap.SYS_STATE].Value;
-            string stateString = "";
-            int calPercent = 0;
-
-            if (state == SystemState.SystemStates.calibration)
-            {
-                double calTimerLeft = data.ParamTable[ParameterManager.ParamMap.SYS_NULL_TMR].Value;
-                // calPercent is the share of a 600-count span already used, from SYS_NULL_TMR. For
-                // example, 450 left gives (1 - 0.75) * 100 = 25, and 600 or more left gives 0 or
-                // less, which shows as "Initializing".
-                calPercent = (ushort)((1 - (calTimerLeft / 600)) * 100);
-
-                if (calPercent > 0)
-                {
-                    stateString = "Calibrating - This may take up to 2 minutes";
-                }
-                else
-                {
-                    stateString = "Initializing";
-                }
-            }
-            else if (state == SystemState.SystemStates.waitForIRef)
-            {
-                stateString = "Awaiting Current References";
-            }
-            else
-            {
-                stateString = "Done";
-            }
-
             // The comparisons rely on the order of the CalibrationStage values: stages before
-            // startCalibration show an empty bar, and stages after it show a full one.
-            if (calibrator.CalStage < CalibrationStage.startCalibration)
+            // AutoCal show an empty bar, and stages after it show a full one.
+            KitCalibrationController.CalibrationStage stage = Controller.CalibrationStageUI;
+            bool started = stage >= KitCalibrationController.CalibrationStage.AutoCal && stage != KitCalibrationController.CalibrationStage.InValidPQconnectBoard;
+            string stateString = "";
+            double calTimer = 0;
+
+            // The board's state and calibration timer are read only once the calibration runs.
+            if (started)
+            {
+                calTimer = Controller.UpdateProgressUI(out stateString);
+            }
+
+            if (!started)
             {
                 prgCalProgress.Style = ProgressBarStyle.Continuous;
                 prgCalProgress.Value = 0;
             }
-            else if (calibrator.CalStage == CalibrationStage.startCalibration)
+            else if (stage == KitCalibrationController.CalibrationStage.AutoCal || stage == KitCalibrationController.CalibrationStage.AveCal)
             {
                 prgCalProgress.Style = ProgressBarStyle.Marquee;
             }
@@ -995,7 +963,7 @@ namespace PassiveControllerInterface
             }
 
 
-            if (calibrator.CalStage >= CalibrationStage.startCalibration)
+            if (started)
             {
                 lblCalibrationStatus.Text = "Status: " + stateString;
             }
@@ -1004,7 +972,7 @@ namespace PassiveControllerInterface
                 lblCalibrationStatus.Text = "Status: ";
             }
 
-            labelCalTimer.Text = $"Cal Timer: {(int)Math.Round((double)calPercent)}" + " Seconds";
+            labelCalTimer.Text = $"Cal Timer: {(int)Math.Round(calTimer)}" + " Seconds";
         }
 
 
@@ -1015,6 +983,32 @@ namespace PassiveControllerInterface
         {
             NewAccessLevel = (ParamAccessLevel)data.ParamTable[ParameterManager.ParamMap.PARAM_ACCESS_LEVEL_RO].Value;
             CurrentAccessLevel = NewAccessLevel;
+        }
+
+
+        /// <summary>
+        /// The board check of the first stage: a board programmed in data simulation mode, or one
+        /// without its PCB calibration, cannot be kit calibrated. Otherwise the calibration waits
+        /// for step 1.
+        /// </summary>
+        private void CheckingPQconnectBoard()
+        {
+            if (Controller.GetActiveDataMode() == DataDigitizerMode.DataSimulationMode)
+            {
+                Controller.CalibrationStageUI = KitCalibrationController.CalibrationStage.InValidPQconnectBoard;
+                MessageBox.Show("Oops. Looks like the PQconnect board has been programmed in DataSim Mode. Please use a different PQconnect board",
+                    "PQconnect In DataSim Mode", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            else if (!Controller.IsPQconnectPCBCalibrated())
+            {
+                Controller.CalibrationStageUI = KitCalibrationController.CalibrationStage.InValidPQconnectBoard;
+                MessageBox.Show("PQconnect board has not been PCB Calibrated. Please PCB Calibrate the PQconnect board.",
+                    "PCB Calibration Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            else
+            {
+                Controller.CalibrationStageUI = KitCalibrationController.CalibrationStage.PendingStart;
+            }
         }
 
 
@@ -1132,14 +1126,14 @@ namespace PassiveControllerInterface
             {
                 if (cbxTuneThermalSwitch.Checked)
                 {
-                    data.ParamTable.EnqueueWriteParam(ParameterManager.ParamMap.RELAY_INPUT_2_CONFIG, (uint)1);
+                    data.ParamTable.EnqueueWriteParam(ParameterManager.ParamMap.RELAY_INPUT_2_CONFIG, 1);
                     while (data.ParamTable[ParameterManager.ParamMap.RELAY_INPUT_2_CONFIG].IsWriteSuccessful == 0)
                     {
                     }
                 }
                 else
                 {
-                    data.ParamTable.EnqueueWriteParam(ParameterManager.ParamMap.RELAY_INPUT_2_CONFIG, (uint)0);
+                    data.ParamTable.EnqueueWriteParam(ParameterManager.ParamMap.RELAY_INPUT_2_CONFIG, 0);
                     while (data.ParamTable[ParameterManager.ParamMap.RELAY_INPUT_2_CONFIG].IsWriteSuccessful == 0)
                     {
                     }
@@ -1147,14 +1141,14 @@ namespace PassiveControllerInterface
 
                 if (cbxLineThermalSwitch.Checked)
                 {
-                    data.ParamTable.EnqueueWriteParam(ParameterManager.ParamMap.RELAY_INPUT_1_CONFIG, (uint)1);
+                    data.ParamTable.EnqueueWriteParam(ParameterManager.ParamMap.RELAY_INPUT_1_CONFIG, 1);
                     while (data.ParamTable[ParameterManager.ParamMap.RELAY_INPUT_1_CONFIG].IsWriteSuccessful == 0)
                     {
                     }
                 }
                 else
                 {
-                    data.ParamTable.EnqueueWriteParam(ParameterManager.ParamMap.RELAY_INPUT_1_CONFIG, (uint)0);
+                    data.ParamTable.EnqueueWriteParam(ParameterManager.ParamMap.RELAY_INPUT_1_CONFIG, 0);
                     while (data.ParamTable[ParameterManager.ParamMap.RELAY_INPUT_1_CONFIG].IsWriteSuccessful == 0)
                     {
                     }
@@ -1262,7 +1256,7 @@ namespace PassiveControllerInterface
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UserCalibration));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(KitCalibration));
             this.gbxSelectModel = new System.Windows.Forms.GroupBox();
             this.cbxRatedPower = new System.Windows.Forms.TextBox();
             this.cbxRatedFrequency = new System.Windows.Forms.TextBox();
@@ -1876,7 +1870,7 @@ namespace PassiveControllerInterface
             this.gbxForceCloseContactor.Size = new System.Drawing.Size(558, 60);
             this.gbxForceCloseContactor.TabIndex = 5;
             this.gbxForceCloseContactor.TabStop = false;
-            this.gbxForceCloseContactor.Text = "Step 1 - Force Contactor Close";
+            this.gbxForceCloseContactor.Text = "Step 1 - Force Contactor Open";
             // 
             // btnForceClose
             // 
@@ -1886,13 +1880,13 @@ namespace PassiveControllerInterface
             this.btnForceClose.Name = "btnForceClose";
             this.btnForceClose.Size = new System.Drawing.Size(546, 33);
             this.btnForceClose.TabIndex = 1;
-            this.btnForceClose.Text = "Set Contactor to Force Close";
-            this.toolTip1.SetToolTip(this.btnForceClose, "Set contactor control mode to force closed before beginning calibration sequence." +
+            this.btnForceClose.Text = "Set Contactor to Force Open";
+            this.toolTip1.SetToolTip(this.btnForceClose, "Set contactor control mode to force open before beginning calibration sequence." +
         "");
             this.btnForceClose.UseVisualStyleBackColor = true;
             this.btnForceClose.Click += new System.EventHandler(this.btnForceClose_Click);
             // 
-            // UserCalibration
+            // KitCalibration
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -1903,7 +1897,7 @@ namespace PassiveControllerInterface
             this.MaximizeBox = false;
             this.MaximumSize = new System.Drawing.Size(600, 686);
             this.MinimumSize = new System.Drawing.Size(600, 686);
-            this.Name = "UserCalibration";
+            this.Name = "KitCalibration";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Calibration";
             this.gbxSelectModel.ResumeLayout(false);

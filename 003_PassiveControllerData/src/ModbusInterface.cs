@@ -276,7 +276,7 @@ namespace PassiveControllerData
             {
                 for (int j = 0; j < length; j++)
                 {
-                    historyToRead.data[j] = data[j];
+                    historyToRead.data[j] = data[j] & 0xFFFF; // the record words are unsigned (TryDecode gives signed registers)
                 }
             }
             return status;

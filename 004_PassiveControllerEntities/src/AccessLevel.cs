@@ -12,5 +12,8 @@ namespace PassiveControllerEntities
         T1_Settings = ParamAccessLevel.TECH,
         T2_Settings = ParamAccessLevel.TECH,
         Factory_Settings = ParamAccessLevel.FACTORY,
+        // The engineering password's level, above factory; the program only checks it, it is
+        // never written to the controller.
+        Engineering = 3,
     }
 }

@@ -6,7 +6,14 @@ namespace PassiveControllerEntities
     public enum CalibrationType
     {
         UnitCalibration,
-        PCBCalibration
+        PCBCalibration,
+        // Names the calibration controllers use: the kit calibration is a unit calibration; the
+        // board replacement has no value above, so it takes the next free one.
+        HardwareSoftwareCalibration = UnitCalibration,
+        Replacement = 2,
+        PCB = PCBCalibration,
+        // The fixture (production) calibration of FixtureCalibrationController is a unit calibration.
+        PRODUCTION = UnitCalibration,
     }
 
     public enum CalibrationStage

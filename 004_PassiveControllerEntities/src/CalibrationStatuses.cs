@@ -20,6 +20,16 @@ namespace PassiveControllerEntities
         MissingCalibrationData = MISSING_SCALAR_ERROR,
         WrongCalibrationSampleCount = SAMPLE_COUNT_ERROR,
         RatingDoesNotExist = CURRENT_NOT_FOUND,
+        // Names CommonCalibrationController uses.
+        NONE = NO_ERROR,
+        AVERAGE_CAL_FILE_MISSING = FILE_NOT_FOUND,
+        // Names the unit calibration form's scalar range check uses.
+        GOOD = NO_ERROR,
+        NOT_ENOUGH_DATA = SAMPLE_COUNT_ERROR,
+        PARSE_FAILED = PARSE_ERROR,
+        NO_DATA = FILE_NOT_FOUND,
+        NOT_FOUND = MISSING_SCALAR_ERROR,
+        NULL_INPUT = CURRENT_NOT_FOUND,
     }
 
     /// <summary>
@@ -54,5 +64,12 @@ namespace PassiveControllerEntities
         ERROR_INVALID_INPUTMODEL = INVALID_MODEL_PARSE,
         ERROR_CONCURRENT_PARAMETER_TABLE_NOT_LOADED = FAILED_PARAMETER_TABLE_LOAD,
         ERROR_WRITING_RATING_TABLE = NOT_DONE_WRITE_RATINGS_TABLES,
+
+        // Names KitCalibrationController uses for the values above.
+        OK = NO_ERROR,
+        UndefinedError = UNSPECIFIED_ERROR,
+        CalibrationFailed = NO_PCB_CAL,
+        SafeState = STATUS_OPEN_MODE,
+        BadState = INVALID_STATE_BRANCH,
     }
 }

@@ -12,6 +12,8 @@ namespace PassiveControllerEntities
         DataSim = DATA_SIM,
         Null = DATA_SIM,
         Kit = KIT,
-        Hybrid = KIT
+        Hybrid = KIT,
+        // A replacement board goes into a standard unit (model numbers 101-105).
+        Replacement = STANDARD
     }
 }

@@ -45,6 +45,32 @@ namespace PassiveControllerEntities
             CAL_CONTACTOR_RECLOSING = 25,
             MAGCAL_PROGRESS = 26,
             WAITING_FOR_CURRENT_REFERENCE = 27,
+
+            // Names KitCalibrationController uses for the states above; CalFail has no number
+            // above, so it takes the next free one.
+            Default = INIT,
+            EnterCAL = PRE_CAL,
+            CalActive = CALIBRATE_OFFSETS,
+            NeedRefCurrents = CALIBRATE_MAG,
+            WaitForRefReset = WAITING_FOR_CURRENT_REFERENCE,
+            SafetyError = STATUS_OPEN,
+            CalFail = 28,
+
+            // Names PCBCalibrationController uses: the power-up delay, the PCB check before the
+            // null and the null itself; the two flash states have no number above, so they take
+            // the next free ones.
+            PowerUpState = POWER_ON_DELAY,
+            ManualCalibration = CALIBRATE_PCB_CHECK,
+            PCBCalibration = CALIBRATE_OFFSETS,
+            EraseFlash = 29,
+            Flashing = 30,
+            // Names FixtureCalibrationController uses with no number above: the next free ones
+            // (DISCONNECTED is its own mark for "no state read yet").
+            DISCONNECTED = 31,
+            MAG_CAL_CLOSE_CONTACTOR_CHECK = 32,
+            MAG_CAL_OPEN_CONTACTOR_CHECK = 33,
+            // Name the unit calibration form uses for force close waiting on the calibration enable.
+            FORCE_CLOSE_PENDING = PRE_CAL,
         };
 
         public static string GetSystemStateFullString(int state)

@@ -55,6 +55,12 @@ namespace PassiveControllerLogic.Epicor
         private const string connectionStringDefault = "Server=db.example;Database=EpicorDataWarehouse;User Id=<user>;Password=<password>;";
 
         /// <summary>
+        /// The connection string in use: the default unless a setting replaces it (002's
+        /// ConfigService, from app.json).
+        /// </summary>
+        public static string ConnectionString { get; set; } = connectionStringDefault;
+
+        /// <summary>
         /// The <see cref="ColumnNames"/>
         /// Enum to represent the columns in the BOM table.
         /// The purpose of this class is to make it easier to access the columns by name instead of by index.
@@ -110,7 +116,7 @@ namespace PassiveControllerLogic.Epicor
         /// <returns>True if able to connect, false otherwise.</returns>
         public static bool IsServerConnected()
         {
-            using (SqlConnection connection = new SqlConnection(connectionStringDefault))
+            using (SqlConnection connection = new SqlConnection(ConnectionString))
             {
                 try
                 {
@@ -384,7 +390,7 @@ namespace PassiveControllerLogic.Epicor
             // "AB12-3". That string is then compared with the Part column by the query's equality
             // test.
             var sanitizedPart = new string(partNumber.Where(c => !char.IsWhiteSpace(c)).ToArray()).ToUpper();
-            using (SqlConnection connection = new SqlConnection(connectionStringDefault))
+            using (SqlConnection connection = new SqlConnection(ConnectionString))
             {
                 // Only the open observes the cancellation token; once the connection is open, the
                 // query and Fill run to completion.

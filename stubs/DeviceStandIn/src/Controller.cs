@@ -71,13 +71,26 @@ namespace DeviceStandIn
                 int[] values = new int[count];
                 for (int i = 0; i < count; i++)
                 {
-                    int? value = holding ? (registers.TryGetValue(address + i, out int v) ? v : (int?)null) : Input(address + i);
+                    int? value = holding ? Holding(address + i) : Input(address + i);
                     if (value == null)
                         return null;
                     values[i] = value.Value & 0xFFFF;
                 }
                 return values;
             }
+        }
+
+        /// <summary>
+        /// The held value, null when not held; with the contactor forced open no current flows in
+        /// the line.
+        /// </summary>
+        int? Holding(int address)
+        {
+            if (!registers.TryGetValue(address, out int value))
+                return null;
+            bool open = registers[(int)SYS_CONTROL_MODE] == (int)SystemControlModes.FORCE_OPEN;
+            bool lineCurrent = address == (int)I_LINE_A_RMS || address == (int)I_LINE_B_RMS || address == (int)I_LINE_C_RMS;
+            return open && lineCurrent ? 0 : value;
         }
 
         /// <summary>False when the register is not held.</summary>

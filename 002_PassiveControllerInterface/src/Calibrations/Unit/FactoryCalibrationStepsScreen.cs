@@ -165,7 +165,7 @@ namespace PassiveControllerInterface.Calibrations.Unit
             // the host itself is started later in MainForm_Load.
             if (runMapm)
             {
-                _mapmHost = new MAPM.MapmHost(this);
+                _mapmHost = new MAPM.MapmHost(this, GetPipeNameFromArgs());
             }
             else
             {
@@ -391,7 +391,7 @@ namespace PassiveControllerInterface.Calibrations.Unit
         private void ConfigureCTOptions()
         {
             // Check PQconnect revision and configure CT options
-            if (controller.GetPQconnectRev() >= PQConnectRev.REV_C3)
+            if (controller.GetPQconnectRev() >= SoftwareRevHierarchy.CT)
             {
                 SetCTOptionsVisible(true);
                 PopulateCTRatioOptions();
@@ -1167,13 +1167,13 @@ namespace PassiveControllerInterface.Calibrations.Unit
                     HideSalesOrder(true);
 
                     // Only boards older than revision C3 get a contactor reset here.
-                    if (controller.GetPQconnectRev() < PQConnectRev.REV_C3)
+                    if (controller.GetPQconnectRev() < SoftwareRevHierarchy.CT)
                     {
                         Log("Contactor was reset since PQconnect Revision is below C3", LogLevel.Warning);
                         controller.SetContactorReset(reset: true);
                     }
 
-                    deviceOperationsService.WriteTestParameters();
+                    deviceOperationsService.WriteTestParameters(0, 0);
                     // In CMTune mode the code goes from step 8 straight to step 10 and enables the
                     // fault test, bypassing the metering recheck. Every other mode opens the
                     // contactor and starts step 9 with the open-contactor check.
@@ -1274,14 +1274,14 @@ namespace PassiveControllerInterface.Calibrations.Unit
                 int numFaults = 0;
                 List<string> faultTitles = new List<string>();
 
-                List<Fault> filterFaults = FaultManager.getActiveFilterFaults(errCode);
+                List<Fault> filterFaults = FaultManager.getActiveFilterFaults(errCode).ToList();
                 foreach (Fault filterFault in filterFaults)
                 {
                     faultTitles.Add(filterFault.title);
                     numFaults++;
                 }
 
-                List<Fault> lineFaults = FaultManager.getActiveLineFaults(errCode);
+                List<Fault> lineFaults = FaultManager.getActiveLineFaults(errCode).ToList();
                 foreach (Fault lineFault in lineFaults)
                 {
                     faultTitles.Add(lineFault.title);
@@ -1539,7 +1539,7 @@ namespace PassiveControllerInterface.Calibrations.Unit
             // "500 : 5".
             if (Int32.TryParse(cbxCTRatio.Text, out int ctValue) &&
                 controller.GetCTStatus() == CTStatus.Enable &&
-                controller.GetPQconnectRev() >= PQConnectRev.REV_C3)
+                controller.GetPQconnectRev() >= SoftwareRevHierarchy.CT)
             {
                 controller.SetCTsRatio(ctValue);
                 Log($"CT ratio selection: {ctValue} : 5", LogLevel.Info);

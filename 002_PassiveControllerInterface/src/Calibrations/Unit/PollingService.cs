@@ -227,7 +227,7 @@ namespace PassiveControllerInterface.Calibrations.Unit
             CTStatus CTsEnabled = CTStatus.CT_DISABLE;
             HighDistortionStatus highTHVD = HighDistortionStatus.DISABLED;
             int CTRatios = 0;
-            if (_controller.GetPQconnectRev() >= ModelRev.RevM0)
+            if (_controller.GetPQconnectRev() >= SoftwareRevHierarchy.THVD)
             {
                 CTsEnabled = _controller.GetCTStatus();
                 highTHVD = _controller.GetHighThvdStatus();

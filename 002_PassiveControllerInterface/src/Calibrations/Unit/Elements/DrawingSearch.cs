@@ -22,9 +22,10 @@ namespace PassiveControllerInterface.Calibrations.Unit.Elements
     {
         /// <summary>
         /// Root of every search path; SearchForDrawingAsync treats its absence as no network
-        /// access.
+        /// access. The DrawingsFolder setting (app.json) replaces it; a relative one is under the
+        /// data folder.
         /// </summary>
-        static private string NetworkDrawingFolder = @"S:\CAD_Drawings";
+        static private string NetworkDrawingFolder = Path.Combine(PassiveControllerData.PCData.appData, ConfigService.LoadConfig().DrawingsFolder ?? @"S:\CAD_Drawings");
         /// <summary>
         /// Drawing numbers shorter than this skip both special-case filters, so their results come
         /// back unfiltered.
@@ -230,7 +231,7 @@ namespace PassiveControllerInterface.Calibrations.Unit.Elements
                         // assembyPartNumber stays null unless GetAssemblyDrawing assigns it
                         // through the ref argument; only a non-empty result leads to a second
                         // search.
-                        Part.GetAssemblyDrawing(Part.ReducePartList(BomDatabaseReader.BuildPartList(bomDataTable)), ref assembyPartNumber);
+                        Part.GetAssemblyDrawing(Part.ReducePartList(BomDatabaseReader.BuildPartList(bomDataTable)), out assembyPartNumber);
                         if (!String.IsNullOrEmpty(assembyPartNumber))
                         {
                             int baseAssemblyDrawingNumber = -1;

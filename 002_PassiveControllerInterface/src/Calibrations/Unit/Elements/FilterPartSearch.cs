@@ -112,7 +112,7 @@ namespace PassiveControllerInterface.Calibrations.Unit.Elements
                 treeViewBom.Nodes.Add(node);
                 treeViewBom.ExpandAll();
 
-                Part.GetAssemblyDrawing(part, ref assemblyDrawing);
+                Part.GetAssemblyDrawing(part, out assemblyDrawing);
 
                 List<string> searchstr = new List<string>();
                 searchstr.Add("Schematic");

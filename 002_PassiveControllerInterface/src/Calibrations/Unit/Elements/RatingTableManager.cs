@@ -35,7 +35,7 @@ namespace PassiveControllerInterface.Calibrations.Unit.Elements
         {
             // When the filter data is incomplete the grid is left as it was, neither cleared nor
             // refilled.
-            if (controller.Filter.IsFilterDataComplete())
+            if (controller.Filter.IsNonCustomFilterDataComplete())
             {
                 var ratingTable = controller.GetRatingTable(true);
                 // Clearing first keeps repeated calls from stacking duplicate rows.

@@ -142,7 +142,7 @@ namespace PassiveControllerInterface.Calibrations.Unit.Elements
                 {
                     // Any text other than these three leaves the label's current ForeColor
                     // unchanged.
-                    switch (text)
+                    switch (text.ToUpper())
                     {
                         case "INCOMPLETE":
                             label.ForeColor = System.Drawing.Color.DarkOrange;

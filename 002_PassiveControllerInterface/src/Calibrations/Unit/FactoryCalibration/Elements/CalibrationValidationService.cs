@@ -399,7 +399,7 @@ namespace PassiveControllerInterface.Calibrations.Unit.FactoryCalibration.Elemen
         {
             // Incomplete data is cleared, as in the model check, so the model has to be loaded
             // again before a retry.
-            if (!controller.Filter.IsFilterDataComplete())
+            if (!controller.Filter.IsNonCustomFilterDataComplete())
             {
                 ((PassiveControllerLogic.FilterModel)controller.Filter).ClearData();
                 return new ValidationResult

@@ -128,7 +128,7 @@ namespace PassiveControllerInterface.Calibrations.Unit.FactoryCalibration.Servic
         public void LogFilterProgrammingData()
         {
             // Rating table parameters
-            var dict = controller.GetRatingTable(forcecerr: true);
+            var dict = controller.GetRatingTable(true);
             foreach (var pair in dict)
             {
                 var key = pair.Key;

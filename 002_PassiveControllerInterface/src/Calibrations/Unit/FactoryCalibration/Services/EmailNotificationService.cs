@@ -43,17 +43,19 @@ namespace PassiveControllerInterface.Calibrations.Unit.FactoryCalibration.Servic
 
             // Generate email subject and body
             string subject = GenerateCrashEmailSubject(crashInfo);
-            // The body is full HTML, which is why the send call below passes isHtml as true.
+            // The body is full HTML, which the helper always sends as HTML; by position the call
+            // below passes no CC and asks for the crash report attachment. With no config given,
+            // the Email setting (app.json) is used.
             string body = GenerateCrashEmailBody(crashInfo);
 
             // Use OutlookHelper to send the email with HTML body
             var result = OutlookHelper.SendEmail(
-                to: recipientEmail,
+                toAddress: recipientEmail,
                 subject: subject,
                 body: body,
-                attachmentPath: null,
-                isHtml: true,
-                config: config ?? new EmailConfiguration());
+                ccAddresses: null,
+                includeCrashReports: true,
+                config: config ?? ConfigService.LoadConfig().Email ?? new EmailConfiguration());
 
             // The helper's result is returned as it is, so send failures show up only in this
             // value.

@@ -291,7 +291,7 @@ namespace PassiveControllerInterface.Calibrations.Unit.FactoryCalibration.Servic
         {
             var result = new FilterConfigurationValidationResult { IsValid = true };
 
-            if (!controller.Filter.IsFilterDataComplete())
+            if (!controller.Filter.IsNonCustomFilterDataComplete())
             {
                 result.IsValid = false;
                 result.ErrorMessage = "Filter data is incomplete";
