@@ -43,3 +43,7 @@ chmod +x "$mapm/MAPM.exe"
 for d in 002_PassiveControllerInterface/bin/Debug tests/PassiveControllerLogic.Test/bin/Debug; do
   mkdir -p "$d" && ln -sf "$mapm/MAPM.exe" "$d/C:\\Program Files (x86)\\MAPM\\MAPM.exe"
 done
+# Mono's file dialogs open on the last folder used (~/.mono/mwf_config) or on the Desktop folder, and
+# stop with an error box when that folder is missing: start them on an existing Desktop.
+mkdir -p "$HOME/Desktop"
+rm -f "$HOME/.mono/mwf_config"
