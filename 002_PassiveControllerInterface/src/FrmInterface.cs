@@ -542,7 +542,8 @@ namespace PassiveControllerInterface
                 {
                     // Disconnected or table not loaded: every connection-dependent item is hidden
                     // and the check marks are cleared, so nothing from the last session stays on
-                    // screen.
+                    // screen. The automatic calibration is the exception: it opens only while no
+                    // board is connected, and is handed the board once one connects.
                     cleanCharts();
 
                     logoConnected.SetDisplay(Models.Disconnected);
@@ -552,7 +553,7 @@ namespace PassiveControllerInterface
                     picUpdateIcon.Visible = false;
                     mtsiDiagnostic.Visible = false;
                     mtsiCalibrate.Visible = false;
-                    mtsiAutoCalibrate.Visible = false;
+                    mtsiAutoCalibrate.Visible = true;
                     mtsiCalibrateEng.Visible = false;
                     mtsiCalibratePCB.Visible = false;
                     // Unchecking here keeps the Factory Settings and Tech Access check marks from

@@ -35,190 +35,191 @@ namespace PassiveControllerLogic.Test
         }
 
         [Fact]
-        public void FactoryKitCalibrationEndsSavedOnTheDevice()
+        public void FactoryKitCalibrationEndsSavedOnTheDevice() => UiThread.Run(() =>
         {
-            Unlock(AccessLevel.Factory_Settings);
-            Calibrate(true, "HGP0075AW", contactor: true, autoReset: true);
-            Assert.Equal(new[] { (int)SystemControlModes.Closed, 1, 63, 96 },
-                Saved(ParamMap.SYS_CONTROL_MODE, ParamMap.SYS_AUTO_CONTACTOR_CLOSE, ParamMap.SYS_MAG_CAL_STATUS, ParamMap.RATED_CURRENT));
-        }
+                Unlock(AccessLevel.Factory_Settings);
+                Calibrate(true, "HGP0075AW", contactor: true, autoReset: true);
+                Assert.Equal(new[] { (int)SystemControlModes.Closed, 1, 63, 96 },
+                    Saved(ParamMap.SYS_CONTROL_MODE, ParamMap.SYS_AUTO_CONTACTOR_CLOSE, ParamMap.SYS_MAG_CAL_STATUS, ParamMap.RATED_CURRENT));
+        });
 
         [Fact]
-        public void UserCalibrationRunsAtTheTechnicianLevelAndSavesItsChoices()
+        public void UserCalibrationRunsAtTheTechnicianLevelAndSavesItsChoices() => UiThread.Run(() =>
         {
-            Unlock(AccessLevel.T1_Settings);
-            Calibrate(false, "HGP0100AW", contactor: false, autoReset: false);
-            Assert.Equal(new[] { (int)SystemControlModes.Kit, 0, 63, 124 },
-                Saved(ParamMap.SYS_CONTROL_MODE, ParamMap.SYS_AUTO_CONTACTOR_CLOSE, ParamMap.SYS_MAG_CAL_STATUS, ParamMap.RATED_CURRENT));
-        }
+                Unlock(AccessLevel.T1_Settings);
+                Calibrate(false, "HGP0100AW", contactor: false, autoReset: false);
+                Assert.Equal(new[] { (int)SystemControlModes.Kit, 0, 63, 124 },
+                    Saved(ParamMap.SYS_CONTROL_MODE, ParamMap.SYS_AUTO_CONTACTOR_CLOSE, ParamMap.SYS_MAG_CAL_STATUS, ParamMap.RATED_CURRENT));
+        });
 
         [Fact]
-        public void AddedFilterTakesThePasswordAndItsSheetThenIsListed()
+        public void AddedFilterTakesThePasswordAndItsSheetThenIsListed() => UiThread.Run(() =>
         {
-            Unlock(AccessLevel.Factory_Settings);
-            string sheet = Path.Combine(Path.GetTempPath(), "CKIT1.txt");
-            File.WriteAllText(sheet, "520\tRATED_CURRENT\t0\t124\n521\tRATED_VOLTAGE\t0\t4800\n522\tRATED_FREQUENCY\t0\t60\n"
-                + "902\tDSP_MODEL_NUM\t0\t103\nRATED_POWER\t100\nPART_NUMBER\tCKIT1\n");
-            string added = PCData.appData + CustomRatingTableRepo.CustomAddedXMLPath;
-            string before = File.ReadAllText(added);
-            try
-            {
-                using (var dialogs = new Dialogs { Password = "<ADD_FILTER_PASSWORD>", File = sheet })
+                Unlock(AccessLevel.Factory_Settings);
+                string sheet = Path.Combine(Path.GetTempPath(), "CKIT1.txt");
+                File.WriteAllText(sheet, "520\tRATED_CURRENT\t0\t124\n521\tRATED_VOLTAGE\t0\t4800\n522\tRATED_FREQUENCY\t0\t60\n"
+                    + "902\tDSP_MODEL_NUM\t0\t103\nRATED_POWER\t100\nPART_NUMBER\tCKIT1\n");
+                string added = PCData.appData + CustomRatingTableRepo.CustomAddedXMLPath;
+                string before = File.ReadAllText(added);
+                try
+                {
+                    using (var dialogs = new Dialogs { Password = "<ADD_FILTER_PASSWORD>", File = sheet })
+                    using (KitCalibration form = OpenAtModelSelection(true))
+                    {
+                        Click(form, "AddCustomSheet");
+                        CustomSheetForm sheetForm = null;
+                        Until(() => (sheetForm = Application.OpenForms.OfType<CustomSheetForm>().FirstOrDefault()) != null);
+                        Assert.Equal("CKIT1", Get<TextBox>(sheetForm, "tbxSheet").Text);
+                        Get<TextBox>(sheetForm, "tbxPower").Text = "125";   // the user's correction
+                        Click(sheetForm, "btnDone");
+                        Until(() => Get<ComboBox>(form, "cbxModelSelect").Text == "CKIT1" && Get<TextBox>(form, "cbxRatedPower").Text == "125");
+                    }
+                    CustomFilterModel listed = CustomRatingTableRepo.GetFilterData(added, "CKIT1");
+                    Assert.Equal(new[] { "CKIT1", "HGP", "480", "125" }, new[] { listed.customParameterSheet, listed.type, listed.ratedVoltage, listed.ratedPower });
+                }
+                finally
+                {
+                    File.WriteAllText(added, before);
+                    File.Delete(CustomParameterSheetRepo.CustomParameterSheetFilePath + @"\CKIT1.txt");
+                    File.Delete(sheet);
+                }
+        });
+
+        [Fact]
+        public void WrongAddFilterPasswordIsRefused() => UiThread.Run(() =>
+        {
+                Unlock(AccessLevel.Factory_Settings);
+                using (var dialogs = new Dialogs { Password = "wrong password" })
                 using (KitCalibration form = OpenAtModelSelection(true))
                 {
                     Click(form, "AddCustomSheet");
-                    CustomSheetForm sheetForm = null;
-                    Until(() => (sheetForm = Application.OpenForms.OfType<CustomSheetForm>().FirstOrDefault()) != null);
-                    Assert.Equal("CKIT1", Get<TextBox>(sheetForm, "tbxSheet").Text);
-                    Get<TextBox>(sheetForm, "tbxPower").Text = "125";   // the user's correction
-                    Click(sheetForm, "btnDone");
-                    Until(() => Get<ComboBox>(form, "cbxModelSelect").Text == "CKIT1" && Get<TextBox>(form, "cbxRatedPower").Text == "125");
+                    Assert.Equal(new[] { "Invalid Password" }, dialogs.Messages);
+                    Assert.False(dialogs.FileAsked);
                 }
-                CustomFilterModel listed = CustomRatingTableRepo.GetFilterData(added, "CKIT1");
-                Assert.Equal(new[] { "CKIT1", "HGP", "480", "125" }, new[] { listed.customParameterSheet, listed.type, listed.ratedVoltage, listed.ratedPower });
-            }
-            finally
-            {
-                File.WriteAllText(added, before);
-                File.Delete(CustomParameterSheetRepo.CustomParameterSheetFilePath + @"\CKIT1.txt");
-                File.Delete(sheet);
-            }
-        }
+        });
 
         [Fact]
-        public void WrongAddFilterPasswordIsRefused()
+        public void ClosedContactorAtTheStartWaitsAndSaysSo() => UiThread.Run(() =>
         {
-            Unlock(AccessLevel.Factory_Settings);
-            using (var dialogs = new Dialogs { Password = "wrong password" })
-            using (KitCalibration form = OpenAtModelSelection(true))
-            {
-                Click(form, "AddCustomSheet");
-                Assert.Equal(new[] { "Invalid Password" }, dialogs.Messages);
-                Assert.False(dialogs.FileAsked);
-            }
-        }
+                Unlock(AccessLevel.Factory_Settings);
+                Write(ParamMap.SYS_CONTROL_MODE, (int)SystemControlModes.Closed);
+                using (KitCalibration form = Open(true))
+                {
+                    KitCalibrationController controller = Get<KitCalibrationController>(form, "Controller");
+                    Until(() => controller.CalibrationStageUI == Stage.AwaitingContactor);
+                    Pump();
+                    Assert.Equal(Stage.AwaitingContactor, controller.CalibrationStageUI);
+                    Assert.False(Get<GroupBox>(form, "gbxSelectModel").Enabled);
+                    Assert.StartsWith("Step 1 - Waiting for the contactor to open", Get<GroupBox>(form, "gbxForceCloseContactor").Text);
+
+                    Click(form, "btnForceClose");
+                    Until(() => controller.CalibrationStageUI == Stage.SelectTable && Get<GroupBox>(form, "gbxSelectModel").Enabled);
+                }
+        });
 
         [Fact]
-        public void ClosedContactorAtTheStartWaitsAndSaysSo()
+        public void KitStagesGateTheContactorAndCalibrationSteps() => UiThread.Run(() =>
         {
-            Unlock(AccessLevel.Factory_Settings);
-            Write(ParamMap.SYS_CONTROL_MODE, (int)SystemControlModes.Closed);
-            using (KitCalibration form = Open(true))
-            {
-                KitCalibrationController controller = Get<KitCalibrationController>(form, "Controller");
-                Until(() => controller.CalibrationStageUI == Stage.AwaitingContactor);
-                Pump();
-                Assert.Equal(Stage.AwaitingContactor, controller.CalibrationStageUI);
-                Assert.False(Get<GroupBox>(form, "gbxSelectModel").Enabled);
-                Assert.StartsWith("Step 1 - Waiting for the contactor to open", Get<GroupBox>(form, "gbxForceCloseContactor").Text);
+                Unlock(AccessLevel.Factory_Settings);
+                Write(ParamMap.SYS_CONTROL_MODE, (int)SystemControlModes.Open);
+                var controller = new KitCalibrationController(data, logic, true);
 
-                Click(form, "btnForceClose");
-                Until(() => controller.CalibrationStageUI == Stage.SelectTable && Get<GroupBox>(form, "gbxSelectModel").Enabled);
-            }
-        }
+                controller.CalibrationStageUI = Stage.SelectTable;
+                Assert.Equal(CalibratorErrorCode.UndefinedError, controller.CheckingContactorState());
+                Assert.Equal(CalibratorErrorCode.UndefinedError, controller.CheckingContactorRecloseTimer());
+                Assert.Null(controller.AutoCalLoopThread);
+
+                controller.CalibrationStageUI = Stage.PendingStart;
+                Assert.Equal(CalibratorErrorCode.OK, controller.CheckingContactorState());
+                Assert.Equal(Stage.SelectTable, controller.CalibrationStageUI);
+        });
 
         [Fact]
-        public void KitStagesGateTheContactorAndCalibrationSteps()
+        public void FactoryCalibrationNeedsTheFactoryLevelUserCalibrationTheTechnicianLevel() => UiThread.Run(() =>
         {
-            Unlock(AccessLevel.Factory_Settings);
-            Write(ParamMap.SYS_CONTROL_MODE, (int)SystemControlModes.Open);
-            var controller = new KitCalibrationController(data, logic, true);
-
-            controller.CalibrationStageUI = Stage.SelectTable;
-            Assert.Equal(CalibratorErrorCode.UndefinedError, controller.CheckingContactorState());
-            Assert.Equal(CalibratorErrorCode.UndefinedError, controller.CheckingContactorRecloseTimer());
-            Assert.Null(controller.AutoCalLoopThread);
-
-            controller.CalibrationStageUI = Stage.PendingStart;
-            Assert.Equal(CalibratorErrorCode.OK, controller.CheckingContactorState());
-            Assert.Equal(Stage.SelectTable, controller.CalibrationStageUI);
-        }
-
-        [Fact]
-        public void FactoryCalibrationNeedsTheFactoryLevelUserCalibrationTheTechnicianLevel()
-        {
-            Unlock(AccessLevel.T1_Settings);
-            Assert.False(new KitCalibrationController(data, logic, true).IsConnectionValid());
-            Assert.True(new KitCalibrationController(data, logic, false).IsConnectionValid());
-        }
+                Unlock(AccessLevel.T1_Settings);
+                Assert.False(new KitCalibrationController(data, logic, true).IsConnectionValid());
+                Assert.True(new KitCalibrationController(data, logic, false).IsConnectionValid());
+        });
 
         [Theory]
         [InlineData("HGP0075AW")]
         [InlineData("C10001")]   // the shipped custom filter: its table comes from its sheet
-        public void ReplacementWizardWritesTheTableAndAverageCalSavesAndLogs(string model)
+        public void ReplacementWizardWritesTheTableAndAverageCalSavesAndLogs(string model) => UiThread.Run(() =>
         {
-            Unlock(AccessLevel.Factory_Settings);
-            Write(ParamMap.RATED_CURRENT, 1);
-            Write(ParamMap.I_LINE_EST_A_SCALAR, 1234);
-            using (var dialogs = new Dialogs())
-            using (PQConnctReplacement form = OpenWizard())
-            {
-                PQconnectReplacementController controller = Get<PQconnectReplacementController>(form, "Controller");
-                Get<TextBox>(form, "tbxLineNumber").Text = "2";
-                Get<TextBox>(form, "tbxJobNumber").Text = "54321";
-                Click(form, "btnSalesNumber");
-                Get<TextBox>(form, "tbxSalesOrder").Text = "123456";
-                Click(form, "btnSalesOrder");
-                Until(() => Get<Button>(form, "btnPreCal").Enabled);
-                Click(form, "btnPreCal");
+                Unlock(AccessLevel.Factory_Settings);
+                Write(ParamMap.RATED_CURRENT, 1);
+                Write(ParamMap.I_LINE_EST_A_SCALAR, 1234);
+                using (var dialogs = new Dialogs())
+                using (PQConnctReplacement form = OpenWizard())
+                {
+                    PQconnectReplacementController controller = Get<PQconnectReplacementController>(form, "Controller");
+                    Get<TextBox>(form, "tbxLineNumber").Text = "2";
+                    Get<TextBox>(form, "tbxJobNumber").Text = "54321";
+                    Click(form, "btnSalesNumber");
+                    Get<TextBox>(form, "tbxSalesOrder").Text = "123456";
+                    Click(form, "btnSalesOrder");
+                    // The board may still hold an earlier serial number: wait for the one written.
+                    Until(() => Get<Button>(form, "btnPreCal").Enabled && Get<Label>(form, "lblSalesNumberPresentValue").Text == "0054321 - 02");
+                    Click(form, "btnPreCal");
 
-                Until(() => controller.CalibrationStagesUI == Step.SelectModel);
-                ComboBox models = Get<ComboBox>(form, "cbxModelSelect");
-                models.SelectedIndex = models.FindStringExact(model);
-                Until(() => Get<Button>(form, "btnModelNext").Enabled);
-                Click(form, "btnModelNext");
-                Until(() => controller.CalibrationStagesUI == Step.EnableOptions && Get<GroupBox>(form, "gbxEnableOptions").Enabled);
-                Click(form, "btnOptionsMode");
-                Until(() => Get<GroupBox>(form, "gbxVerifyAndSave").Enabled);
-                Click(form, "btnExit");
-                Until(() => dialogs.Messages.Count == 2);
+                    Until(() => controller.CalibrationStagesUI == Step.SelectModel);
+                    ComboBox models = Get<ComboBox>(form, "cbxModelSelect");
+                    models.SelectedIndex = models.FindStringExact(model);
+                    Until(() => Get<Button>(form, "btnModelNext").Enabled);
+                    Click(form, "btnModelNext");
+                    Until(() => controller.CalibrationStagesUI == Step.EnableOptions && Get<GroupBox>(form, "gbxEnableOptions").Enabled);
+                    Click(form, "btnOptionsMode");
+                    Until(() => Get<GroupBox>(form, "gbxVerifyAndSave").Enabled);
+                    Click(form, "btnExit");
+                    Until(() => dialogs.Messages.Count == 2);
 
-                Assert.Equal("Average calibration completed successfully.", dialogs.Messages[0]);
-                Assert.Contains(" SO 0054321 - 02 PN " + model + " ", dialogs.Messages[1]);
-                Assert.Contains("log,", File.ReadAllText(dialogs.Messages[1]));
-                File.Delete(dialogs.Messages[1]);
-            }
-            Assert.Equal(new[] { 96, 1000, 1 }, Saved(ParamMap.RATED_CURRENT, ParamMap.I_LINE_EST_A_SCALAR, ParamMap.SYS_AUTO_CONTACTOR_CLOSE));
-        }
+                    Assert.Equal("Average calibration completed successfully.", dialogs.Messages[0]);
+                    Assert.Contains(" SO 0054321 - 02 PN " + model + " ", dialogs.Messages[1]);
+                    Assert.Contains("log,", File.ReadAllText(dialogs.Messages[1]));
+                    File.Delete(dialogs.Messages[1]);
+                }
+                Assert.Equal(new[] { 96, 1000, 1 }, Saved(ParamMap.RATED_CURRENT, ParamMap.I_LINE_EST_A_SCALAR, ParamMap.SYS_AUTO_CONTACTOR_CLOSE));
+        });
 
         [Fact]
-        public void EmptySalesOrderIsLoggedAndTheWizardWaits()
+        public void EmptySalesOrderIsLoggedAndTheWizardWaits() => UiThread.Run(() =>
         {
-            Unlock(AccessLevel.Factory_Settings);
-            using (PQConnctReplacement form = OpenWizard())
-            {
-                Click(form, "btnSalesOrder");
-                Pump();
-                Assert.EndsWith("Sales Order Number input still at default value." + Environment.NewLine, Get<Log>(form, "Log").GetLog());
-                Assert.False(Get<Button>(form, "btnPreCal").Enabled);
-            }
-        }
+                Unlock(AccessLevel.Factory_Settings);
+                using (PQConnctReplacement form = OpenWizard())
+                {
+                    Click(form, "btnSalesOrder");
+                    Pump();
+                    Assert.EndsWith("Sales Order Number input still at default value." + Environment.NewLine, Get<Log>(form, "Log").GetLog());
+                    Assert.False(Get<Button>(form, "btnPreCal").Enabled);
+                }
+        });
 
         [Fact]
-        public void ReplacementWritesTheBoardOnlyAtItsWritingStage()
+        public void ReplacementWritesTheBoardOnlyAtItsWritingStage() => UiThread.Run(() =>
         {
-            Unlock(AccessLevel.Factory_Settings);
-            Write(ParamMap.RATED_CURRENT, 1);
-            var controller = new PQconnectReplacementController(data, logic);
-            controller.CalibrationStagesUI = Step.SelectModel;
-            Assert.False(controller.WriteToPQconnectBoard("HGP0075AW"));
-            Assert.Equal(1, Read(ParamMap.RATED_CURRENT));
-        }
+                Unlock(AccessLevel.Factory_Settings);
+                Write(ParamMap.RATED_CURRENT, 1);
+                var controller = new PQconnectReplacementController(data, logic);
+                controller.CalibrationStagesUI = Step.SelectModel;
+                Assert.False(controller.WriteToPQconnectBoard("HGP0075AW"));
+                Assert.Equal(1, Read(ParamMap.RATED_CURRENT));
+        });
 
         [Fact]
-        public void ParameterDumpGoesToTheGivenFileElseToTheSerialNumbersFile()
+        public void ParameterDumpGoesToTheGivenFileElseToTheSerialNumbersFile() => UiThread.Run(() =>
         {
-            string folder = Path.Combine(Path.GetTempPath(), "calfile" + Guid.NewGuid().ToString("N")) + "/";
-            var calFile = new CalibrationFile(data, folder, folder, true);
-            calFile.SetLogText("the log");
-            string given = folder + "given.csv";
-            Assert.Equal(given, calFile.DumpParametersToFile(false, "SerialNumber", "1", "PN", given));
-            string named = calFile.DumpParametersToFile(false, "SerialNumber", "1", "PN", "");
-            Assert.StartsWith(folder, named);
-            Assert.Contains(" SO 1 PN PN ", named);
-            Assert.EndsWith("log," + Environment.NewLine + "the log", File.ReadAllText(given));
-            Directory.Delete(folder, true);
-        }
+                string folder = Path.Combine(Path.GetTempPath(), "calfile" + Guid.NewGuid().ToString("N")) + "/";
+                var calFile = new CalibrationFile(data, folder, folder, true);
+                calFile.SetLogText("the log");
+                string given = folder + "given.csv";
+                Assert.Equal(given, calFile.DumpParametersToFile(false, "SerialNumber", "1", "PN", given));
+                string named = calFile.DumpParametersToFile(false, "SerialNumber", "1", "PN", "");
+                Assert.StartsWith(folder, named);
+                Assert.Contains(" SO 1 PN PN ", named);
+                Assert.EndsWith("log," + Environment.NewLine + "the log", File.ReadAllText(given));
+                Directory.Delete(folder, true);
+        });
 
         /// <summary>
         /// The kit calibration as the user runs it, from the open window to the save that closes it.

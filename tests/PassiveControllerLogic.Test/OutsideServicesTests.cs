@@ -23,41 +23,38 @@ namespace PassiveControllerLogic.Test
     public class OutsideServicesTests
     {
         [Fact]
-        public async Task MapmReadingsComeThroughThePipeAndUpdate()
+        public void MapmReadingsComeThroughThePipeAndUpdate() => UiThread.Run(async () =>
         {
-            // The launcher looks for MAPM's path in the working folder (setup.sh links it into the
-            // test folder); the calibration log code moves the working folder, so set it back.
-            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-            var snapshots = new List<MapmSnapshot>();
-            Func<MapmSnapshot[]> measured = () => { lock (snapshots) return snapshots.Where(s => s.PicoConnected).ToArray(); };
-            // A control with no handle: the host raises its events on the pipe's thread. With no
-            // message loop here, the control must not install the Forms context for the awaits.
-            WindowsFormsSynchronizationContext.AutoInstall = false;
-            using (var control = new Control())
-            using (var host = new MapmHost(control, "MAPM"))
-            {
-                WindowsFormsSynchronizationContext.AutoInstall = true;
-                host.SnapshotUpdated += s => { lock (snapshots) snapshots.Add(s); };
-                try
+                // The launcher looks for MAPM's path in the working folder (setup.sh links it into the
+                // test folder); the calibration log code moves the working folder, so set it back.
+                Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+                var snapshots = new List<MapmSnapshot>();
+                Func<MapmSnapshot[]> measured = () => { lock (snapshots) return snapshots.Where(s => s.PicoConnected).ToArray(); };
+                // A control with no handle: the host raises its events on the pipe's thread.
+                using (var control = new Control())
+                using (var host = new MapmHost(control, "MAPM"))
                 {
-                    await host.StartAsync();
-                    // The first snapshot is asked for; the next come as the stand-in measures anew.
-                    for (int i = 0; i < 300 && measured().Select(s => s.TimestampUtc).Distinct().Count() < 2; i++)
-                        await Task.Delay(100);
+                    host.SnapshotUpdated += s => { lock (snapshots) snapshots.Add(s); };
+                    try
+                    {
+                        await host.StartAsync();
+                        // The first snapshot is asked for; the next come as the stand-in measures anew.
+                        for (int i = 0; i < 300 && measured().Select(s => s.TimestampUtc).Distinct().Count() < 2; i++)
+                            await Task.Delay(100);
+                    }
+                    finally
+                    {
+                        host.Stop();
+                        MapmLauncher.KillLauncher();
+                    }
                 }
-                finally
-                {
-                    host.Stop();
-                    MapmLauncher.KillLauncher();
-                }
-            }
-            MapmSnapshot first = measured().First(), last = measured().Last();
-            Assert.True(last.TimestampUtc > first.TimestampUtc);
-            // The scope stand-in's 480 V lines on the MAPM stand-in's 4 ohm wye load.
-            Assert.InRange(last.VoltageBC, 479, 481);
-            Assert.InRange(last.CurrentA, 480 / Math.Sqrt(3) / 4 - 0.5, 480 / Math.Sqrt(3) / 4 + 0.5);
-            Assert.Empty(System.Diagnostics.Process.GetProcessesByName("MAPM"));
-        }
+                MapmSnapshot first = measured().First(), last = measured().Last();
+                Assert.True(last.TimestampUtc > first.TimestampUtc);
+                // The scope stand-in's 480 V lines on the MAPM stand-in's 4 ohm wye load.
+                Assert.InRange(last.VoltageBC, 479, 481);
+                Assert.InRange(last.CurrentA, 480 / Math.Sqrt(3) / 4 - 0.5, 480 / Math.Sqrt(3) / 4 + 0.5);
+                Assert.Empty(System.Diagnostics.Process.GetProcessesByName("MAPM"));
+        });
 
         [Fact]
         public void UnitIsRegisteredOnTheTestLogAndAWrongJobIsRefused()
@@ -100,30 +97,28 @@ namespace PassiveControllerLogic.Test
             new WebClient().DownloadString(new Uri(new Uri(ConfigService.LoadConfig().PartsTestingUrl), "../PartTest/Records"));
 
         [Fact]
-        public async Task PartSearchFindsTheBomAndDrawingAndNoUnknownPart()
+        public void PartSearchFindsTheBomAndDrawingAndNoUnknownPart() => UiThread.Run(async () =>
         {
-            // As the program does at its start: the settings point the BOM reader at the stand-in.
-            ConfigService.LoadConfig();
-            BomDatabaseReader.BomReadResult found = await BomDatabaseReader.TryReadBomWithFiltersAsync(" hgp0100aw");
-            Assert.True(found.Success);
-            Assert.Equal("PartNumberIfDualContactorFound", found.ErrorCodeMessageId);
-            Assert.Equal(new[] { "40150-01", "40185-01" }, found.ContactorOptions.Rows.Cast<DataRow>().Select(r => (string)r["MaterialPart"]));
+                // As the program does at its start: the settings point the BOM reader at the stand-in.
+                ConfigService.LoadConfig();
+                BomDatabaseReader.BomReadResult found = await BomDatabaseReader.TryReadBomWithFiltersAsync(" hgp0100aw");
+                Assert.True(found.Success);
+                Assert.Equal("PartNumberIfDualContactorFound", found.ErrorCodeMessageId);
+                Assert.Equal(new[] { "40150-01", "40185-01" }, found.ContactorOptions.Rows.Cast<DataRow>().Select(r => (string)r["MaterialPart"]));
 
-            // A node's part number that is no drawing number is looked up in the BOM for its assembly drawing.
-            var (status, files) = await DrawingSearch.SearchForDrawingAsync("HGP0100AW", false);
-            Assert.Equal(DrawingSearch.SearchStatus.Successfull, status);
-            WindowsFormsSynchronizationContext.AutoInstall = false;
-            using (var search = new FilterPartSearch())
-            {
-                WindowsFormsSynchronizationContext.AutoInstall = true;
-                await search.LoadSharedPdf(Assert.Single(files));
-                Assert.EndsWith("23456-01.pdf", search.pdfDocument.FileName);
-            }
+                // A node's part number that is no drawing number is looked up in the BOM for its assembly drawing.
+                var (status, files) = await DrawingSearch.SearchForDrawingAsync("HGP0100AW", false);
+                Assert.Equal(DrawingSearch.SearchStatus.Successfull, status);
+                using (var search = new FilterPartSearch())
+                {
+                    await search.LoadSharedPdf(Assert.Single(files));
+                    Assert.EndsWith("23456-01.pdf", search.pdfDocument.FileName);
+                }
 
-            BomDatabaseReader.BomReadResult unknown = await BomDatabaseReader.TryReadBomWithFiltersAsync("HGP9999XX");
-            Assert.False(unknown.Success);
-            Assert.Equal("PartNumberDoesntExistInBOM", unknown.ErrorCodeMessageId);
-        }
+                BomDatabaseReader.BomReadResult unknown = await BomDatabaseReader.TryReadBomWithFiltersAsync("HGP9999XX");
+                Assert.False(unknown.Success);
+                Assert.Equal("PartNumberDoesntExistInBOM", unknown.ErrorCodeMessageId);
+        });
 
         [Fact]
         public void CrashReportReachesTheMailServerWithItsAttachment()

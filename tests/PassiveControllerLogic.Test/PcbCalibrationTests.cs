@@ -26,36 +26,36 @@ namespace PassiveControllerLogic.Test
         }
 
         [Fact]
-        public void ScopeSelectedThenNullVoltagesAndSaveCalibrateTheBoard()
+        public void ScopeSelectedThenNullVoltagesAndSaveCalibrateTheBoard() => UiThread.Run(() =>
         {
-            var logic = new PCLogic(data);
-            DeviceTests.Until(() => data.ParamTable[ParamMap.DSP_SW_VER].Value != 0 && data.ParamTable[ParamMap.DSP_MODEL_NUM_RO].Value != 0);
-            Assert.True(logic.UpdateTableFromRev());
-            DeviceTests.Until(() => data.ParamTable[ParamMap.V_TUNE_SCALAR_C].Value != 0);
+                var logic = new PCLogic(data);
+                DeviceTests.Until(() => data.ParamTable[ParamMap.DSP_SW_VER].Value != 0 && data.ParamTable[ParamMap.DSP_MODEL_NUM_RO].Value != 0);
+                Assert.True(logic.UpdateTableFromRev());
+                DeviceTests.Until(() => data.ParamTable[ParamMap.V_TUNE_SCALAR_C].Value != 0);
 
-            var selection = new PCBCalibrationSelection();
-            selection.ConnectScope();
-            Assert.Equal(PCBcalibrationOptions.scope, selection.PcbSelection);
+                var selection = new PCBCalibrationSelection();
+                selection.ConnectScope();
+                Assert.Equal(PCBcalibrationOptions.scope, selection.PcbSelection);
 
-            var form = new PCBCalibration(data, logic, selection.PcbSelection, selection.StateMachine.scopeLogic, selection.StateMachine.capturedDevice);
-            try
-            {
-                form.Show();
-                DeviceTests.Until(() => { Application.DoEvents(); return form.Controller.CalibrationStageUI == Stage.ConnectPicoScope; });
-                form.StartOffsetCalibration();
-                DeviceTests.Until(() => { Application.DoEvents(); return form.Controller.CalibrationStageUI == Stage.VoltageCalibration; });
-                Assert.True(form.Controller.calibrationOK);
+                var form = new PCBCalibration(data, logic, selection.PcbSelection, selection.StateMachine.scopeLogic, selection.StateMachine.capturedDevice);
+                try
+                {
+                    form.Show();
+                    DeviceTests.Until(() => { Application.DoEvents(); return form.Controller.CalibrationStageUI == Stage.ConnectPicoScope; });
+                    form.StartOffsetCalibration();
+                    DeviceTests.Until(() => { Application.DoEvents(); return form.Controller.CalibrationStageUI == Stage.VoltageCalibration; });
+                    Assert.True(form.Controller.calibrationOK);
 
-                Assert.True(form.ReadScope());
-                Assert.True(form.SaveResults());
-                Assert.Equal(Stage.FinalAutoCalVerification, form.Controller.CalibrationStageUI);
-            }
-            finally
-            {
-                // Closing frees the scope for the next selection.
-                form.Close();
-            }
-        }
+                    Assert.True(form.ReadScope());
+                    Assert.True(form.SaveResults());
+                    Assert.Equal(Stage.FinalAutoCalVerification, form.Controller.CalibrationStageUI);
+                }
+                finally
+                {
+                    // Closing frees the scope for the next selection.
+                    form.Close();
+                }
+        });
     }
 
     public class PcbSelectionTests

@@ -21,111 +21,111 @@ namespace PassiveControllerLogic.Test
     public class UnitCalibrationTests
     {
         [Fact]
-        public void SevenStepsReachTheirPassMarksAndTheLogIsDumped()
+        public void SevenStepsReachTheirPassMarksAndTheLogIsDumped() => UiThread.Run(() =>
         {
-            using (var device = new DeviceFixture())
-            {
-                PCData data = device.Data;
-                DeviceTests.Until(() => data.ParamTable[ParamMap.DSP_SW_VER].Value != 0 && data.ParamTable[ParamMap.DSP_MODEL_NUM_RO].Value != 0);
-                var logic = new PCLogic(data);
-                Assert.True(logic.UpdateTableFromRev());
-                using (var form = new Screen(new FactoryCalibration(data, logic)))
+                using (var device = new DeviceFixture())
                 {
-                    // Step 1: tester, model and rating, serial and sales order, force close.
-                    form.Type("tbxTesterInitials", "AB");
-                    form.Click("btnTesterInitials");
-                    form.Select("cbxModelSelect", "HGP");
-                    form.Select("cbxRatedVoltage", "480");
-                    form.Select("cbxRatedFrequency", "60");
-                    form.Select("cbxRatedPower", "100");
-                    form.Type("tbxJobNumber", "1234567");
-                    form.Type("tbxLineNumber", "01");
-                    form.Click("btnWriteSerialNumber");
-                    form.Type("tbxSalesOrderNumber", "123456");
-                    form.Click("btnWriteSalesOrder");
-                    form.Click("btnRequestForceClose");
-                    form.Until(() => form.Text("passFailUnitSetup") == "PASS" && form.Text("labelPresentSerialNumber") == "1234567 - 01");
-                    form.Until(() => data.ParamTable[ParamMap.RATED_CURRENT].Value == 124 && data.ParamTable[ParamMap.DSP_MODEL_NUM_RO].Value == 103);
+                    PCData data = device.Data;
+                    DeviceTests.Until(() => data.ParamTable[ParamMap.DSP_SW_VER].Value != 0 && data.ParamTable[ParamMap.DSP_MODEL_NUM_RO].Value != 0);
+                    var logic = new PCLogic(data);
+                    Assert.True(logic.UpdateTableFromRev());
+                    using (var form = new Screen(new FactoryCalibration(data, logic)))
+                    {
+                        // Step 1: tester, model and rating, serial and sales order, force close.
+                        form.Type("tbxTesterInitials", "AB");
+                        form.Click("btnTesterInitials");
+                        form.Select("cbxModelSelect", "HGP");
+                        form.Select("cbxRatedVoltage", "480");
+                        form.Select("cbxRatedFrequency", "60");
+                        form.Select("cbxRatedPower", "100");
+                        form.Type("tbxJobNumber", "1234567");
+                        form.Type("tbxLineNumber", "01");
+                        form.Click("btnWriteSerialNumber");
+                        form.Type("tbxSalesOrderNumber", "123456");
+                        form.Click("btnWriteSalesOrder");
+                        form.Click("btnRequestForceClose");
+                        form.Until(() => form.Text("passFailUnitSetup") == "PASS" && form.Text("labelPresentSerialNumber") == "1234567 - 01");
+                        form.Until(() => data.ParamTable[ParamMap.RATED_CURRENT].Value == 124 && data.ParamTable[ParamMap.DSP_MODEL_NUM_RO].Value == 103);
 
-                    // Step 2: the reference currents (tune follows line), then the magnitude
-                    // calibration, which passes when the unit reports all six channels done.
-                    form.Type("tbxILineCalA", "12.4");
-                    form.Type("tbxILineCalB", "12.4");
-                    form.Type("tbxILineCalC", "12.4");
-                    form.Until(() => form.Get<TextBox>("tbxITuneCalC").Text == "12.4" && data.ParamTable[ParamMap.SYS_I_TUNE_CAL_C].Value > 0);
-                    form.Click("buttonStartMagCalibration");
-                    form.Until(() => form.Text("passFailStartCal") == "PASS", "calibration", 60);
+                        // Step 2: the reference currents (tune follows line), then the magnitude
+                        // calibration, which passes when the unit reports all six channels done.
+                        form.Type("tbxILineCalA", "12.4");
+                        form.Type("tbxILineCalB", "12.4");
+                        form.Type("tbxILineCalC", "12.4");
+                        form.Until(() => form.Get<TextBox>("tbxITuneCalC").Text == "12.4" && data.ParamTable[ParamMap.SYS_I_TUNE_CAL_C].Value > 0);
+                        form.Click("buttonStartMagCalibration");
+                        form.Until(() => form.Text("passFailStartCal") == "PASS", "calibration", 60);
 
-                    // Step 3: the rating's control mode, then the post-calibration check.
-                    form.Click("btnWriteControlMode");
-                    form.Until(() => form.Text("labelPresentControlMode") == "AUTOMATIC_LOAD");
-                    form.Click("PostUnitCalCheck");
-                    form.Until(() => form.Text("passFailPostCal") == "PASS" && form.Get<GroupBox>("gbxWriteFlash").Enabled);
+                        // Step 3: the rating's control mode, then the post-calibration check.
+                        form.Click("btnWriteControlMode");
+                        form.Until(() => form.Text("labelPresentControlMode") == "AUTOMATIC_LOAD");
+                        form.Click("PostUnitCalCheck");
+                        form.Until(() => form.Text("passFailPostCal") == "PASS" && form.Get<GroupBox>("gbxWriteFlash").Enabled);
 
-                    // Step 4: the unit reports a scalar out of the average range; the tester is told
-                    // and goes on with the engineering override. The save is then seen.
-                    data.ParamTable.EnqueueWriteParam(ParamMap.I_LINE_EST_A_SCALAR, 1500);
-                    form.Until(() => data.ParamTable[ParamMap.I_LINE_EST_A_SCALAR].Value == 1500);
-                    List<string> asked = form.Answering(() => form.Click("btnWriteFlash"), ("Yes", null), ("OK", "<engineering-password>"));
-                    Assert.StartsWith("The Calculated Magnitude Current Scalars are out of the acceptable range.", asked[0]);
-                    form.Until(() => form.Text("passFailSave") == "PASS" && form.Get<Button>("buttonCheckConfig").Enabled);
+                        // Step 4: the unit reports a scalar out of the average range; the tester is told
+                        // and goes on with the engineering override. The save is then seen.
+                        data.ParamTable.EnqueueWriteParam(ParamMap.I_LINE_EST_A_SCALAR, 1500);
+                        form.Until(() => data.ParamTable[ParamMap.I_LINE_EST_A_SCALAR].Value == 1500);
+                        List<string> asked = form.Answering(() => form.Click("btnWriteFlash"), ("Yes", null), ("OK", "<engineering-password>"));
+                        Assert.StartsWith("The Calculated Magnitude Current Scalars are out of the acceptable range.", asked[0]);
+                        form.Until(() => form.Text("passFailSave") == "PASS" && form.Get<Button>("buttonCheckConfig").Enabled);
 
-                    // Step 5: a wrong serial fails the configuration re-check; the right one passes.
-                    ConfigurationCheck recheck = form.Get<ConfigurationCheck>("gbxConfigurationReCheck");
-                    form.Select(recheck, "cbxModelSelectRecheck", "HGP");
-                    form.Type(recheck, "extendedTextBoxSalesOrderNumberRecheck", "123456");
-                    form.Type(recheck, "extendedTextBoxLineNumberRecheck", "01");
-                    form.Type(recheck, "extendedTextBoxJobNumberRecheck", "7654321");
-                    form.Until(() => recheck.jobNumberRecheck == 7654321 && recheck.salesOrderNumberRecheck == 123456);
-                    asked = form.Answering(() => form.Click("buttonCheckConfig"), ("OK", null));
-                    Assert.StartsWith("Fail Detected", asked[0]);
-                    form.Until(() => form.Text(recheck, "passFailConfigCheck") == "FAIL");
-                    form.Select(recheck, "cbxModelSelectRecheck", "HGP");
-                    form.Type(recheck, "extendedTextBoxSalesOrderNumberRecheck", "123456");
-                    form.Type(recheck, "extendedTextBoxLineNumberRecheck", "01");
-                    form.Type(recheck, "extendedTextBoxJobNumberRecheck", "1234567");
-                    form.Until(() => recheck.jobNumberRecheck == 1234567 && recheck.lineNumberRecheck == 1 && recheck.salesOrderNumberRecheck == 123456);
-                    form.Click("buttonCheckConfig");
-                    form.Until(() => form.Text(recheck, "passFailConfigCheck") == "PASS" && form.Get<GroupBox>("gbxMeteringReCheck").Enabled);
+                        // Step 5: a wrong serial fails the configuration re-check; the right one passes.
+                        ConfigurationCheck recheck = form.Get<ConfigurationCheck>("gbxConfigurationReCheck");
+                        form.Select(recheck, "cbxModelSelectRecheck", "HGP");
+                        form.Type(recheck, "extendedTextBoxSalesOrderNumberRecheck", "123456");
+                        form.Type(recheck, "extendedTextBoxLineNumberRecheck", "01");
+                        form.Type(recheck, "extendedTextBoxJobNumberRecheck", "7654321");
+                        form.Until(() => recheck.jobNumberRecheck == 7654321 && recheck.salesOrderNumberRecheck == 123456);
+                        asked = form.Answering(() => form.Click("buttonCheckConfig"), ("OK", null));
+                        Assert.StartsWith("Fail Detected", asked[0]);
+                        form.Until(() => form.Text(recheck, "passFailConfigCheck") == "FAIL");
+                        form.Select(recheck, "cbxModelSelectRecheck", "HGP");
+                        form.Type(recheck, "extendedTextBoxSalesOrderNumberRecheck", "123456");
+                        form.Type(recheck, "extendedTextBoxLineNumberRecheck", "01");
+                        form.Type(recheck, "extendedTextBoxJobNumberRecheck", "1234567");
+                        form.Until(() => recheck.jobNumberRecheck == 1234567 && recheck.lineNumberRecheck == 1 && recheck.salesOrderNumberRecheck == 123456);
+                        form.Click("buttonCheckConfig");
+                        form.Until(() => form.Text(recheck, "passFailConfigCheck") == "PASS" && form.Get<GroupBox>("gbxMeteringReCheck").Enabled);
 
-                    // Step 6: test ratings, then the readings with the contactor forced open and
-                    // forced closed.
-                    form.Type("extendedTextBoxTestVoltage", "480");
-                    form.Type("extendedTextBoxTestFrequency", "60");
-                    form.Click("buttonSetTest");
-                    form.Until(() => form.Text("passFailSetTest") == "PASS" && form.Get<Button>("btnForceOpen").Enabled);
-                    form.Click("btnForceOpen");
-                    form.TypeReadings("480", "0");
-                    form.Click("btnCheckForceOpen");
-                    form.Until(() => form.Text("passFailForceOpen") == "PASS" && form.Get<Button>("btnForceClose").Enabled);
-                    form.Click("btnForceClose");
-                    form.TypeReadings("480", "30");
-                    form.Click("btnCheckForceClose");
-                    form.Until(() => form.Text("passFailMeteringCheck") == "PASS" && form.Get<GroupBox>("gbxDumpParameters").Enabled);
+                        // Step 6: test ratings, then the readings with the contactor forced open and
+                        // forced closed.
+                        form.Type("extendedTextBoxTestVoltage", "480");
+                        form.Type("extendedTextBoxTestFrequency", "60");
+                        form.Click("buttonSetTest");
+                        form.Until(() => form.Text("passFailSetTest") == "PASS" && form.Get<Button>("btnForceOpen").Enabled);
+                        form.Click("btnForceOpen");
+                        form.TypeReadings("480", "0");
+                        form.Click("btnCheckForceOpen");
+                        form.Until(() => form.Text("passFailForceOpen") == "PASS" && form.Get<Button>("btnForceClose").Enabled);
+                        form.Click("btnForceClose");
+                        form.TypeReadings("480", "30");
+                        form.Click("btnCheckForceClose");
+                        form.Until(() => form.Text("passFailMeteringCheck") == "PASS" && form.Get<GroupBox>("gbxDumpParameters").Enabled);
 
-                    // Step 7: the log goes to the calibration logs; the procedure's PDF is on the
-                    // shared drive, which this machine lacks.
-                    string logs = PCData.appData + "Calibration Logs\\Unit\\";
-                    DateTime start = DateTime.Now;
-                    asked = form.Answering(() => form.Click("buttonDumpData"), ("OK", null));
-                    Assert.Equal("PDF file not found at specified location.", asked[0]);
-                    Assert.Equal("CAL DONE, GO TO SECTION 7 OF PROCEDURE", form.Text("tbxDone"));
-                    string file = Directory.GetFiles(logs, "1234567 - 01 SO 123456 *.csv").Single(f => File.GetLastWriteTime(f) >= start.AddSeconds(-1));
-                    Assert.Contains("Final validation report: CALIBRATION COMPLETED", File.ReadAllText(file));
+                        // Step 7: the log goes to the calibration logs; the procedure's PDF is on the
+                        // shared drive, which this machine lacks.
+                        string logs = PCData.appData + "Calibration Logs\\Unit\\";
+                        DateTime start = DateTime.Now;
+                        asked = form.Answering(() => form.Click("buttonDumpData"), ("OK", null));
+                        Assert.Equal("PDF file not found at specified location.", asked[0]);
+                        Assert.Equal("CAL DONE, GO TO SECTION 7 OF PROCEDURE", form.Text("tbxDone"));
+                        string file = Directory.GetFiles(logs, "1234567 - 01 SO 123456 *.csv").Single(f => File.GetLastWriteTime(f) >= start.AddSeconds(-1));
+                        Assert.Contains("Final validation report: CALIBRATION COMPLETED", File.ReadAllText(file));
+                    }
                 }
-            }
-        }
+        });
 
         [Fact]
-        public void MeteringRecheckHoldsReadingsToTheirTolerancesAndFlagsCurrentWithTheContactorOpen()
+        public void MeteringRecheckHoldsReadingsToTheirTolerancesAndFlagsCurrentWithTheContactorOpen() => UiThread.Run(() =>
         {
-            var data = new PCData();
-            try
-            {
-                MeteringRecheckRules(new FixtureCalibrationController(data, new PCLogic(data)), data.ParamTable);
-            }
-            finally { data.Terminate(); }
-        }
+                var data = new PCData();
+                try
+                {
+                    MeteringRecheckRules(new FixtureCalibrationController(data, new PCLogic(data)), data.ParamTable);
+                }
+                finally { data.Terminate(); }
+        });
 
         static void MeteringRecheckRules(FixtureCalibrationController controller, ConcurrentParameterTable table)
         {

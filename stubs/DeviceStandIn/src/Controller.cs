@@ -82,12 +82,14 @@ namespace DeviceStandIn
 
         /// <summary>
         /// The held value, null when not held; with the contactor forced open no current flows in
-        /// the line.
+        /// the line. CNT_CLOSED reports the contactor as the state closes it.
         /// </summary>
         int? Holding(int address)
         {
             if (!registers.TryGetValue(address, out int value))
                 return null;
+            if (address == (int)CNT_CLOSED)
+                return State() == States.FORCE_CLOSE || State() == States.DEBUG_FORCE_CLOSE || State() == States.AUTO_LOAD_CLOSE ? 1 : 0;
             bool open = registers[(int)SYS_CONTROL_MODE] == (int)SystemControlModes.FORCE_OPEN;
             bool lineCurrent = address == (int)I_LINE_A_RMS || address == (int)I_LINE_B_RMS || address == (int)I_LINE_C_RMS;
             return open && lineCurrent ? 0 : value;
@@ -264,7 +266,8 @@ namespace DeviceStandIn
                 case SystemControlModes.FORCE_OPEN: return States.FORCE_OPEN;
                 // Not yet magnitude calibrated, the force-close mode waits for SYS_MAG_CAL_ENABLE.
                 case SystemControlModes.FORCE_CLOSE: return registers[(int)SYS_MAG_CAL_STATUS] == Calibrated ? States.FORCE_CLOSE : States.PRE_CAL;
-                case SystemControlModes.AUTOMATIC_LOAD: return States.AUTO_LOAD_OPEN;
+                // The stand-in's line always carries its load, so the automatic-load mode closes.
+                case SystemControlModes.AUTOMATIC_LOAD: return States.AUTO_LOAD_CLOSE;
                 case SystemControlModes.AUTOMATIC_KVAR: return States.AUTO_PF_OPEN;
                 case SystemControlModes.EXTERNAL: return States.EXTERNAL_OPEN;
                 case SystemControlModes.DEBUG_FORCE_CLOSE: return States.DEBUG_FORCE_CLOSE;
