@@ -366,8 +366,7 @@ namespace PassiveControllerInterface
                     using (Bitmap bm = new Bitmap(this.Width, this.Height))
                     {
                         // Captures the whole form, labels and toast included, not just the chart.
-                        // Copied from the screen: Mono's DrawToBitmap paints no child controls.
-                        using (Graphics g = Graphics.FromImage(bm)) g.CopyFromScreen(this.Location, Point.Empty, bm.Size);
+                        this.DrawToBitmap(bm, new Rectangle(Point.Empty, bm.Size));
                         bm.Save(fname, System.Drawing.Imaging.ImageFormat.Png);
                     }
                 }

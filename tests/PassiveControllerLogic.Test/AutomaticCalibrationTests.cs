@@ -39,17 +39,13 @@ namespace PassiveControllerLogic.Test
             validation = new CalibrationValidationService(parameters, (message, level) => log.Add(level + " " + message));
         }
 
-        // Passes alone (dotnet test --filter ElevenSteps); in the full run the wizard's browser step
-        // waits minutes for its browser and then leaves the process's windows unusable.
-        [Fact(Skip = "passes alone, not yet in the full run")]
+        [Fact]
         public void ElevenStepsTakeAScannedUnitFromTesterIdToItsHtmlReport() => UiThread.Run(() =>
         {
                 PCData data = device.Data;
                 var logic = new PCLogic(data);
                 // As the program starts: the settings point the outside services at the stand-ins.
                 ConfigService.LoadConfig();
-                // In the full run, with the windows of earlier tests in this one process, the browser
-                // the web steps start can take over a minute: those steps get four minutes.
                 DeviceTests.Until(() => data.ParamTable[ParamMap.DSP_SW_VER].Value != 0);
                 Assert.True(logic.UpdateTableFromRev());
                 DeviceTests.Until(() => data.isTableLoaded);

@@ -15,7 +15,7 @@ namespace PassiveControllerLogic.Test
 {
     /// <summary>
     /// The controller stand-in (stubs/start-device.sh, model 103 HGP_FACTORY, revision CT) on a
-    /// free /dev/ttyUSB<n>, polled by a PCData on that port. Needs setup.sh (the data folder and
+    /// /dev/ttyUSB<n> of its own, polled by a PCData on that port. Needs setup.sh (the data folder and
     /// the pty shim) and the shim preloaded in the test process (LD_PRELOAD).
     /// </summary>
     public sealed class DeviceFixture : IDisposable
@@ -28,15 +28,28 @@ namespace PassiveControllerLogic.Test
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "PassiveController.slnx")))
                 root = Path.GetDirectoryName(root.TrimEnd('/'));
-            int n = 0;
-            while (File.Exists("/dev/ttyUSB" + n))
-                n++;
+            int n = FreePort();
             string port = "/dev/ttyUSB" + n;
             device = Process.Start(new ProcessStartInfo("bash", $"\"{root}/stubs/start-device.sh\" 103 CT {n}") { UseShellExecute = false });
             DeviceTests.Until(() => File.Exists(port));
 
             Data = new PCData { baud = 115200, parity = System.IO.Ports.Parity.Even, modbusSlaveID = 10 };
             Data.SetPort(port);
+        }
+
+        static int nextPort;
+
+        /// <summary>
+        /// A free /dev/ttyUSB&lt;n&gt; not used before in this run: a link an earlier test left
+        /// open, and reopened on its own, never reaches a later test's device.
+        /// </summary>
+        public static int FreePort()
+        {
+            int n = nextPort;
+            while (File.Exists("/dev/ttyUSB" + n))
+                n++;
+            nextPort = n + 1;
+            return n;
         }
 
         public void Dispose()

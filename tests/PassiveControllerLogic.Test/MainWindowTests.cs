@@ -17,7 +17,7 @@ namespace PassiveControllerLogic.Test
 {
     /// <summary>
     /// The main window (FrmInterface) as a user drives it, against the controller stand-in
-    /// (stubs/start-device.sh, model 103 HGP_FACTORY, revision CT) on a free /dev/ttyUSB<n>.
+    /// (stubs/start-device.sh, model 103 HGP_FACTORY, revision CT) on a /dev/ttyUSB<n> of its own.
     /// Needs setup.sh, the pty shim preloaded (LD_PRELOAD) and the X display (xvfb-run).
     /// Modal dialogs are answered as the user would, by pressing their buttons.
     /// </summary>
@@ -184,7 +184,7 @@ namespace PassiveControllerLogic.Test
         });
 
         /// <summary>
-        /// The controller stand-in on the first free /dev/ttyUSB<n>.
+        /// The controller stand-in on a /dev/ttyUSB<n> of its own.
         /// </summary>
         sealed class Device : IDisposable
         {
@@ -196,9 +196,7 @@ namespace PassiveControllerLogic.Test
                 string root = AppDomain.CurrentDomain.BaseDirectory;
                 while (!File.Exists(Path.Combine(root, "PassiveController.slnx")))
                     root = Path.GetDirectoryName(root.TrimEnd('/'));
-                int n = 0;
-                while (File.Exists("/dev/ttyUSB" + n))
-                    n++;
+                int n = DeviceFixture.FreePort();
                 Port = "/dev/ttyUSB" + n;
                 process = Process.Start(new ProcessStartInfo("bash", $"\"{root}/stubs/start-device.sh\" 103 CT {n}") { UseShellExecute = false });
                 DeviceTests.Until(() => File.Exists(Port));

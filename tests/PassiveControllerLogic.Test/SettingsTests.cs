@@ -25,12 +25,7 @@ namespace PassiveControllerLogic.Test
         public SettingsTests(DeviceFixture device)
         {
             data = device.Data;
-            logic = new PCLogic(data);
-            DeviceTests.Until(() => data.ParamTable[ParamMap.DSP_SW_VER].Value != 0);
-            Assert.True(logic.UpdateTableFromRev());
-            DeviceTests.Until(() => data.isTableLoaded && data.ParamTable[ParamMap.DSP_SW_VER].Value != 0);
-            logic.WriteAccessKeys((int)AccessLevel.T1_Settings);
-            Assert.True(logic.UnlockParameterAccess((int)AccessLevel.T1_Settings));
+            logic = Screens.Connect(data, AccessLevel.T1_Settings);
         }
 
         [Fact]

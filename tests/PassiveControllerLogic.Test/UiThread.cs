@@ -11,7 +11,9 @@ namespace PassiveControllerLogic.Test
     /// The one thread the tests that use windows run on. Mono's WindowsFormsSynchronizationContext
     /// posts every callback (a BackgroundWorker's completion, an await's continuation) to the thread
     /// that first used it, and xunit runs each test on whatever thread is free: a window opened on
-    /// another thread would never get them.
+    /// another thread would never get them. Mono's thread pool, starting from two threads, adds
+    /// none for minutes while the windows' workers hold them and the browser driver's start waits
+    /// on its own queued work: the pool starts with enough.
     /// </summary>
     static class UiThread
     {
@@ -19,6 +21,7 @@ namespace PassiveControllerLogic.Test
 
         static UiThread()
         {
+            ThreadPool.SetMinThreads(64, 64);
             var thread = new Thread(() =>
             {
                 foreach (Action test in work.GetConsumingEnumerable())

@@ -94,11 +94,15 @@ namespace PassiveControllerLogic.Test
                         form.Type("extendedTextBoxTestFrequency", "60");
                         form.Click("buttonSetTest");
                         form.Until(() => form.Text("passFailSetTest") == "PASS" && form.Get<Button>("btnForceOpen").Enabled);
+                        // The tester reads the board's currents once they follow the contactor.
+                        string[] lineCurrents = { ParamMap.I_LINE_A_RMS, ParamMap.I_LINE_B_RMS, ParamMap.I_LINE_C_RMS };
                         form.Click("btnForceOpen");
+                        form.Until(() => lineCurrents.All(i => data.ParamTable[i].Value == 0));
                         form.TypeReadings("480", "0");
                         form.Click("btnCheckForceOpen");
                         form.Until(() => form.Text("passFailForceOpen") == "PASS" && form.Get<Button>("btnForceClose").Enabled);
                         form.Click("btnForceClose");
+                        form.Until(() => lineCurrents.All(i => data.ParamTable[i].Value > 0));
                         form.TypeReadings("480", "30");
                         form.Click("btnCheckForceClose");
                         form.Until(() => form.Text("passFailMeteringCheck") == "PASS" && form.Get<GroupBox>("gbxDumpParameters").Enabled);

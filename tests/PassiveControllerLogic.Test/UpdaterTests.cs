@@ -19,7 +19,7 @@ namespace PassiveControllerLogic.Test
 {
     /// <summary>
     /// The controller stand-in (stubs/start-device.sh, model 103, revision E) on a free
-    /// /dev/ttyUSB&lt;n&gt; from 14 up, as DeviceTests takes the first free one. Its output tells
+    /// /dev/ttyUSB&lt;n&gt; of its own. Its output tells
     /// how many lines its bootloader programmed. Needs setup.sh and the pty shim preloaded.
     /// </summary>
     public sealed class BootloaderFixture : IDisposable
@@ -30,9 +30,7 @@ namespace PassiveControllerLogic.Test
 
         public BootloaderFixture()
         {
-            int n = 14;
-            while (File.Exists("/dev/ttyUSB" + n))
-                n++;
+            int n = DeviceFixture.FreePort();
             Port = "/dev/ttyUSB" + n;
             device = new Process { StartInfo = new ProcessStartInfo("bash", $"\"{UpdaterTests.Root}/stubs/start-device.sh\" 103 E {n}") { UseShellExecute = false, RedirectStandardOutput = true } };
             device.OutputDataReceived += (sender, e) => { lock (output) output.Add(e.Data); };

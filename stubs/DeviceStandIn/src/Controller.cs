@@ -213,30 +213,30 @@ namespace DeviceStandIn
         {
             calibration = kind;
             calibrationTicks = 0;
-            Set((int)SYS_NULL_TMR, NullTimerStart);
+            // A magnitude calibration's timer also counts its six magnitude steps.
+            Set((int)SYS_NULL_TMR, NullTimerStart + (kind == Calibration.MagOffsets ? 6 * MagBitTicks * NullTimerStep : 0));
             if (kind == Calibration.MagOffsets)
                 Set((int)SYS_MAG_CAL_STATUS, 0);
         }
 
         /// <summary>
         /// The null timer counts down from 600 in 6 s; a null (PCB) calibration then sets
-        /// SYS_NULL_STAT, a magnitude calibration goes on to set one SYS_MAG_CAL_STATUS bit every
-        /// half second up to 63.
+        /// SYS_NULL_STAT. A magnitude calibration's timer starts 3 s higher: after the offsets it
+        /// sets one SYS_MAG_CAL_STATUS bit every half second, the sixth (63) as the timer ends.
         /// </summary>
         void Tick()
         {
             lock (this)
             {
-                if (calibration == Calibration.Null || calibration == Calibration.MagOffsets)
-                {
+                if (calibration != Calibration.None)
                     Set((int)SYS_NULL_TMR, Math.Max(0, registers[(int)SYS_NULL_TMR] - NullTimerStep));
-                    if (registers[(int)SYS_NULL_TMR] == 0)
-                    {
-                        if (calibration == Calibration.Null)
-                            Set((int)SYS_NULL_STAT, 1);
-                        calibration = calibration == Calibration.Null ? Calibration.None : Calibration.MagBits;
-                    }
+                if (calibration == Calibration.Null && registers[(int)SYS_NULL_TMR] == 0)
+                {
+                    Set((int)SYS_NULL_STAT, 1);
+                    calibration = Calibration.None;
                 }
+                else if (calibration == Calibration.MagOffsets && registers[(int)SYS_NULL_TMR] <= 6 * MagBitTicks * NullTimerStep)
+                    calibration = Calibration.MagBits;
                 else if (calibration == Calibration.MagBits && ++calibrationTicks % MagBitTicks == 0)
                 {
                     Set((int)SYS_MAG_CAL_STATUS, registers[(int)SYS_MAG_CAL_STATUS] << 1 | 1);
