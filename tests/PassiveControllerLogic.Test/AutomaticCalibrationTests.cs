@@ -135,10 +135,7 @@ namespace PassiveControllerLogic.Test
 
         static void Scan(string barcode)
         {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "PassiveController.slnx")))
-                root = Path.GetDirectoryName(root.TrimEnd('/'));
-            Process.Start(new ProcessStartInfo("bash", $"\"{root}/stubs/ScannerStandIn/scan.sh\" {barcode}") { UseShellExecute = false }).WaitForExit();
+            Process.Start(new ProcessStartInfo("bash", $"\"{UpdaterTests.Root}/stubs/ScannerStandIn/scan.sh\" {barcode}") { UseShellExecute = false }).WaitForExit();
         }
 
         [Fact]

@@ -21,20 +21,35 @@ namespace PassiveControllerLogic.Test
     public sealed class DeviceFixture : IDisposable
     {
         public readonly PCData Data;
-        readonly Process device;
+        readonly Device device = new Device();
 
         public DeviceFixture()
         {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "PassiveController.slnx")))
-                root = Path.GetDirectoryName(root.TrimEnd('/'));
-            int n = FreePort();
-            string port = "/dev/ttyUSB" + n;
-            device = Process.Start(new ProcessStartInfo("bash", $"\"{root}/stubs/start-device.sh\" 103 CT {n}") { UseShellExecute = false });
-            DeviceTests.Until(() => File.Exists(port));
-
             Data = new PCData { baud = 115200, parity = System.IO.Ports.Parity.Even, modbusSlaveID = 10 };
-            Data.SetPort(port);
+            Data.SetPort(device.Port);
+        }
+
+        public void Dispose()
+        {
+            Data.Terminate();
+            device.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// The controller stand-in alone, on a /dev/ttyUSB&lt;n&gt; of its own; killed on dispose.
+    /// </summary>
+    sealed class Device : IDisposable
+    {
+        public readonly string Port;
+        readonly Process process;
+
+        public Device()
+        {
+            int n = FreePort();
+            Port = "/dev/ttyUSB" + n;
+            process = Process.Start(new ProcessStartInfo("bash", $"\"{UpdaterTests.Root}/stubs/start-device.sh\" 103 CT {n}") { UseShellExecute = false });
+            DeviceTests.Until(() => File.Exists(Port));
         }
 
         static int nextPort;
@@ -54,9 +69,8 @@ namespace PassiveControllerLogic.Test
 
         public void Dispose()
         {
-            Data.Terminate();
-            Process.Start("kill", device.Id.ToString()).WaitForExit();
-            device.WaitForExit(5000);
+            Process.Start("kill", process.Id.ToString()).WaitForExit();
+            process.WaitForExit(5000);
         }
     }
 

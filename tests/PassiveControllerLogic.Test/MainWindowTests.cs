@@ -184,32 +184,6 @@ namespace PassiveControllerLogic.Test
         });
 
         /// <summary>
-        /// The controller stand-in on a /dev/ttyUSB<n> of its own.
-        /// </summary>
-        sealed class Device : IDisposable
-        {
-            public readonly string Port;
-            readonly Process process;
-
-            public Device()
-            {
-                string root = AppDomain.CurrentDomain.BaseDirectory;
-                while (!File.Exists(Path.Combine(root, "PassiveController.slnx")))
-                    root = Path.GetDirectoryName(root.TrimEnd('/'));
-                int n = DeviceFixture.FreePort();
-                Port = "/dev/ttyUSB" + n;
-                process = Process.Start(new ProcessStartInfo("bash", $"\"{root}/stubs/start-device.sh\" 103 CT {n}") { UseShellExecute = false });
-                DeviceTests.Until(() => File.Exists(Port));
-            }
-
-            public void Dispose()
-            {
-                Process.Start("kill", process.Id.ToString()).WaitForExit();
-                process.WaitForExit(5000);
-            }
-        }
-
-        /// <summary>
         /// The shown window, its message loop pumped while waiting, and its link ended on dispose.
         /// </summary>
         sealed class Window : IDisposable

@@ -344,17 +344,12 @@ namespace PassiveControllerLogic.Test
         [Fact]
         public void SnapshotWritesChartsDashboardHistorySettingsParametersAndEveryDiagnosticChannel() => UiThread.Run(() =>
         {
-                string root = AppDomain.CurrentDomain.BaseDirectory;
-                while (!File.Exists(Path.Combine(root, "PassiveController.slnx")))
-                    root = Path.GetDirectoryName(root.TrimEnd('/'));
-                int n = DeviceFixture.FreePort();
-                Process device = Process.Start(new ProcessStartInfo("bash", $"\"{root}/stubs/start-device.sh\" 103 CT {n}") { UseShellExecute = false });
                 string folder = Screens.TempFile("snapshot");
                 Directory.CreateDirectory(folder);
                 try
                 {
-                    DeviceTests.Until(() => File.Exists("/dev/ttyUSB" + n));
-                    using (var window = new FrmInterface("/dev/ttyUSB" + n))
+                    using (var device = new Device())
+                    using (var window = new FrmInterface(device.Port))
                     {
                         window.Show();
                         Screens.Until(() => Screens.Get<TextBox>(window, "tbxCommStatus").Text == "CONNECTED");
@@ -381,8 +376,6 @@ namespace PassiveControllerLogic.Test
                 }
                 finally
                 {
-                    Process.Start("kill", device.Id.ToString()).WaitForExit();
-                    device.WaitForExit(5000);
                     Directory.Delete(folder, true);
                 }
         });

@@ -30,7 +30,7 @@ namespace PassiveControllerLogic.Test
 
         public BootloaderFixture()
         {
-            int n = DeviceFixture.FreePort();
+            int n = Device.FreePort();
             Port = "/dev/ttyUSB" + n;
             device = new Process { StartInfo = new ProcessStartInfo("bash", $"\"{UpdaterTests.Root}/stubs/start-device.sh\" 103 E {n}") { UseShellExecute = false, RedirectStandardOutput = true } };
             device.OutputDataReceived += (sender, e) => { lock (output) output.Add(e.Data); };
