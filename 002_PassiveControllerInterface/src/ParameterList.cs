@@ -133,7 +133,7 @@ namespace PassiveControllerInterface
             // The list of names is rebuilt on every hover.
             if (!data.ParamTable.IsRatingTableLoaded)
             {
-                data.ParamTable.LoadLookUpTable(data.ParamTable[ParamMap.RATED_VOLTAGE_RO].Value, data.ParamTable[ParamMap.RATED_FREQUENCY].Value);
+                data.ParamTable.LoadLookUpTable(data.ParamTable[ParamMap.RATED_VOLTAGE_RO].Value / DataScale.GetScaleFactor(DataCategory.RatedUnits), data.ParamTable[ParamMap.RATED_FREQUENCY].Value);
             }
 
             cbxRating.Items.Clear();
@@ -156,7 +156,7 @@ namespace PassiveControllerInterface
             {
                 if (!data.ParamTable.IsRatingTableLoaded)
                 {
-                    data.ParamTable.LoadLookUpTable(data.ParamTable[ParamMap.RATED_VOLTAGE_RO].Value, data.ParamTable[ParamMap.RATED_FREQUENCY].Value);
+                    data.ParamTable.LoadLookUpTable(data.ParamTable[ParamMap.RATED_VOLTAGE_RO].Value / DataScale.GetScaleFactor(DataCategory.RatedUnits), data.ParamTable[ParamMap.RATED_FREQUENCY].Value);
                 }
 
                 // The preset fills the requested values in the table. The flag makes the next

@@ -55,11 +55,9 @@ namespace PassiveControllerLogic.Test
                 using (var wizard = new Wizard(new AutomaticFactoryCalibration(data, logic, false), data))
                 {
                     // The board as it comes to this station, where the stand-in's table lacks it: a
-                    // current-sensing mode, a radio firmware version and a rated voltage (in tenths of a
-                    // volt, as the program writes it).
+                    // current-sensing mode and a radio firmware version.
                     wizard.Write(ParamMap.CONFIG_MODE_ACTIVE, (int)ConfigSensingMode.CurrentTransformerMode);
                     wizard.Write(ParamMap.BGM_SW_VER, '1' << 8 | '5');
-                    wizard.Write(ParamMap.RATED_VOLTAGE, 4800);
                     logic.WriteAccessKeys((int)AccessLevel.Factory_Settings);
                     Assert.True(logic.UnlockParameterAccess((int)AccessLevel.Factory_Settings));
                     wizard.Form.ConnectPQconnect(data, logic);

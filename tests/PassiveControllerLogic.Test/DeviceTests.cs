@@ -100,8 +100,8 @@ namespace PassiveControllerLogic.Test
             Assert.Matches(@"CT[\\/]HGP[\\/]ParameterTable\.xml$", data.ParamTable.CurrentTable);
 
             data.setHistoryRefreshEnable();
-            Until(() => data.ParamTable[ParamMap.RATED_VOLTAGE_RO].Value == 480);
-            // Line voltage AB: a sine of the rated 480 V, peak 678.8 V.
+            Until(() => data.ParamTable[ParamMap.RATED_VOLTAGE_RO].Value == 4800);
+            // Line voltage AB: a sine of the rated 480 V (held in tenths), peak 678.8 V.
             Until(() => data.TraceTable[0].Maximum() > 678 && data.TraceTable[0].Minimum() < -678);
             Until(() => data.HistoryTable[99].GetFormatedChecksumString() == "OK");
         }

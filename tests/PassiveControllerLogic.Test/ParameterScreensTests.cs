@@ -115,7 +115,7 @@ namespace PassiveControllerLogic.Test
                     form.Show();
                     DataGridView setpoints = Screens.Get<DataGridView>(form, "dgvSetpoints");
                     Screens.Until(() => setpoints.Rows.Count + Screens.Get<DataGridView>(form, "dgvFeedbacks").Rows.Count == table.AccessibleCount(2)
-                        && Screens.Row(setpoints, 521).Cells[3].Value.Equals(480));
+                        && Screens.Row(setpoints, 521).Cells[3].Value.Equals(4800));
 
                     // The user types a value in the Requested cell and presses Write.
                     DataGridViewRow ctRatio = Screens.Row(setpoints, 505);

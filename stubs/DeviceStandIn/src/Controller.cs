@@ -294,12 +294,13 @@ namespace DeviceStandIn
         }
 
         /// <summary>
-        /// Channel 3g+p: phase p of group g, a sine of the rated voltage (even groups) or current
-        /// (odd groups) at 128 points per cycle, scaled by 10 as the program reads waveforms.
+        /// Channel 3g+p: phase p of group g, a sine of the rated voltage (even groups, its register
+        /// in tenths of a volt) or current (odd groups, whole amps) at 128 points per cycle, scaled
+        /// by 10 as the program reads waveforms.
         /// </summary>
         int Waveform(int channel, int point)
         {
-            int rated = registers[(int)(channel / 3 % 2 == 0 ? RATED_VOLTAGE : RATED_CURRENT)];
+            double rated = channel / 3 % 2 == 0 ? registers[(int)RATED_VOLTAGE] / 10.0 : registers[(int)RATED_CURRENT];
             double angle = 2 * Math.PI * point / PointsPerCycle - channel % 3 * 2 * Math.PI / 3;
             return (int)Math.Round(rated * Math.Sqrt(2) * 10 * Math.Sin(angle));
         }
