@@ -7,6 +7,7 @@ using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using ParameterManager;
 using PassiveControllerData;
@@ -327,8 +328,11 @@ namespace PassiveControllerLogic.Test
 
         public void Dispose()
         {
-            // Stopping the polling may show a message: it is answered before the timers stop.
-            Screen.pollingService?.StopPollingAsync();
+            // Stopping the polling may show a message ("Refresh was canceled."): the loop is waited
+            // for, so it is answered here and not left open for the next window test.
+            Task stopping = Screen.pollingService?.StopPollingAsync();
+            if (stopping != null)
+                Until(() => stopping.IsCompleted, 30);
             answer.Stop();
             bench.Stop();
             Form.Dispose();
