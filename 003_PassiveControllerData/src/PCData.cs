@@ -461,14 +461,14 @@ namespace PassiveControllerData
                     readParam = ParamTable.DequeueReadParam();
                     mbMessage = ModbusInterface.ReadModbus(serialInterface, modbusSlaveID, readParam.Address);
 
-                    // A read counts as successful only when the response parsed and carries no
-                    // exception code.
+                    // The value is stored before the result is marked, so whoever waits on the
+                    // mark reads the new value. A read counts as successful only when the
+                    // response parsed and carries no exception code.
+                    StorePacketData(mbMessage, readParam.Address);
                     if (mbMessage.isValid && mbMessage.exception == ExceptionResponses.NO_ERROR)
                         readParam.IsLastReadSuccessful = 1;
                     else
                         readParam.IsLastReadSuccessful = -1;
-
-                    StorePacketData(mbMessage, readParam.Address);
                 }
                 else
                 {
