@@ -174,27 +174,32 @@ namespace PassiveControllerLogic
 
         /// <summary>
         /// Sends the level's unlock command after the keys, then reads the access level back: true
-        /// when the controller reports the level asked for.
+        /// when the controller reports the level asked for. A lost link (the table the read was
+        /// queued on is replaced, see runCommand) ends the wait with false.
         /// </summary>
         public bool UnlockParameterAccess(int level)
         {
             if (!runCommand(accessCommand(level)))
                 return false;
-            Parameter access = data.ParamTable[ParamMap.PARAM_ACCESS_LEVEL_RO];
-            data.ParamTable.EnqueueReadParam(ParamMap.PARAM_ACCESS_LEVEL_RO);
-            while (access.IsLastReadSuccessful == 0)
+            ConcurrentParameterTable table = data.ParamTable;
+            Parameter access = table[ParamMap.PARAM_ACCESS_LEVEL_RO];
+            table.EnqueueReadParam(ParamMap.PARAM_ACCESS_LEVEL_RO);
+            while (access.IsLastReadSuccessful == 0 && data.ParamTable == table)
                 Thread.Sleep(1);
             return access.IsLastReadSuccessful == 1 && access.Value == level;
         }
 
         /// <summary>
-        /// Writes the command to PARAM_USER_CMD_REQ through the queue and waits for the write.
+        /// Writes the command to PARAM_USER_CMD_REQ through the queue and waits for the write. When
+        /// the link drops, PCData replaces its table and the queued write is never made: the wait
+        /// then ends with false.
         /// </summary>
         bool runCommand(ParamStateCommands command)
         {
-            Parameter request = data.ParamTable[ParamMap.PARAM_USER_CMD_REQ];
-            data.ParamTable.EnqueueWriteParam(ParamMap.PARAM_USER_CMD_REQ, (int)command);
-            while (request.IsWriteSuccessful == 0)
+            ConcurrentParameterTable table = data.ParamTable;
+            Parameter request = table[ParamMap.PARAM_USER_CMD_REQ];
+            table.EnqueueWriteParam(ParamMap.PARAM_USER_CMD_REQ, (int)command);
+            while (request.IsWriteSuccessful == 0 && data.ParamTable == table)
                 Thread.Sleep(1);
             return request.IsWriteSuccessful == 1;
         }

@@ -50,7 +50,14 @@ namespace PassiveControllerInterface
         private PassFailState summaryPassFailState;
 
         private bool NoContactorSel;
+        /// <summary>
+        /// Set when step 3 passes; step 4 is judged by saveCommandSent, so nothing reads it.
+        /// </summary>
         private bool SaveParameters;
+        /// <summary>
+        /// Set when step 4 sends the save command; the refresh passes the step once it is taken.
+        /// </summary>
+        private bool saveCommandSent;
         private bool ForceOpenCheckBypass;
         private bool MeteringRecheckInProcess;
         private uint testVoltage;
@@ -248,29 +255,18 @@ namespace PassiveControllerInterface
                 }
             }
 
-            // Step 4: the save is seen once the unit has taken the save command.
-            if (SaveParameters && savePassFailState == PassFailState.incomplete
+            // Step 4: the save is seen once the unit has taken the save command that this step
+            // sent, and no other command has been written to the command register since.
+            if (saveCommandSent && savePassFailState == PassFailState.incomplete
                 && table[ParamMap.PARAM_USER_CMD_REQ].IsWriteSuccessful == 1
-                && table[ParamMap.PARAM_USER_CMD_REQ].Value == (int)ParamStateCommands.SAVE_CURRENT_VALUES)
+                && table[ParamMap.PARAM_USER_CMD_REQ].Requested == (int)ParamStateCommands.SAVE_CURRENT_VALUES)
             {
                 savePassFailState = PassFailState.pass;
-                SaveParameters = false;
+                saveCommandSent = false;
                 Log.AppendLog("Calibration data saved to flash.");
             }
 
-            // Step 6 passes when both contactor checks pass, and fails when either fails.
-            if (meteringForceOpenPassFailState == PassFailState.pass && meteringForceClosePassFailState == PassFailState.pass)
-            {
-                meteringCheckPassFailState = PassFailState.pass;
-            }
-            else if (meteringForceOpenPassFailState == PassFailState.fail || meteringForceClosePassFailState == PassFailState.fail)
-            {
-                meteringCheckPassFailState = PassFailState.fail;
-            }
-            else
-            {
-                meteringCheckPassFailState = PassFailState.incomplete;
-            }
+            UpdateMeteringCheckState();
 
             passFailUnitSetup.Set(unitSetupPassFailState);
             passFailStartCal.Set(calStartPassFailState);
@@ -283,6 +279,25 @@ namespace PassiveControllerInterface
             passFailForceClose.Set(meteringForceClosePassFailState);
             passFailMeteringCheck.Set(meteringCheckPassFailState);
             passFailFinal.Set(summaryPassFailState);
+        }
+
+        /// <summary>
+        /// Step 6 passes when both contactor checks pass, and fails when either fails.
+        /// </summary>
+        private void UpdateMeteringCheckState()
+        {
+            if (meteringForceOpenPassFailState == PassFailState.pass && meteringForceClosePassFailState == PassFailState.pass)
+            {
+                meteringCheckPassFailState = PassFailState.pass;
+            }
+            else if (meteringForceOpenPassFailState == PassFailState.fail || meteringForceClosePassFailState == PassFailState.fail)
+            {
+                meteringCheckPassFailState = PassFailState.fail;
+            }
+            else
+            {
+                meteringCheckPassFailState = PassFailState.incomplete;
+            }
         }
 
         private void btnTesterInitials_Click(object sender, EventArgs e)

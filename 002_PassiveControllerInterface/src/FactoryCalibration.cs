@@ -786,6 +786,7 @@ namespace PassiveControllerInterface
                     // The same save command value is queued here and twice more after the status
                     // refresh below.
                     Controller.data.ParamTable.EnqueueWriteParam(ParamMap.PARAM_USER_CMD_REQ, 9);
+                    saveCommandSent = true;
                     ConfigRecheckGUIUpdate(true);
                     Log.AppendLog("Flash write started.");
 
@@ -837,6 +838,7 @@ namespace PassiveControllerInterface
         private void CheckForFailCondition()
         {
             int result = 0;
+            UpdateMeteringCheckState();
 
             if (unitSetupPassFailState == PassFailState.fail)
             {

@@ -583,6 +583,7 @@ namespace PassiveControllerInterface
             // 
             // btnTestEnableBLE
             // 
+            this.btnTestEnableBLE.Enabled = false;
             this.btnTestEnableBLE.Location = new System.Drawing.Point(6, 19);
             this.btnTestEnableBLE.Name = "btnTestEnableBLE";
             this.btnTestEnableBLE.Size = new System.Drawing.Size(115, 23);
@@ -592,6 +593,7 @@ namespace PassiveControllerInterface
             // 
             // btnTestDisableBLE
             // 
+            this.btnTestDisableBLE.Enabled = false;
             this.btnTestDisableBLE.Location = new System.Drawing.Point(126, 19);
             this.btnTestDisableBLE.Name = "btnTestDisableBLE";
             this.btnTestDisableBLE.Size = new System.Drawing.Size(115, 23);
@@ -601,6 +603,7 @@ namespace PassiveControllerInterface
             // 
             // btnClearNoCal
             // 
+            this.btnClearNoCal.Enabled = false;
             this.btnClearNoCal.Location = new System.Drawing.Point(6, 48);
             this.btnClearNoCal.Name = "btnClearNoCal";
             this.btnClearNoCal.Size = new System.Drawing.Size(115, 23);
@@ -610,6 +613,7 @@ namespace PassiveControllerInterface
             // 
             // btnTestBoardCal
             // 
+            this.btnTestBoardCal.Enabled = false;
             this.btnTestBoardCal.Location = new System.Drawing.Point(126, 48);
             this.btnTestBoardCal.Name = "btnTestBoardCal";
             this.btnTestBoardCal.Size = new System.Drawing.Size(115, 23);

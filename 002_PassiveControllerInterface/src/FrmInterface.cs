@@ -566,6 +566,9 @@ namespace PassiveControllerInterface
                     mtsiTechAccess.Checked = false;
                     mtsiSave.Visible = false;
                     mtsiReset.Visible = false;
+                    // Forgets the level these items were set for, so that they are set again for
+                    // the level read once the link is back.
+                    PreviousAccessLevel = uint.MaxValue;
                     cbxPUScaling.Visible = false;
                     txtDebugNotice.Visible = false;
                     gbxTestingMode.Enabled = false;

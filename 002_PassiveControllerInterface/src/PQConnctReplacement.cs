@@ -1042,7 +1042,6 @@ namespace PassiveControllerInterface
                 Controller.SetAdjustments();
 
                 Log.AppendLog("Dumping logs to network File");
-                    calFile.SetLogText(Log.GetLog());
                     // When the network folder cannot be reached, calFile is rebuilt with no
                     // network path and the local AverageCal folder, and the dump goes there.
                     if (!Directory.Exists(logFilePath))
@@ -1050,6 +1049,7 @@ namespace PassiveControllerInterface
                         // Opening Log for DSP User's files to dump.
                         calFile = new CalibrationFile(Controller.data, string.Empty, PCData.appData + "Calibration Logs/AverageCal/", true);
                     }
+                    calFile.SetLogText(Log.GetLog());
 
 
                     // The file is named from the serial number label and the selected model text;

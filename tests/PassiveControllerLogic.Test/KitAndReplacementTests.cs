@@ -176,10 +176,12 @@ namespace PassiveControllerLogic.Test
 
                     Assert.Equal("Average calibration completed successfully.", dialogs.Messages[0]);
                     Assert.Contains(" SO 0054321 - 02 PN " + model + " ", dialogs.Messages[1]);
-                    Assert.Contains("log,", File.ReadAllText(dialogs.Messages[1]));
+                    // The log section holds the session's log.
+                    Assert.Contains("log," + Environment.NewLine, File.ReadAllText(dialogs.Messages[1]));
+                    Assert.Contains("Dumping logs to network File", File.ReadAllText(dialogs.Messages[1]));
                     File.Delete(dialogs.Messages[1]);
                 }
-                Assert.Equal(new[] { 96, 1000, 1 }, Saved(ParamMap.RATED_CURRENT, ParamMap.I_LINE_EST_A_SCALAR, ParamMap.SYS_AUTO_CONTACTOR_CLOSE));
+                Assert.Equal(new[] { 96, 4800, 1000, 1 }, Saved(ParamMap.RATED_CURRENT, ParamMap.RATED_VOLTAGE, ParamMap.I_LINE_EST_A_SCALAR, ParamMap.SYS_AUTO_CONTACTOR_CLOSE));
         });
 
         [Fact]

@@ -80,6 +80,36 @@ namespace PassiveControllerLogic.Test
             finally { data.Terminate(); }
         }
 
+        [Fact]
+        public void SaveAndUnlockEndWithFailureWhenTheLinkIsLost()
+        {
+            PCData data = NewData();
+            try
+            {
+                // As the refresh does when the link expires: the table with the queued write goes.
+                Task<bool> save = Task.Run(() => new PCLogic(data).SaveParameters());
+                DeviceTests.Until(() => data.ParamTable.HasParamsToWrite());
+                data.loadDefaultTable();
+                Assert.True(save.Wait(5000));
+                Assert.False(save.Result);
+
+                data.Terminate();
+                data = NewData();
+                Task<bool> unlock = Task.Run(() => new PCLogic(data).UnlockParameterAccess((int)AccessLevel.Factory_Settings));
+                DeviceTests.Until(() =>
+                {
+                    Parameter p = data.ParamTable.DequeueWriteParam();
+                    if (p != null)
+                        p.IsWriteSuccessful = 1;
+                    return data.ParamTable.HasParamsToRead();
+                });
+                data.loadDefaultTable();
+                Assert.True(unlock.Wait(5000));
+                Assert.False(unlock.Result);
+            }
+            finally { data.Terminate(); }
+        }
+
         static PCData NewData()
         {
             var data = new PCData();

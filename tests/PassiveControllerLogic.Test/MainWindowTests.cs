@@ -64,6 +64,7 @@ namespace PassiveControllerLogic.Test
                     Assert.All(window.Get<Chart>("chartLoadCurrentWaveform").Series["DCW Phase A"].Points, p => Assert.Equal(0, p.YValues[0]));
                     window.Get<CheckBox>("cbxContUpdate").Checked = true;
 
+                    // The board's spectra give the fundamental at point 0, in percent of itself.
                     var charts = new[] { ("LineVoltage", "LVW", "LVS"), ("LineCurrent", "LCW", "LCS"), ("LoadVoltage", "DVW", "DVS"), ("LoadCurrent", "DCW", "DCS") };
                     for (int tab = 3; tab >= 0; tab--)
                     {
@@ -71,7 +72,7 @@ namespace PassiveControllerLogic.Test
                         Chart waveform = window.Get<Chart>("chart" + charts[tab].Item1 + "Waveform");
                         Chart spectrum = window.Get<Chart>("chart" + charts[tab].Item1 + "Spectrum");
                         window.Until(() => waveform.Series[charts[tab].Item2 + " Phase C"].Points.Max(p => p.YValues[0]) > 90
-                            && spectrum.Series[charts[tab].Item3 + " Phase C"].Points.Max(p => p.YValues[0]) > 90);
+                            && spectrum.Series[charts[tab].Item3 + " Phase C"].Points[0].YValues[0] == 100);
                     }
 
                     // The local FFT gives the harmonics in percent of the fundamental.
@@ -116,6 +117,34 @@ namespace PassiveControllerLogic.Test
                     window.Click("mtsiFactorySettings");
                     window.Until(() => !tech.Checked && !window.Get<ToolStripMenuItem>("mtsiSave").Available);
                     Assert.Equal(0, window.Data.ParamTable[ParamMap.PARAM_ACCESS_LEVEL_RO].Value);
+                }
+        });
+
+        [Fact]
+        public void TestButtonsStayOffAtLevelZeroAndSaveComesBackWithTheLink() => UiThread.Run(() =>
+        {
+                using (var device = new Device())
+                using (var window = new Window(new FrmInterface(device.Port)))
+                {
+                    var status = window.Get<TextBox>("tbxCommStatus");
+                    var save = window.Get<ToolStripMenuItem>("mtsiSave");
+                    window.Until(() => status.Text == "CONNECTED");
+                    window.Pump(500);
+                    Assert.False(window.Get<Button>("btnTestEnableBLE").Enabled);
+                    Assert.False(window.Get<Button>("btnClearNoCal").Enabled);
+
+                    window.Answering(() => window.Click("mtsiTechAccess"), ("OK", "<tech-password>"));
+                    window.Until(() => save.Available);
+                    device.Pause(true);
+                    window.Until(() => status.Text == "NO COM" && !save.Available);
+                    device.Pause(false);
+                    window.Until(() => status.Text == "CONNECTED" && save.Available);
+                    // With no failure box ("Could not save parameters.").
+                    Assert.Empty(window.Answering(() =>
+                    {
+                        window.Click("mtsiSave");
+                        window.Written(ParamMap.PARAM_USER_CMD_REQ, (int)ParamStateCommands.SAVE_CURRENT_VALUES);
+                    }));
                 }
         });
 

@@ -31,36 +31,7 @@ namespace PassiveControllerLogic.Test
                     Assert.True(logic.UpdateTableFromRev());
                     using (var form = new Screen(new FactoryCalibration(data, logic)))
                     {
-                        // Step 1: tester, model and rating, serial and sales order, force close.
-                        form.Type("tbxTesterInitials", "AB");
-                        form.Click("btnTesterInitials");
-                        form.Select("cbxModelSelect", "HGP");
-                        form.Select("cbxRatedVoltage", "480");
-                        form.Select("cbxRatedFrequency", "60");
-                        form.Select("cbxRatedPower", "100");
-                        form.Type("tbxJobNumber", "1234567");
-                        form.Type("tbxLineNumber", "01");
-                        form.Click("btnWriteSerialNumber");
-                        form.Type("tbxSalesOrderNumber", "123456");
-                        form.Click("btnWriteSalesOrder");
-                        form.Click("btnRequestForceClose");
-                        form.Until(() => form.Text("passFailUnitSetup") == "PASS" && form.Text("labelPresentSerialNumber") == "1234567 - 01");
-                        form.Until(() => data.ParamTable[ParamMap.RATED_CURRENT].Value == 124 && data.ParamTable[ParamMap.DSP_MODEL_NUM_RO].Value == 103);
-
-                        // Step 2: the reference currents (tune follows line), then the magnitude
-                        // calibration, which passes when the unit reports all six channels done.
-                        form.Type("tbxILineCalA", "12.4");
-                        form.Type("tbxILineCalB", "12.4");
-                        form.Type("tbxILineCalC", "12.4");
-                        form.Until(() => form.Get<TextBox>("tbxITuneCalC").Text == "12.4" && data.ParamTable[ParamMap.SYS_I_TUNE_CAL_C].Value > 0);
-                        form.Click("buttonStartMagCalibration");
-                        form.Until(() => form.Text("passFailStartCal") == "PASS", "calibration", 60);
-
-                        // Step 3: the rating's control mode, then the post-calibration check.
-                        form.Click("btnWriteControlMode");
-                        form.Until(() => form.Text("labelPresentControlMode") == "AUTOMATIC_LOAD");
-                        form.Click("PostUnitCalCheck");
-                        form.Until(() => form.Text("passFailPostCal") == "PASS" && form.Get<GroupBox>("gbxWriteFlash").Enabled);
+                        StepsOneToThree(form, data);
 
                         // Step 4: the unit reports a scalar out of the average range; the tester is told
                         // and goes on with the engineering override. The save is then seen.
@@ -96,10 +67,18 @@ namespace PassiveControllerLogic.Test
                         form.Until(() => form.Text("passFailSetTest") == "PASS" && form.Get<Button>("btnForceOpen").Enabled);
                         // The tester reads the board's currents once they follow the contactor.
                         string[] lineCurrents = { ParamMap.I_LINE_A_RMS, ParamMap.I_LINE_B_RMS, ParamMap.I_LINE_C_RMS };
+                        // A mistyped voltage fails the open check; corrected, it passes with no
+                        // failure left to report.
+                        form.Click("btnForceOpen");
+                        form.Until(() => lineCurrents.All(i => data.ParamTable[i].Value == 0));
+                        form.TypeReadings("400", "0");
+                        asked = form.Answering(() => form.Click("btnCheckForceOpen"), ("OK", null));
+                        Assert.StartsWith("Fail Detected", asked.Single());
+                        form.Until(() => form.Text("passFailMeteringCheck") == "FAIL");
                         form.Click("btnForceOpen");
                         form.Until(() => lineCurrents.All(i => data.ParamTable[i].Value == 0));
                         form.TypeReadings("480", "0");
-                        form.Click("btnCheckForceOpen");
+                        Assert.Empty(form.Answering(() => form.Click("btnCheckForceOpen")));
                         form.Until(() => form.Text("passFailForceOpen") == "PASS" && form.Get<Button>("btnForceClose").Enabled);
                         form.Click("btnForceClose");
                         form.Until(() => lineCurrents.All(i => data.ParamTable[i].Value > 0));
@@ -116,6 +95,71 @@ namespace PassiveControllerLogic.Test
                         Assert.Equal("CAL DONE, GO TO SECTION 7 OF PROCEDURE", form.Text("tbxDone"));
                         string file = Directory.GetFiles(logs, "1234567 - 01 SO 123456 *.csv").Single(f => File.GetLastWriteTime(f) >= start.AddSeconds(-1));
                         Assert.Contains("Final validation report: CALIBRATION COMPLETED", File.ReadAllText(file));
+                    }
+                }
+        });
+
+        /// <summary>
+        /// Steps 1 to 3 as the tester goes through them: setup, the magnitude calibration and the
+        /// post-calibration check, after which the save (step 4) is open.
+        /// </summary>
+        static void StepsOneToThree(Screen form, PCData data)
+        {
+            // Step 1: tester, model and rating, serial and sales order, force close.
+            form.Type("tbxTesterInitials", "AB");
+            form.Click("btnTesterInitials");
+            form.Select("cbxModelSelect", "HGP");
+            form.Select("cbxRatedVoltage", "480");
+            form.Select("cbxRatedFrequency", "60");
+            form.Select("cbxRatedPower", "100");
+            form.Type("tbxJobNumber", "1234567");
+            form.Type("tbxLineNumber", "01");
+            form.Click("btnWriteSerialNumber");
+            form.Type("tbxSalesOrderNumber", "123456");
+            form.Click("btnWriteSalesOrder");
+            form.Click("btnRequestForceClose");
+            form.Until(() => form.Text("passFailUnitSetup") == "PASS" && form.Text("labelPresentSerialNumber") == "1234567 - 01");
+            form.Until(() => data.ParamTable[ParamMap.RATED_CURRENT].Value == 124 && data.ParamTable[ParamMap.DSP_MODEL_NUM_RO].Value == 103);
+
+            // Step 2: the reference currents (tune follows line), then the magnitude
+            // calibration, which passes when the unit reports all six channels done.
+            form.Type("tbxILineCalA", "12.4");
+            form.Type("tbxILineCalB", "12.4");
+            form.Type("tbxILineCalC", "12.4");
+            form.Until(() => form.Get<TextBox>("tbxITuneCalC").Text == "12.4" && data.ParamTable[ParamMap.SYS_I_TUNE_CAL_C].Value > 0);
+            form.Click("buttonStartMagCalibration");
+            form.Until(() => form.Text("passFailStartCal") == "PASS", "calibration", 60);
+
+            // Step 3: the rating's control mode, then the post-calibration check.
+            form.Click("btnWriteControlMode");
+            form.Until(() => form.Text("labelPresentControlMode") == "AUTOMATIC_LOAD");
+            form.Click("PostUnitCalCheck");
+            form.Until(() => form.Text("passFailPostCal") == "PASS" && form.Get<GroupBox>("gbxWriteFlash").Enabled);
+        }
+
+        [Fact]
+        public void RefusedOutOfRangeScalarsEraseTheCalibrationAndNoSaveIsSeen() => UiThread.Run(() =>
+        {
+                using (var device = new DeviceFixture())
+                {
+                    PCData data = device.Data;
+                    DeviceTests.Until(() => data.ParamTable[ParamMap.DSP_SW_VER].Value != 0 && data.ParamTable[ParamMap.DSP_MODEL_NUM_RO].Value != 0);
+                    var logic = new PCLogic(data);
+                    Assert.True(logic.UpdateTableFromRev());
+                    // An earlier save, as from the main window, leaves its command in the register.
+                    Assert.True(logic.SaveParameters());
+                    using (var form = new Screen(new FactoryCalibration(data, logic)))
+                    {
+                        StepsOneToThree(form, data);
+                        data.ParamTable.EnqueueWriteParam(ParamMap.I_LINE_EST_A_SCALAR, 1500);
+                        form.Until(() => data.ParamTable[ParamMap.I_LINE_EST_A_SCALAR].Value == 1500);
+                        List<string> asked = form.Answering(() => form.Click("btnWriteFlash"), ("No", null), ("OK", null));
+                        Assert.Equal("Erasing Unit Calibration Data....", asked[1]);
+                        Parameter command = data.ParamTable[ParamMap.PARAM_USER_CMD_REQ];
+                        form.Until(() => command.Requested == 300 && command.IsWriteSuccessful == 1);
+                        form.Pump(2000);
+                        Assert.NotEqual("PASS", form.Text("passFailSave"));
+                        Assert.DoesNotContain("Calibration data saved to flash.", form.Get<Log>("Log").GetLog());
                     }
                 }
         });

@@ -43,9 +43,8 @@ namespace PassiveControllerInterface.Calibrations.Unit.FactoryCalibration.Servic
 
             // Generate email subject and body
             string subject = GenerateCrashEmailSubject(crashInfo);
-            // The body is full HTML, which the helper always sends as HTML; by position the call
-            // below passes no CC and asks for the crash report attachment. With no config given,
-            // the Email setting (app.json) is used.
+            // The body is full HTML, which the helper always sends as HTML; the call below passes
+            // no CC and no attachment. With no config given, the Email setting (app.json) is used.
             string body = GenerateCrashEmailBody(crashInfo);
 
             // Use OutlookHelper to send the email with HTML body
@@ -54,7 +53,7 @@ namespace PassiveControllerInterface.Calibrations.Unit.FactoryCalibration.Servic
                 subject: subject,
                 body: body,
                 ccAddresses: null,
-                includeCrashReports: true,
+                includeCrashReports: false,
                 config: config ?? ConfigService.LoadConfig().Email ?? new EmailConfiguration());
 
             // The helper's result is returned as it is, so send failures show up only in this
