@@ -4,7 +4,8 @@
 # holds the model and the revision; 008 and 010 skip it; no '-' in it, as the readers split the text
 # into lines at a '-' put after each CR LF), then a small Intel HEX file, every line
 # ending in CR LF, the whole encrypted with AES-CBC and PKCS7 padding under the key and IV written in
-# that code (all zero bytes).
+# that code (all zero bytes). The image carries its revision (the first line's last word, one or two
+# characters) in a data record at FFF0: its ASCII characters, low byte first as DSP_SW_VER holds them.
 # Usage: tools/make-update-image.sh "<first line>" <out.pqc> [data records, default 8]
 #        tools/make-update-image.sh    (no arguments: remakes the shipped images, listed at the end)
 set -euo pipefail
@@ -22,7 +23,7 @@ record() {
 
 # image <first line> <out.pqc> [records]
 image() {
-    local header="$1" out="$2" records="${3:-8}" r b data
+    local header="$1" out="$2" records="${3:-8}" revision="${1##* }" r b data
     mkdir -p "$(dirname "$out")"
     {
     printf '%s\r\n' "$header"
@@ -31,6 +32,9 @@ image() {
         for (( b = 0; b < 16; b++ )); do data+=$(printf '%02X' $(( (r * 16 + b) * 7 % 256 ))); done
         record $(( r * 16 )) 0 "$data"
     done
+    data=$(printf '%02X' "'${revision:0:1}")
+    if [ ${#revision} -gt 1 ]; then data+=$(printf '%02X' "'${revision:1:1}"); else data+=00; fi
+    record $(( 0xFFF0 )) 0 "$data"
     record 0 1 ""
     } | openssl enc -aes-128-cbc -K 00000000000000000000000000000000 -iv 00000000000000000000000000000000 -out "$out"
 }

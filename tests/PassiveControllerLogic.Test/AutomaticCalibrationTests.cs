@@ -83,6 +83,9 @@ namespace PassiveControllerLogic.Test
                     // 3. Erase and configure; 4. write the ratings; 5. calibrate; 6. adjustments.
                     wizard.Click("btnStartUnitCal");
                     wizard.UntilStep(4, 60);
+                    // The BOM lists dual contactors: CT is enabled and the tester picks the order's CT ratio.
+                    Assert.True(wizard.Said("The filter's BOM lists dual contactors."));
+                    wizard.Get<ComboBox>("cbxCTRatio").SelectedItem = 500;
                     wizard.Click("btnContinue");
                     wizard.UntilStep(5, 120);
                     wizard.Click("btnStartMagCalibration");
@@ -328,15 +331,22 @@ namespace PassiveControllerLogic.Test
 
         public void Dispose()
         {
-            // Stopping the polling may show a message ("Refresh was canceled."): the loop is waited
-            // for, so it is answered here and not left open for the next window test.
-            Task stopping = Screen.pollingService?.StopPollingAsync();
-            if (stopping != null)
-                Until(() => stopping.IsCompleted, 30);
-            answer.Stop();
-            bench.Stop();
-            Form.Dispose();
-            SynchronizationContext.SetSynchronizationContext(runner);
+            // As the window's close does: the browser driver is ended and the polling stopped.
+            // Stopping may show a message ("Refresh was canceled."): the loop is waited for, so it
+            // is answered here and not left open for the next window test. Whatever the wait
+            // gives, the answering and bench timers stop and the thread gets its context back.
+            try
+            {
+                Task closing = Form.ClosingTaskAndDriverAsync();
+                Until(() => closing.IsCompleted, 30);
+            }
+            finally
+            {
+                answer.Stop();
+                bench.Stop();
+                Form.Dispose();
+                SynchronizationContext.SetSynchronizationContext(runner);
+            }
         }
     }
 }

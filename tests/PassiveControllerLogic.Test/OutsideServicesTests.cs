@@ -67,7 +67,7 @@ namespace PassiveControllerLogic.Test
                 page.EnterJobNumber("12345");
                 page.EnterUnitNumber("2");
                 Dictionary<string, string> job = page.GetJobInfo();
-                Assert.Equal("HGP0100AW", job["Part Number"]);
+                Assert.Equal("HGP0100AW3C1000", job["Part Number"]);
                 Assert.Equal("4", job["Qty"]);
                 page.EnterMeasuredVoltage("480.1");
                 page.EnterCurrent1("69.3");
@@ -85,7 +85,7 @@ namespace PassiveControllerLogic.Test
                 page.CloseDriver();
             }
             string record = Records().Split(new[] { "<tr>" }, StringSplitOptions.None).Single(r => r.Contains(comment));
-            Assert.Contains("<td>12345</td><td>HGP0100AW</td><td>2</td><td>480.1</td><td>69.3</td>", record);
+            Assert.Contains("<td>12345</td><td>HGP0100AW3C1000</td><td>2</td><td>480.1</td><td>69.3</td>", record);
 
             Assert.False(EVDARIAWebPageLauncher.CheckIfJobNumberExist("1001", "99999", out PQconnectFactoryService service));
             Assert.Equal("WebDriverError", service.messageId);
@@ -101,13 +101,13 @@ namespace PassiveControllerLogic.Test
         {
                 // As the program does at its start: the settings point the BOM reader at the stand-in.
                 ConfigService.LoadConfig();
-                BomDatabaseReader.BomReadResult found = await BomDatabaseReader.TryReadBomWithFiltersAsync(" hgp0100aw");
+                BomDatabaseReader.BomReadResult found = await BomDatabaseReader.TryReadBomWithFiltersAsync(" hgp0100aw3c1000");
                 Assert.True(found.Success);
                 Assert.Equal("PartNumberIfDualContactorFound", found.ErrorCodeMessageId);
                 Assert.Equal(new[] { "40150-01", "40185-01" }, found.ContactorOptions.Rows.Cast<DataRow>().Select(r => (string)r["MaterialPart"]));
 
                 // A node's part number that is no drawing number is looked up in the BOM for its assembly drawing.
-                var (status, files) = await DrawingSearch.SearchForDrawingAsync("HGP0100AW", false);
+                var (status, files) = await DrawingSearch.SearchForDrawingAsync("HGP0100AW3C1000", false);
                 Assert.Equal(DrawingSearch.SearchStatus.Successfull, status);
                 using (var search = new FilterPartSearch())
                 {
@@ -121,11 +121,8 @@ namespace PassiveControllerLogic.Test
         });
 
         [Fact]
-        public void CrashReportReachesTheMailServerWithItsAttachment()
+        public void CrashReportReachesTheMailServerWithNoAttachment()
         {
-            var email = ConfigService.LoadConfig().Email;
-            Directory.CreateDirectory(email.CrashReportDirectory);
-            File.WriteAllText(Path.Combine(email.CrashReportDirectory, "CrashReport.html"), "<html><body>crash report</body></html>");
             string sink = Path.Combine(Path.GetTempPath(), "SmtpSink");
             var before = new HashSet<string>(Directory.GetFiles(sink));
 
@@ -143,7 +140,8 @@ namespace PassiveControllerLogic.Test
             Assert.True(result.Success, result.ErrorMessage);
             string mail = File.ReadAllText(Assert.Single(Directory.GetFiles(sink).Where(f => !before.Contains(f))));
             Assert.Contains("X-Envelope-To: crash-reports@company.example", mail);
-            Assert.Contains("Content-Disposition: attachment; filename=CrashReport.html", mail, StringComparison.OrdinalIgnoreCase);
+            Assert.Contains("Scope lost", mail);
+            Assert.DoesNotContain("Content-Disposition: attachment", mail, StringComparison.OrdinalIgnoreCase);
         }
     }
 }

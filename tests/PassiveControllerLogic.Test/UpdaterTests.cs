@@ -48,6 +48,16 @@ namespace PassiveControllerLogic.Test
             serialInterface.closeComs();
         }
 
+        /// <summary>The revision the device reports in DSP_SW_VER.</summary>
+        public string Revision()
+        {
+            var serialInterface = new SerialInterface(Port, Parity.Even, 115200, 100);
+            ModbusPacket reply = ModbusInterface.ReadModbus(serialInterface, 10, (int)UiParameterMap.DSP_SW_VER);
+            serialInterface.closeComs();
+            Assert.True(reply.isValid);
+            return PCLogic.getRevStringFromInt(reply.data[0]);
+        }
+
         /// <summary>A line sent again after 100 ms without an answer is programmed again.</summary>
         public void AssertProgrammed(int lines)
         {
@@ -108,17 +118,24 @@ namespace PassiveControllerLogic.Test
             device.AssertProgrammed(3);
         }
 
-        /// <summary>008 runs 005's form with its flashing under the form's name for it.</summary>
+        /// <summary>
+        /// 008 runs 005's form with its flashing under the form's name for it; the device at E,
+        /// flashed with the shipped image, then reports the image's revision.
+        /// </summary>
         [Fact]
         public void PassiveSoftwareUpdateFlashesThroughItsFirmwareUpdateLogicToDone()
         {
+            string images = Path.Combine(Root, "002_PassiveControllerInterface/AppData/Update Images") + Path.DirectorySeparatorChar;
+            Assert.Equal(FirmwareUpdateLogic008.FirmwareUpdateFileException.noError, FirmwareUpdateLogic008.ReadBestUpdateFile("Non-Kit", "E", images, out List<string> lines));
+            Assert.Equal("E", device.Revision());
             device.EnterBootloader();
 
-            var flasher = new PassiveSoftwareUpdate::Hex_Flash_Utility.HexFlashUtility(device.Port, HexLines);
+            var flasher = new PassiveSoftwareUpdate::Hex_Flash_Utility.HexFlashUtility(device.Port, lines);
             flasher.RunHexUpdate();
 
             Assert.Equal(FirmwareUpdateLogic008.COMMAND_STATE.Done, flasher.CommandState);
-            device.AssertProgrammed(3);
+            device.AssertProgrammed(9);
+            Assert.Equal("CT", device.Revision());
         }
 
         [Fact]
@@ -162,10 +179,11 @@ namespace PassiveControllerLogic.Test
             Assert.Equal(FirmwareUpdateLogic010.FirmwareUpdateFileException.noError,
                 FirmwareUpdateLogic010.ReadBestUpdateFile("SWF", "E", "F2809", images, out List<string> lines));
 
-            // The first line names the image and is dropped; eight data records and the end of file follow.
+            // The first line names the image and is dropped; eight data records, the revision ("CT",
+            // low byte first) at FFF0 and the end of file follow.
             Assert.Equal(HexLines.Take(3), lines.Take(3));
-            Assert.Equal(new[] { ":00000001FF\r\n", "" }, lines.Skip(8));
-            foreach (string record in lines.Take(9))
+            Assert.Equal(new[] { ":02FFF000435478\r\n", ":00000001FF\r\n", "" }, lines.Skip(8));
+            foreach (string record in lines.Take(10))
             {
                 byte[] bytes = Enumerable.Range(0, (record.Length - 3) / 2).Select(i => Convert.ToByte(record.Substring(1 + 2 * i, 2), 16)).ToArray();
                 Assert.Equal(0, bytes.Sum(b => b) % 256);

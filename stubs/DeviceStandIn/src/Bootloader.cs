@@ -4,7 +4,8 @@
  * sends Intel HEX text records: command records (type 06) for handshake (01), erase (02), poll
  * erase (03) and reset (05), then the image's lines. Each is answered with one binary
  * acknowledgement ':' 01 00 00 06 <ack> <checksum> CR LF, the checksum making the five bytes before
- * it sum to 0 mod 256.
+ * it sum to 0 mod 256. The data records' bytes are kept by address (cleared by the erase); the
+ * image's revision is the word at FFF0, two ASCII characters low byte first as DSP_SW_VER holds them.
  */
 using System;
 using System.Collections.Generic;
@@ -26,14 +27,27 @@ namespace DeviceStandIn
             RequestResend
         }
 
-        const byte CommandRecord = 0x06, EndOfFile = 0x01;
+        const byte CommandRecord = 0x06, EndOfFile = 0x01, DataRecord = 0x00;
+        const int RevisionAddress = 0xFFF0;
         static readonly TimeSpan EraseTime = TimeSpan.FromSeconds(1);
 
         DateTime? erasedAt;
+        readonly Dictionary<int, byte> programmed = new Dictionary<int, byte>();
 
         /// <summary>Set once the reset command has been acknowledged: the link goes back to Modbus.</summary>
         public bool Done { get; private set; }
         public int LinesProgrammed { get; private set; }
+
+        /// <summary>The revision the programmed image carries at RevisionAddress; null when it carries none.</summary>
+        public string Revision
+        {
+            get
+            {
+                if (!programmed.TryGetValue(RevisionAddress, out byte low) || low == 0)
+                    return null;
+                return programmed.TryGetValue(RevisionAddress + 1, out byte high) && high != 0 ? "" + (char)low + (char)high : "" + (char)low;
+            }
+        }
 
         /// <summary>
         /// Takes the next whole record off the buffer and returns its acknowledgement; null while
@@ -58,24 +72,29 @@ namespace DeviceStandIn
             }
             if (sum != 0)
                 return Drop(received, size, Ack.RequestResend);
-            return Drop(received, size, Handle(record[3], record[4]));
+            return Drop(received, size, Handle(record));
         }
 
-        Ack Handle(byte type, byte command)
+        Ack Handle(byte[] record)
         {
+            byte type = record[3];
             if (type == EndOfFile)
                 return Ack.ProgramComplete;
             if (type != CommandRecord)
             {
                 LinesProgrammed++;
+                if (type == DataRecord)
+                    for (int i = 0; i < record[0]; i++)
+                        programmed[(record[1] << 8 | record[2]) + i] = record[4 + i];
                 return Ack.ProgramLine;
             }
-            switch (command)
+            switch (record[4])
             {
                 case 1:
                     return Ack.HandshakeBoot;
                 case 2:
                     erasedAt = DateTime.Now + EraseTime;
+                    programmed.Clear();
                     return Ack.Erase;
                 case 3:
                     return erasedAt != null && DateTime.Now >= erasedAt ? Ack.EraseComplete : Ack.Erase;

@@ -1,7 +1,8 @@
 /*
  * Stands in for the filter controller (serial Modbus RTU slave): its registers and what it does
  * with them. Holding registers are the parameters of the shipped ParameterTable.xml (address and
- * Default of each), with the model and firmware revision from the settings. Input registers are
+ * Default of each), with the model and firmware revision from the settings (the revision then as
+ * the last image the bootloader programmed carries it, while the process runs). Input registers are
  * computed on each read: sine waveforms of the rated voltage and current, their spectra, the
  * history records and the diagnostic waveforms. Writes to the command, key, calibration and
  * control registers act as the program's code expects; a 100 ms tick runs the timed parts
@@ -32,7 +33,8 @@ namespace DeviceStandIn
         /// <summary>Address of each parameter's _RO mirror, where the table has one.</summary>
         readonly Dictionary<int, int> mirrors = new Dictionary<int, int>();
         Dictionary<int, int> flash;
-        readonly int model, revision;
+        readonly int model;
+        int revision;
         bool historyCleared, bootloaderRequested;
         Calibration calibration;
         int calibrationTicks;
@@ -42,7 +44,7 @@ namespace DeviceStandIn
         public Controller(string parameterTable, int model, string revision)
         {
             this.model = model;
-            this.revision = revision[0] | (revision.Length > 1 ? revision[1] << 8 : 0);
+            this.revision = Revision(revision);
             var names = new Dictionary<string, int>();
             XmlDocument doc = new XmlDocument();
             doc.Load(parameterTable);
@@ -129,12 +131,15 @@ namespace DeviceStandIn
 
         /// <summary>
         /// A restart: the saved values come back, access drops to the lowest level and the system
-        /// state passes through INIT, INIT_PARAMS and POWER_ON_DELAY for a second.
+        /// state passes through INIT, INIT_PARAMS and POWER_ON_DELAY for a second. After a flash the
+        /// revision is the one the programmed image carries, when it carries one.
         /// </summary>
-        public void Reboot()
+        public void Reboot(string flashedRevision = null)
         {
             lock (this)
             {
+                if (flashedRevision != null)
+                    revision = Revision(flashedRevision);
                 Restore(flash, a => true);
                 calibration = Calibration.None;
                 Set((int)PARAM_ACCESS_LEVEL_RO, 0);
@@ -188,7 +193,7 @@ namespace DeviceStandIn
                 flash[a] = registers[a];
         }
 
-        /// <summary>The access level is kept, and the model and revision stay as the settings give them.</summary>
+        /// <summary>The access level is kept, and the model and revision stay as the settings (or the last flash) give them.</summary>
         void Restore(Dictionary<int, int> from, Func<int, bool> which)
         {
             int access = registers.TryGetValue((int)PARAM_ACCESS_LEVEL_RO, out int level) ? level : from[(int)PARAM_ACCESS_LEVEL_RO];
@@ -199,6 +204,12 @@ namespace DeviceStandIn
             Set((int)DSP_SW_VER, revision);
             Set((int)DSP_MODEL_NUM, model);
             Set((int)SYS_CONTROL_MODE, registers[(int)SYS_CONTROL_MODE]);
+        }
+
+        /// <summary>DSP_SW_VER's value: the revision's two ASCII characters, low byte first (the high byte 0 for one).</summary>
+        static int Revision(string revision)
+        {
+            return revision[0] | (revision.Length > 1 ? revision[1] << 8 : 0);
         }
 
         /// <summary>Stores a 16-bit value and copies it to the register's _RO mirror.</summary>
@@ -305,8 +316,18 @@ namespace DeviceStandIn
             return (int)Math.Round(rated * Math.Sqrt(2) * 10 * Math.Sin(angle));
         }
 
-        /// <summary>RMS magnitude of harmonic k of the channel's waveform over one cycle.</summary>
-        int Spectrum(int channel, int harmonic)
+        /// <summary>
+        /// Point i of the channel's spectrum: harmonic i + 1 over one cycle in percent of the
+        /// fundamental, in tenths as the program reads spectra (0 while there is no fundamental).
+        /// </summary>
+        int Spectrum(int channel, int point)
+        {
+            double fundamental = Magnitude(channel, 1);
+            return fundamental == 0 ? 0 : (int)Math.Round(1000 * Magnitude(channel, point + 1) / fundamental);
+        }
+
+        /// <summary>Magnitude of harmonic k of the channel's waveform over one cycle.</summary>
+        double Magnitude(int channel, int harmonic)
         {
             double re = 0, im = 0;
             for (int n = 0; n < PointsPerCycle; n++)
@@ -315,7 +336,7 @@ namespace DeviceStandIn
                 re += Waveform(channel, n) * Math.Cos(angle);
                 im -= Waveform(channel, n) * Math.Sin(angle);
             }
-            return (int)Math.Round(Math.Sqrt(re * re + im * im) * Math.Sqrt(2) / PointsPerCycle);
+            return Math.Sqrt(re * re + im * im);
         }
 
         /// <summary>

@@ -65,9 +65,10 @@ namespace DeviceStandIn
                         }
                         else if (bootloader != null && bootloader.Done)
                         {
-                            Console.WriteLine("bootloader reset after " + bootloader.LinesProgrammed + " programmed lines");
+                            Console.WriteLine("bootloader reset after " + bootloader.LinesProgrammed + " programmed lines"
+                                + (bootloader.Revision != null ? ", revision " + bootloader.Revision : ""));
+                            controller.Reboot(bootloader.Revision);
                             bootloader = null;
-                            controller.Reboot();
                         }
                     }
                 }
