@@ -67,14 +67,20 @@ namespace PassiveControllerLogic.Test
             return n;
         }
 
-        /// <summary>Stops or resumes the stand-in's answers, as a link that drops and comes back.</summary>
-        public void Pause(bool paused) =>
-            Process.Start("pkill", $"-{(paused ? "STOP" : "CONT")} -f \"DeviceStandIn-{Path.GetFileName(Port)} \"").WaitForExit();
+        bool paused;
 
-        /// <summary>Resumed first: a stopped stand-in would keep the kill pending and stay.</summary>
+        /// <summary>Stops or resumes the stand-in's answers, as a link that drops and comes back.</summary>
+        public void Pause(bool paused)
+        {
+            this.paused = paused;
+            Process.Start("pkill", $"-{(paused ? "STOP" : "CONT")} -f \"DeviceStandIn-{Path.GetFileName(Port)} \"").WaitForExit();
+        }
+
+        /// <summary>A stopped stand-in is resumed first: it would keep the kill pending and stay.</summary>
         public void Dispose()
         {
-            Pause(false);
+            if (paused)
+                Pause(false);
             Process.Start("kill", process.Id.ToString()).WaitForExit();
             process.WaitForExit(5000);
         }
