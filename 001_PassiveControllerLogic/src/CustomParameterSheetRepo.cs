@@ -206,9 +206,8 @@ namespace PassiveControllerLogic
                 // Copies the sheet without the RATED_POWER and PART_NUMBER rows. Only the last
                 // line that contains each key is removed.
                 List<string> allLines = File.ReadAllLines(filelocpath).ToList();
-                int count = allLines.Count();
-                int powerLine = 0;
-                int partLine = 0;
+                int powerLine = -1;
+                int partLine = -1;
                 int i = 0;
                 foreach(string line in allLines)
                 {
@@ -222,13 +221,14 @@ namespace PassiveControllerLogic
                     }
                     i += 1;
                 }
-                // When neither key exists, both indices stay 0, so line 0 is removed. partLine - 1
-                // is then -1 and throws.
-                allLines.RemoveAt(powerLine);
-                if (allLines.Count() < count){
-                    // This index assumes the part number line comes after the power line;
-                    // otherwise the wrong line is removed.
-                    allLines.RemoveAt(partLine - 1);
+                // A key that is not found keeps its index at -1 and nothing is removed for it.
+                if (powerLine >= 0)
+                {
+                    allLines.RemoveAt(powerLine);
+                }
+                if (partLine >= 0 && partLine != powerLine){
+                    // The part number index shifts down by one when the power line came before it.
+                    allLines.RemoveAt(powerLine >= 0 && partLine > powerLine ? partLine - 1 : partLine);
                 }
                 File.WriteAllLines(filedestpath, allLines.ToArray());
             }
