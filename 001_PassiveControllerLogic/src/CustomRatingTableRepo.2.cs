@@ -117,8 +117,8 @@ namespace PassiveControllerLogic
         {
             if (File.Exists(file))
             {
-                // filterPN is set even when no node matches, and the fields from the previous call
-                // stay in place.
+                // filterPN is set even when no node matches; the other fields start from defaults.
+                Filter = new CustomFilterModel();
                 Filter.filterPN = filterPN;
                 XmlDCustomDoc.Load(file);
 
