@@ -4,7 +4,8 @@
  * merges the FILTER entries of a bundled ratings file with those of a user-added ratings file,
  * first creating an empty user file when none exists. GetFilterData and GetFilterDataLocally both
  * fill the single static Filter, then rescale its voltage and set its power unit, so every caller
- * gets the same object and fields a call does not set keep their earlier values.
+ * gets the same object. GetFilterData first empties the fields it reads; in GetFilterDataLocally
+ * fields a call does not set keep their earlier values.
  * UpdatedUsersCustomFiltersRatingXML appends one entry to the user file, creating the folder and
  * file when needed.
  */
@@ -141,6 +142,12 @@ namespace PassiveControllerLogic
 
                 // The requested number is stored even when no entry in the file matches it.
                 Filter.filterPN = filterPN;
+                Filter.customParameterSheet = string.Empty;
+                Filter.type = string.Empty;
+                Filter.ratedFrequency = string.Empty;
+                Filter.ratedVoltage = string.Empty;
+                Filter.ratedPower = string.Empty;
+                Filter.ratedCurrent = string.Empty;
                 XmlDCustomDoc.Load(file);
 
                 // Only direct children of the root named FILTER are examined, and each is matched
