@@ -246,10 +246,10 @@ namespace PassiveControllerLogic.Epicor
                         return false;
                     }
 
-                    // The cell is parsed from its text with int.TryParse, so only cells that parse
-                    // as whole numbers can pass; null cells and text that fails to parse are
+                    // The cell is parsed from its text with decimal.TryParse, so whole and
+                    // fractional quantities can pass; null cells and text that fails to parse are
                     // dropped.
-                    if (int.TryParse(value.ToString(), out int qty))
+                    if (decimal.TryParse(value.ToString(), out decimal qty))
                     {
                         return qty >= minQtyPer;
                     }
