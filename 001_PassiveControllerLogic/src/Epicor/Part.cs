@@ -242,8 +242,8 @@ namespace PassiveControllerLogic.Epicor
 
         /// <summary>
         /// Returns true when comparePart should replace this part. That happens when only
-        /// comparePart has a valid revision, or when both do, neither effective date is after now,
-        /// and comparePart took effect strictly later. Equal dates keep this part, and the revision
+        /// comparePart has a valid revision, or when both do, comparePart's date is not after now,
+        /// and this part's date is after now or comparePart took effect strictly later. Equal dates keep this part, and the revision
         /// values themselves are never compared.
         /// </summary>
         public bool PartRevIsNewerAndEffectiveToday(Part comparePart)
@@ -265,11 +265,16 @@ namespace PassiveControllerLogic.Epicor
 
             DateTime now = DateTime.Now;
 
-            // A future date on either side returns false, so a future-dated part neither replaces
-            // nor is replaced by another.
-            if (EffectiveDate > now || comparePart.EffectiveDate > now)
+            // A future-dated comparePart never replaces this part, while a future-dated part is
+            // replaced by any part already in effect.
+            if (comparePart.EffectiveDate > now)
             {
                 return false;
+            }
+
+            if (EffectiveDate > now)
+            {
+                return true;
             }
 
             if (comparePart.EffectiveDate > EffectiveDate)
