@@ -245,6 +245,10 @@ namespace PassiveControllerLogic
                         pn += this.ratedPower;
                     }
                 }
+                else
+                {
+                    return false;
+                }
                 // An unknown voltage adds a space here, yet true is still returned.
                 pn += GetVoltageCharacter().ToString();
                 if (this.ratedFrequency == "60")

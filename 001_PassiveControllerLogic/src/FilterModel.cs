@@ -594,10 +594,13 @@ namespace PassiveControllerLogic
                 }
                 else
                 {
-                    // Values outside those ranges, such as 1000 or 0, are appended as given, and
-                    // text that does not parse as a number adds nothing.
+                    // Values outside those ranges, such as 1000 or 0, are appended as given.
                     part_number += ratedPower;
                 }
+            }
+            else
+            {
+                return false;
             }
             
 
