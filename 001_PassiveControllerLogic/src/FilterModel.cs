@@ -643,14 +643,14 @@ namespace PassiveControllerLogic
                 ParseVoltage(model[7]);
                 ratedFrequency = model[8] == 'W' ? "60" : "50";
             }
-            else if (Regex.IsMatch(model, @"^HGL\d{4}(A|C)W"))
+            else if (Regex.IsMatch(model, @"^HGL\d{4}((A|C)W|LX)"))
             {
                 type = "HGL";
                 ratedPower = model.Substring(3, 4).TrimStart('0');
                 ParseVoltage(model[7]);
-                // The HGL, HSL, HSD and HSE patterns accept only W in the frequency position, so
-                // the frequency is fixed at 60.
-                ratedFrequency = "60";
+                // The HSL, HSD and HSE patterns accept only W in the frequency position, so their
+                // frequency is fixed at 60; HGL also accepts LX, which reads as 50.
+                ratedFrequency = model[8] == 'W' ? "60" : "50";
             }
             else if (Regex.IsMatch(model, @"^HSL\d{4}(A|C)W"))
             {

@@ -491,7 +491,7 @@ namespace PassiveControllerLogic
                 // Any letter other than W is treated as 50 Hz; the regex allows only W or X here.
                 frequency = model[8] == 'W' ? "60" : "50";
             }
-            else if (Regex.IsMatch(model, @"^HGL\d{4}(A|C)W"))
+            else if (Regex.IsMatch(model, @"^HGL\d{4}((A|C)W|LX)"))
             {
                 type = "HGL";
                 horsepower = model.Substring(3, 4).TrimStart(new Char[] { '0' });
@@ -501,9 +501,11 @@ namespace PassiveControllerLogic
                         voltage = "480"; break;
                     case 'C':
                         voltage = "600"; break;
+                    case 'L':
+                        voltage = "400"; break;
                     default: voltage = ""; break;
                 }
-                frequency = "60";
+                frequency = model[8] == 'W' ? "60" : "50";
             }
             else if (Regex.IsMatch(model, @"^HSD\d{4}(A|C)(W)"))
             {
