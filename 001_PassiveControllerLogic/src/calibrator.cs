@@ -331,9 +331,8 @@ namespace PassiveControllerLogic
             if (File.Exists(filelocpath))
             {
                 List<string> fileLines = File.ReadAllLines(filelocpath).ToList();
-                int prelinerows = fileLines.Count();
-                int indexoflineratedpower = 0;
-                int indexofpartnumber = 0;
+                int indexoflineratedpower = -1;
+                int indexofpartnumber = -1;
                 int count = 0;
 
                 foreach (string i in fileLines)
@@ -346,12 +345,14 @@ namespace PassiveControllerLogic
                 }
 
 
-                // When RATED_POWER is not found, its index stays 0 and the first line is removed.
-                // The part number index shifts down by one, since the removal happened earlier in
-                // the list. This assumes PART_NUMBER comes after RATED_POWER in the sheet.
-                fileLines.RemoveAt(indexoflineratedpower);
-                if (fileLines.Count() < prelinerows)
-                    fileLines.RemoveAt(indexofpartnumber - 1);
+                // A line that is not found keeps index -1 and nothing is removed for it. The later
+                // line is removed first so the earlier index stays valid, in either order.
+                int higherindex = Math.Max(indexoflineratedpower, indexofpartnumber);
+                int lowerindex = Math.Min(indexoflineratedpower, indexofpartnumber);
+                if (higherindex >= 0)
+                    fileLines.RemoveAt(higherindex);
+                if (lowerindex >= 0 && lowerindex != higherindex)
+                    fileLines.RemoveAt(lowerindex);
 
                 File.WriteAllLines(filedestpath, fileLines.ToArray());
 
@@ -518,11 +519,23 @@ namespace PassiveControllerLogic
             {
                 type = "HGP";
                 horsepower = "1.5";
-                // In this 1.5 hp HGP branch, any voltage letter other than A maps to 600 and the
-                // frequency is always 60. The X and B, D and L letters are not distinguished as
-                // they are in the four-digit branch.
-                voltage = model[7] == 'A' ? "480" : "600";
-                frequency = "60";
+                // In this 1.5 hp HGP branch the voltage and frequency letters are decoded as they
+                // are in the four-digit branch.
+                switch (model[7])
+                {
+                    case 'A':
+                        voltage = "480"; break;
+                    case 'B':
+                        voltage = "240"; break;
+                    case 'C':
+                        voltage = "600"; break;
+                    case 'D':
+                        voltage = "208"; break;
+                    case 'L':
+                        voltage = "400"; break;
+                    default: voltage = ""; break;
+                }
+                frequency = model[8] == 'W' ? "60" : "50";
             }
             else if (Regex.IsMatch(model, @"^HGL01P5(A|C)(W)"))
             {
@@ -564,9 +577,11 @@ namespace PassiveControllerLogic
             xmldfilepath = PCData.appData + CustomXMLPath;
 
 
-            // The base custom file must exist, or Load throws to the caller. The added file is
+            // The base custom file is read only if it exists. The added file is
             // read second, so its fields overwrite those of a matching base entry. A missing child
             // text node throws on FirstChild.
+            if (File.Exists(xmldfilepath))
+            {
             xmlDCustomDoc.Load(xmldfilepath);
 
 
@@ -603,6 +618,7 @@ namespace PassiveControllerLogic
             }
 
 
+            }
             xmldfilepath = PCData.appData + CustomAddedXMLPath;
             if (File.Exists(xmldfilepath))
             {
@@ -806,6 +822,11 @@ namespace PassiveControllerLogic
                                 writevaluelist.Add(key, value);
                             }
                         }
+                    }
+                    else
+                    {
+                        CalStage = PassiveControllerEntities.CalibrationStage.OPENSTATEVERIFIED;
+                        return PassiveControllerEntities.CalibratorErrorCode.ERROR_CONCURRENT_PARAMETER_TABLE_NOT_LOADED;
                     }
                 }
                 else
