@@ -372,6 +372,7 @@ namespace PassiveControllerInterface
             // saveSettings can start again.
             flagIsLoading = false;
             Controls.Remove(ctrlSaving);
+            ctrlSaving.Dispose();
             if (!(bool)e.Result)
             {
                 flagIsLoading = false;
@@ -437,6 +438,7 @@ namespace PassiveControllerInterface
             // again.
             flagIsLoading = false;
             Controls.Remove(ctrlClearing);
+            ctrlClearing.Dispose();
             if (!(bool)e.Result)
             {
                 flagIsLoading = false;
