@@ -279,6 +279,12 @@ namespace PassiveControllerInterface.Calibrations.Unit
         private void bwTakeSnapShot_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             Controls.Remove(ctrlSnapshot);
+            ctrlSnapshot.Dispose();
+            if (e.Error != null)
+            {
+                MessageBox.Show("Error: " + e.Error.Message + ".", "Snapshot Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             var resultString = (String)e.Result;
             // Failure is detected by matching the exact text DoWork appends, so the two strings
             // must stay in step.
@@ -315,9 +321,12 @@ namespace PassiveControllerInterface.Calibrations.Unit
             {
                 // Reuses the button handler to open or raise the waveform window, then captures
                 // into the snapshot folder and closes it.
-                btnDebugWaveforms_Click(new Object(), new EventArgs());
-                formDebugWaveform.SelectAndScreenshotChannels(path, formattedTimeStamp);
-                formDebugWaveform.Close();
+                this.Invoke((MethodInvoker)(() =>
+                {
+                    btnDebugWaveforms_Click(new Object(), new EventArgs());
+                    formDebugWaveform.SelectAndScreenshotChannels(path, formattedTimeStamp);
+                    formDebugWaveform.Close();
+                }));
                 return true;
             }
             return false;
