@@ -89,17 +89,17 @@ namespace PassiveControllerInterface.Calibrations.Unit.Elements
                     if (int.TryParse(baseDrawingNumberArray[0], out baseDrawingNo))
                     {
                         (status, files) = await SearchByIntegerBasePartNumber(baseDrawingNo, drawingNumber, includeOldVersions);
+                        // handle special cases for selecting dash number file 
+                        files = FilterDashNumberSpecialCases(files, drawingNumber);
+                        // Dash filtering runs first, so the DG filter sees only files with the
+                        // matching dash suffix; either filter can leave an empty list while the status
+                        // still reads Successfull.
+                        files = FilterDGDrawingSpecialCases(files, drawingNumber);
                     }
                     else
                     {
                         (status, files) = await SearchByTextBasePartNumberAsync(baseDrawingNumberArray[0], drawingNumber, includeOldVersions);
                     }
-                    // handle special cases for selecting dash number file 
-                    files = FilterDashNumberSpecialCases(files, drawingNumber);
-                    // Dash filtering runs first, so the DG filter sees only files with the
-                    // matching dash suffix; either filter can leave an empty list while the status
-                    // still reads Successfull.
-                    files = FilterDGDrawingSpecialCases(files, drawingNumber);
                     
 
                 }
@@ -215,6 +215,8 @@ namespace PassiveControllerInterface.Calibrations.Unit.Elements
             }
             // intial search
             (status, files) = await SearchFileParallelAsync(searchPath, fullDrawingNumber, includeOldVersions);
+            files = FilterDashNumberSpecialCases(files, fullDrawingNumber);
+            files = FilterDGDrawingSpecialCases(files, fullDrawingNumber);
             try
             {
                 // EPICOR search
@@ -239,9 +241,9 @@ namespace PassiveControllerInterface.Calibrations.Unit.Elements
                             // A non-integer assembly base skips the second search, so status and
                             // files from the initial search are kept but are still filtered by the
                             // assembly number below.
-                            if (int.TryParse(assembyPartNumber.Split('-')[0], out baseAssemblyDrawingNumber))
+                            if (int.TryParse(RemoveRevSuffix(assembyPartNumber).Split('-')[0], out baseAssemblyDrawingNumber))
                             {
-                                (status, files) = await SearchByIntegerBasePartNumber(baseAssemblyDrawingNumber, assembyPartNumber, includeOldVersions);
+                                (status, files) = await SearchByIntegerBasePartNumber(baseAssemblyDrawingNumber, RemoveRevSuffix(assembyPartNumber), includeOldVersions);
                             }
                             // handle special cases for selecting dash number file 
                             files = FilterDashNumberSpecialCases(files, RemoveRevSuffix(assembyPartNumber));
