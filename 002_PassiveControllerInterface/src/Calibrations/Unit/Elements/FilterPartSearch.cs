@@ -29,7 +29,7 @@ namespace PassiveControllerInterface.Calibrations.Unit.Elements
         /// </summary>
         private string assemblyDrawing;
         /// <summary>
-        /// Set only when a search returns rows.
+        /// Set when a search returns rows and reset at the start of each search.
         /// </summary>
         private string SchematicNumber;
         /// <summary>
@@ -82,10 +82,11 @@ namespace PassiveControllerInterface.Calibrations.Unit.Elements
 
         private async void SearchForBOM(string partNumber)
         {
-            // Old tree nodes and the old drawing number are cleared so they don't carry over into
-            // this search.
+            // Old tree nodes and the old drawing and schematic numbers are cleared so they don't
+            // carry over into this search.
             treeViewBom.Nodes.Clear();
             assemblyDrawing = string.Empty;
+            SchematicNumber = null;
 
             // A Progress created on the UI thread posts each report back to that thread, so the
             // reader's messages can update the label.
@@ -96,9 +97,9 @@ namespace PassiveControllerInterface.Calibrations.Unit.Elements
 
             var result = await BomDatabaseReader.SearchForPartAsync(partNumber, progress);
 
-            // When no rows come back, this empty Part reaches UpdateUI and the grid gets the empty
-            // table.
-            Part part = new Part();
+            // When no rows come back, a null part reaches UpdateUI, which clears the boxes, and the
+            // grid gets the empty table.
+            Part part = null;
 
             if(result.Rows.Count > 0)
             {
@@ -234,7 +235,7 @@ namespace PassiveControllerInterface.Calibrations.Unit.Elements
                 pdfDocument = null;
 
                 // Load asynchronously
-                pdfDocument = await Task.Run(() =>
+                PdfDocument loadedDocument = await Task.Run(() =>
                 {
                     // Parsing runs on the thread pool. After the await, the renderer is assigned
                     // back on the UI thread.
@@ -242,6 +243,8 @@ namespace PassiveControllerInterface.Calibrations.Unit.Elements
                 });
 
                 // Assign the loaded document to the renderer
+                pdfDocument?.Dispose();
+                pdfDocument = loadedDocument;
                 pdfRenderer.Load(pdfDocument);
             }
             catch (Exception ex)
@@ -249,13 +252,15 @@ namespace PassiveControllerInterface.Calibrations.Unit.Elements
                 // Any load failure ends here, and the finally block still restores the loading
                 // indicators.
                 MessageBox.Show("Failed to load PDF: " + ex.Message + "\n"+ ex.StackTrace);
+                pdfDocument?.Dispose();
+                pdfDocument = null;
             }
             finally
             {
                 // Restore UI
                 loadingLabel.Visible = false;
                 loadingSpinner.Visible = false;
-                pdfRenderer.Visible = true;
+                pdfRenderer.Visible = pdfDocument != null;
             }
         }
         #region ZoomInOut
