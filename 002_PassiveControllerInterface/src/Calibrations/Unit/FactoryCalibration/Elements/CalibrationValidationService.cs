@@ -190,10 +190,10 @@ namespace PassiveControllerInterface.Calibrations.Unit.FactoryCalibration.Elemen
             const int maxInclusive = 999999;
 
             // Text that is empty, non-numeric, negative or too large for uint fails the parse and
-            // is treated like an out-of-range order. Example: "123456" parses and lies strictly
-            // between the two bounds, so it is accepted; "42" parses but is below the lower bound,
+            // is treated like an out-of-range order. Example: "123456" parses and lies within
+            // the two inclusive bounds, so it is accepted; "42" parses but is below the lower bound,
             // so it is rejected.
-            if (!uint.TryParse(salesOrderText, out var salesOrder) || salesOrder <= minInclusive || salesOrder >= maxInclusive)
+            if (!uint.TryParse(salesOrderText, out var salesOrder) || salesOrder < minInclusive || salesOrder > maxInclusive)
             {
                 logAction($"Sales order number - {salesOrder} is outside of allowable range " + $"[{minInclusive}, {maxInclusive}]", LogLevel.Warning);
                 // Replaces any earlier accepted order, so later steps see the default instead of a
