@@ -60,12 +60,14 @@ namespace PassiveControllerInterface.Calibrations.Unit.FactoryCalibration.Elemen
                 return false;
             }
 
+            bool pollingStopped = false;
             try
             {
                 // Stop polling before reset
                 logAction("Stopping polling service for device reset", LogLevel.Info);
                 // Polling is stopped before the delay and the reset command.
                 await pollingService.StopPollingAsync();
+                pollingStopped = true;
 
                 // Delay before reset
                 await Task.Delay(resetDelayMs);
@@ -88,6 +90,7 @@ namespace PassiveControllerInterface.Calibrations.Unit.FactoryCalibration.Elemen
                 // Polling is restarted before the online wait, which only reads the controller's
                 // communication flag.
                 await pollingService.StartPollingAsync();
+                pollingStopped = false;
 
                 // Wait for device to come back online
                 if (!await WaitForDeviceOnline(maxRetries: 10, retryDelayMs: 500))
@@ -113,6 +116,17 @@ namespace PassiveControllerInterface.Calibrations.Unit.FactoryCalibration.Elemen
             {
                 // An exception at any step is logged and reported as a failed reset.
                 logAction($"Device reset failed: {ex.Message}", LogLevel.Error);
+                if (pollingStopped)
+                {
+                    try
+                    {
+                        await pollingService.StartPollingAsync();
+                    }
+                    catch (Exception restartEx)
+                    {
+                        logAction($"Failed to restart polling service: {restartEx.Message}", LogLevel.Error);
+                    }
+                }
                 return false;
             }
         }
