@@ -162,7 +162,7 @@ namespace PassiveControllerInterface.Calibrations.Unit.FactoryCalibration.Elemen
                 // On .NET Framework, Process.Start with a bare path uses the shell, so the file
                 // opens in whatever application is associated with PDFs. A Win32Exception means no
                 // viewer could be started. Other exception types still reach the caller.
-                Process.Start(pdfPath);
+                Process.Start(pdfPath)?.Dispose();
             }
             catch (Win32Exception wex)
             {
