@@ -296,6 +296,7 @@ namespace PassiveControllerInterface.Calibrations.Unit.FactoryCalibration.Servic
                         // after the last dot is "Run".
                         string methodWithClass = line.Substring(atIndex, parenIndex - atIndex);
                         int lastDotIndex = methodWithClass.LastIndexOf('.');
+                        if (lastDotIndex > 0 && methodWithClass[lastDotIndex - 1] == '.') lastDotIndex--;
                         if (lastDotIndex > 0)
                         {
                             return methodWithClass.Substring(lastDotIndex + 1);
@@ -327,6 +328,7 @@ namespace PassiveControllerInterface.Calibrations.Unit.FactoryCalibration.Servic
                     {
                         string methodWithClass = line.Substring(atIndex, parenIndex - atIndex);
                         int lastDotIndex = methodWithClass.LastIndexOf('.');
+                        if (lastDotIndex > 0 && methodWithClass[lastDotIndex - 1] == '.') lastDotIndex--;
                         if (lastDotIndex > 0)
                         {
                             // Using the same example, cutting at the last dot leaves "Ns.Cls", and
