@@ -619,7 +619,7 @@ namespace PassiveControllerInterface.Calibrations.Unit
             cbxCTRatio.Enabled = !hide;
         }
 
-        public async void CheckPQConnectCompatibility()
+        public async Task CheckPQConnectCompatibility()
         {
             // Runs the check only while the board is not yet ready; service messages are flushed
             // through UpdateLogger, and a failed check sends a critical crash report.
@@ -969,7 +969,7 @@ namespace PassiveControllerInterface.Calibrations.Unit
             // Step 3 handler, wired to btnStartUnitCal in the designer.
             LogButtonClick(sender);
 
-            CheckPQConnectCompatibility();
+            await CheckPQConnectCompatibility();
             if (!isPQConnectReady) return;
 
             // The erase needs the operator's Yes; any other answer returns with nothing changed.
@@ -2145,8 +2145,8 @@ namespace PassiveControllerInterface.Calibrations.Unit
         private void btnAllowText_Click(object sender, EventArgs e)
         {
             LogButtonClick(sender);
-            // A new password form is created on every click and disposed only when the dialog
-            // returns OK.
+            // A new password form is created on every click and disposed once the dialog
+            // returns.
             frmPassword = new Enter_Password("Enter Password - Allow Keyboard Inputs");
             bool bResult = false;
             if (frmPassword.ShowDialog() == DialogResult.OK)
@@ -2171,6 +2171,10 @@ namespace PassiveControllerInterface.Calibrations.Unit
                     Log("Invalid Password", LogLevel.Info);
                     MessageBox.Show("Invalid Password", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
+            }
+            else
+            {
+                frmPassword.Dispose();
             }
         }
     }
