@@ -156,6 +156,14 @@ namespace PassiveControllerInterface.Calibrations.Unit
                    // Any other failure in PollOnceAsync, such as a read error or a missing status
                    // key, lands here and counts toward the connection check.
                    CheckIfStillConnected();
+                   try
+                   {
+                       await Task.Delay(500, token);
+                   }
+                   catch (OperationCanceledException)
+                   {
+                       break;
+                   }
                 }
             }
         }
