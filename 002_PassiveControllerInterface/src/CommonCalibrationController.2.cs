@@ -1122,11 +1122,9 @@ namespace PassiveControllerInterface
                         int readValue = this.data.ParamTable[value.Key].Value;
                         rangeAverage = new AverageCalibrationRange(value.Key, min, max, readValue);
                         rangeAverage.CheckRange();
+                        // Only keys with a standard reading add a range entry.
+                        RangeAverages.Add(rangeAverage);
                     }
-                    // This line runs for every average key, even one with no standard reading.
-                    // Such a key adds the previous range object again, or an empty one if it comes
-                    // first.
-                    RangeAverages.Add(rangeAverage);
                 }
             }
             return ErrorCode;
