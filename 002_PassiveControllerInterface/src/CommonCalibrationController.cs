@@ -269,18 +269,18 @@ namespace PassiveControllerInterface
         /// <returns>The board mode of PQconnect {Tune_energized = 0, Tune_Zerovolt = 1, Line_energized = 2 };</returns>
         public ConfigSensingMode GetPQconnectBoardConfigMode()
         {
-            // Re-queues the read for as long as the cached mode is 0, so this method returns only
-            // once a nonzero mode has been cached.
+            // Waits until the queued read of the mode has succeeded, then returns the cached mode,
+            // which may be 0.
             data.ParamTable.EnqueueReadParam(ParamMap.CONFIG_MODE_ACTIVE, true);
          
             int boardMode = data.ParamTable[ParamMap.CONFIG_MODE_ACTIVE].Value;
             System.Console.WriteLine(boardMode);
-            while (boardMode == 0)
+            while (data.ParamTable[ParamMap.CONFIG_MODE_ACTIVE].IsLastReadSuccessful == 0)
             {
-                data.ParamTable.EnqueueReadParam(ParamMap.CONFIG_MODE_ACTIVE, true);
             
                 boardMode = data.ParamTable[ParamMap.CONFIG_MODE_ACTIVE].Value;//read again
             }
+            boardMode = data.ParamTable[ParamMap.CONFIG_MODE_ACTIVE].Value;
             return (ConfigSensingMode)boardMode;
         }
 
@@ -1134,15 +1134,18 @@ namespace PassiveControllerInterface
         public Boolean WriteDataToPQconnectBoard(String model, Mode type, Boolean writeAverageCal)
         {
             // Fixed order: RMS gains, then filter identity and ratings, then the table checks that
-            // load rating data into Filter. The result of those checks is not used to stop the
-            // write.
+            // load rating data into Filter. A failed check returns false before the rating table
+            // is written.
             UpdateRMSGains();
             WriteFilterInfo(type);
             Console.WriteLine("writing Rating table data");
             Dictionary<int, int> writeValueSet = new Dictionary<int, int>();
             Console.WriteLine("Is Filter Custom??? - " + IsCustomFilter.ToString());
            
-            CheckIfFiltersRatingTableExist(model);
+            if (!CheckIfFiltersRatingTableExist(model))
+            {
+                return false;
+            }
             
             
 
@@ -1560,8 +1563,8 @@ namespace PassiveControllerInterface
 
                         RangeAverage = new AverageCalibrationRange(kvp.Key, MIN, MAX, STDVAL);
                         RangeAverage.CheckRange();
+                        RangeAverages.Add(RangeAverage);
                     }
-                    RangeAverages.Add(RangeAverage);
 
                 }
 
