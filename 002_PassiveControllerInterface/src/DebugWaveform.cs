@@ -291,10 +291,13 @@ namespace PassiveControllerInterface
                 * Disable all faults by writing "0" to all "enable" masks to fault parameters.
                 */
 
-            storedStatusEnableFilterA = presentStatusEnableFilterA;
-            storedStatusEnableFilterB = presentStatusEnableFilterB;
-            storedStatusEnableLine = presentStatusEnableLine;
-            storedStatusEnableLoad = presentStatusEnableLoad;
+            if (!storedStatusEnablesSet)
+            {
+                storedStatusEnableFilterA = presentStatusEnableFilterA;
+                storedStatusEnableFilterB = presentStatusEnableFilterB;
+                storedStatusEnableLine = presentStatusEnableLine;
+                storedStatusEnableLoad = presentStatusEnableLoad;
+            }
             storedStatusEnablesSet = true;
             buttonRestoreFaults.Enabled = true;
 
@@ -317,6 +320,7 @@ namespace PassiveControllerInterface
                 data.ParamTable.EnqueueWriteParam(ParamMap.STATUS_FILTER_B_CNT_ACTION, (int)storedStatusEnableFilterB);
                 data.ParamTable.EnqueueWriteParam(ParamMap.STATUS_LINE_CNT_ACTION, (int)storedStatusEnableLine);
                 data.ParamTable.EnqueueWriteParam(ParamMap.STATUS_FILTER_LOAD_CNT_ACTION, (int)storedStatusEnableLoad);
+                storedStatusEnablesSet = false;
             }
         }
 
@@ -360,9 +364,9 @@ namespace PassiveControllerInterface
 
                 try
                 {
-                    // Channels 14 and 15 share the same descriptions, so both map to one file name
-                    // and the later capture overwrites the earlier one.
-                    string fname = System.IO.Path.Combine(path, (channelDescriptions[i, 0] + channelDescriptions[i, 1] + channelDescriptions[i, 2] + ".png"));
+                    // Channels 14 and 15 share the same descriptions, so the channel name is added
+                    // to keep each file name distinct.
+                    string fname = System.IO.Path.Combine(path, (((DebugWaveformChannels)i).ToString() + "_" + channelDescriptions[i, 0] + channelDescriptions[i, 1] + channelDescriptions[i, 2] + ".png"));
                     using (Bitmap bm = new Bitmap(this.Width, this.Height))
                     {
                         // Captures the whole form, labels and toast included, not just the chart.

@@ -371,8 +371,8 @@ namespace PassiveControllerLogic.Test
                         "LoadCurrentSpectrum", "LoadCurrentWaveform", "LoadVoltageSpectrum", "LoadVoltageWaveform", "Param_Log" }, files.Where(f => !f.StartsWith("SettingPage")));
                     Assert.Equal(5, files.Count(f => f.StartsWith("SettingPage")));
                     Assert.Equal(101, File.ReadAllLines(Directory.GetFiles(snapshot, "HistoryLog-*").Single()).Length);
-                    // 16 channels, the last two sharing one name.
-                    Assert.Equal(15, Directory.GetFiles(Path.Combine(snapshot, "DxTraces"), "*.png").Length);
+                    // 16 channels, each in a file of its own.
+                    Assert.Equal(16, Directory.GetFiles(Path.Combine(snapshot, "DxTraces"), "*.png").Length);
                 }
                 finally
                 {
