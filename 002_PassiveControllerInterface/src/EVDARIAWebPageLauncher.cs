@@ -342,10 +342,16 @@ namespace PassiveControllerInterface
         private void EnterTextById(string id, string text)
         {
             jsExecutor.ExecuteScript("window.allowProgrammaticInput = true;");
-            var element = FindElementById(id);
-            element.Clear();
-            element.SendKeys(text);
-            jsExecutor.ExecuteScript("window.allowProgrammaticInput = false;");
+            try
+            {
+                var element = FindElementById(id);
+                element.Clear();
+                element.SendKeys(text);
+            }
+            finally
+            {
+                jsExecutor.ExecuteScript("window.allowProgrammaticInput = false;");
+            }
         }
 
         /// <summary>
@@ -588,6 +594,7 @@ namespace PassiveControllerInterface
                 {
                     driver.Navigate().GoToUrl(EmployeePageUrl);
 
+                    bool jobSubmitted = false;
                     // Wait for page to load properly
                     try
                     {
@@ -616,6 +623,7 @@ namespace PassiveControllerInterface
                         // Job Number submit button
                         submitButton = driver.FindElement(By.CssSelector("input[type='submit'][value='Submit']"));
                         submitButton.Click();
+                        jobSubmitted = true;
 
                         // Wait for either success (page changes) or error (message appears)
                         var shortWait = new WebDriverWait(driver, TimeSpan.FromSeconds(5));
@@ -641,11 +649,17 @@ namespace PassiveControllerInterface
                     }
                     catch (WebDriverTimeoutException ex)
                     {
-                        // No error appeared - job number is valid
+                        // After the job submit, no error appeared - job number is valid
                         Console.WriteLine(ex.ToString());
+                        if (!jobSubmitted)
+                        {
+                            pQconnectFactoryService.messageId = "WebDriverError";
+                            pQconnectFactoryService.logInformation.Add(ex.Message);
+                            return false;
+                        }
                     }
 
-                    // Reached after a timeout or a blank message span.
+                    // Reached after a timeout waiting for the message span or a blank message span.
                     pQconnectFactoryService.messageId = "ValidJobNumber";
                     pQconnectFactoryService.logInformation.Add("Job Number is valid.");
                     return true;
