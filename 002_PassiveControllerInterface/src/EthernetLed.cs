@@ -127,6 +127,11 @@ namespace PassiveControllerInterface
             userOpOffGraphics.FillRectangle(fillBrush, 0, 0, indicatorWidth, indicatorHeight);
             userOpOffGraphics.DrawRectangle(outlineBrush, 0, 0, indicatorWidth, indicatorHeight);
             userOpOffGraphics.FillEllipse(backBrush, 0, 0, indicatorWidth, indicatorHeight);
+            userOpOnGraphics.Dispose();
+            userOpOffGraphics.Dispose();
+            fillBrush.Dispose();
+            backBrush.Dispose();
+            outlineBrush.Dispose();
             onBitmap = userOpOnBitmap;
             offBitMap = userOpOffBitmap;
         }
