@@ -163,8 +163,12 @@ namespace PassiveControllerInterface
             if (delayedTextChangedTimer == null ||
                 delayedTextChangedTimer.Interval != DelayedTextChangedTimeout)
             {
-                // A replaced timer is stopped but neither disposed nor detached from the tick
-                // handler.
+                // A replaced timer is detached from the tick handler and disposed.
+                if (delayedTextChangedTimer != null)
+                {
+                    delayedTextChangedTimer.Tick -= HandleDelayedTextChangedTimerTick;
+                    delayedTextChangedTimer.Dispose();
+                }
                 delayedTextChangedTimer = new Timer();
                 delayedTextChangedTimer.Tick += new EventHandler(HandleDelayedTextChangedTimerTick);
                 delayedTextChangedTimer.Interval = DelayedTextChangedTimeout;
