@@ -647,15 +647,14 @@ namespace PassiveControllerInterface
                     // A second password attempt is allowed after the first invalid one.
                     int invalidPassword = EngineeringOverWriteFeature();
                     // A first invalid password gets exactly one more try. A cancel on either
-                    // dialog returns 0 and so does not trigger the second erase below.
+                    // dialog returns 2 and so does not trigger the second erase below.
                     if (invalidPassword == 1)
                     {
                         invalidPassword = EngineeringOverWriteFeature();
                     }
 
-                    // Only a second invalid password reaches this erase. Every other result of the
-                    // dialogs falls to the override branch, including a cancel that has already
-                    // queued an erase.
+                    // Only a second invalid password reaches this erase. Only a valid password
+                    // reaches the override branch; a cancel has already queued an erase.
                     if (invalidPassword == 1)
                     {
                         MessageBox.Show("You have tied the invalid password 2 times now. Erasing Unit Calibration Data....", "", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -664,7 +663,7 @@ namespace PassiveControllerInterface
                         Controller.data.ParamTable.EnqueueWriteParam(ParamMap.PARAM_USER_CMD_REQ, 300);
                         ToggleWindows(false);
                     }
-                    else
+                    else if (invalidPassword == 0)
                     {
                         checkRanges = true;
                         Log.AppendLog("Engineering Override of Out of Range Estimated Scalar Values.");
@@ -689,14 +688,14 @@ namespace PassiveControllerInterface
         /// This will offer the option to X out of the window and start over the calibration 
         /// or to press okay which will prompt the user for a password.
         /// </summary>
-        /// <returns>1 if an invalid password was entered, otherwise 0</returns>
+        /// <returns>1 if an invalid password was entered, 2 if canceled, otherwise 0</returns>
         private int EngineeringOverWriteFeature()
         {
             if (frmPassword.ShowDialog() == DialogResult.OK)
             {
                 // Compares the dialog's return value with the engineering password. Only an OK
                 // click with a wrong value counts as an invalid attempt (returns 1). Cancel queues
-                // the erase itself and returns 0, so the caller treats it like a pass.
+                // the erase itself and returns 2.
                 if (frmPassword.ReturnValue != "<engineering-password>")
                 {
                     MessageBox.Show("Invalid Password. Please try again", "", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -710,6 +709,9 @@ namespace PassiveControllerInterface
                 MessageBox.Show("You have canceled the over-wrtiing process. Erasing Unit Calibration Data....", "", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 Controller.data.ParamTable.EnqueueWriteParam(ParamMap.PARAM_USER_CMD_REQ, 300);
                 ToggleWindows(false);
+                frmPassword.Dispose();
+                frmPassword = new Enter_Password();
+                return 2;
             }
             // The password form is disposed and recreated after each use, so the next ShowDialog
             // starts with a fresh form and an empty entry.
