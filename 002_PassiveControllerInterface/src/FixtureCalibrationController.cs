@@ -208,8 +208,8 @@ namespace PassiveControllerInterface
         }
 
         /// <summary>
-        /// Returns true for an HGP part number whose character at index 13 is '1'. In that case it
-        /// also writes a tap gain of 0, so the check changes the board and is not a pure query.
+        /// Returns true for an HGP part number whose character at index 13 is '1', and for any HGM
+        /// part number. In those cases it also writes a tap gain of 0, so the check changes the board and is not a pure query.
         /// Empty or blank part numbers give false with no write.
         /// </summary>
         public Boolean IsHighVoltageDistortion(string partNumber)
@@ -228,11 +228,11 @@ namespace PassiveControllerInterface
                     SetNewTapGain(0);
                     return true;
                 }
-                if (partNumber.Contains("HGM"))
-                {
-                    SetNewTapGain(0);
-                    return true;
-                }
+            }
+            if (partNumber.Contains("HGM"))
+            {
+                SetNewTapGain(0);
+                return true;
             }
 
             return false;
