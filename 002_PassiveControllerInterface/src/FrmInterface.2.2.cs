@@ -46,11 +46,11 @@ namespace PassiveControllerInterface
             txtIBLN.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.I_LINE_B_RMS].Value, DataCategory.CURRENT);
             txtICLN.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.I_LINE_C_RMS].Value, DataCategory.CURRENT);
 
-            // The line voltage THD boxes are formatted as VOLTAGE_AC, not THD, while the current
-            // THD boxes below use THD. Each box's text follows whatever category it is given here.
-            txtVAthdLN.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LINE_AB_THD].Value, DataCategory.VOLTAGE_AC);
-            txtVBthdLN.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LINE_BC_THD].Value, DataCategory.VOLTAGE_AC);
-            txtVCthdLN.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LINE_CA_THD].Value, DataCategory.VOLTAGE_AC);
+            // The line voltage THD boxes are formatted as THD, like the current THD boxes
+            // below. Each box's text follows whatever category it is given here.
+            txtVAthdLN.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LINE_AB_THD].Value, DataCategory.THD);
+            txtVBthdLN.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LINE_BC_THD].Value, DataCategory.THD);
+            txtVCthdLN.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LINE_CA_THD].Value, DataCategory.THD);
 
             // Current
             txtIALN.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.I_LINE_A_RMS].Value, DataCategory.CURRENT);
@@ -66,9 +66,9 @@ namespace PassiveControllerInterface
             txtVBLD.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LOAD_BC_RMS].Value, DataCategory.VOLTAGE_AC);
             txtVCLD.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LOAD_CA_RMS].Value, DataCategory.VOLTAGE_AC);
 
-            txtVAthdLD.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LOAD_AB_THD].Value, DataCategory.VOLTAGE_AC);
-            txtVBthdLD.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LOAD_BC_THD].Value, DataCategory.VOLTAGE_AC);
-            txtVCthdLD.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LOAD_CA_THD].Value, DataCategory.VOLTAGE_AC);
+            txtVAthdLD.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LOAD_AB_THD].Value, DataCategory.THD);
+            txtVBthdLD.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LOAD_BC_THD].Value, DataCategory.THD);
+            txtVCthdLD.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LOAD_CA_THD].Value, DataCategory.THD);
 
             //Current On Load
             txtIALD.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.I_LOAD_A_RMS].Value, DataCategory.CURRENT);
