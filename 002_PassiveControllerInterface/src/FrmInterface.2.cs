@@ -38,9 +38,9 @@ namespace PassiveControllerInterface
             txtIBLN.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.I_LINE_B_RMS].Value, DataCategory.CURRENT);
             txtICLN.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.I_LINE_C_RMS].Value, DataCategory.CURRENT);
 
-            txtVAthdLN.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LINE_AB_THD].Value, DataCategory.VOLTAGE);
-            txtVBthdLN.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LINE_BC_THD].Value, DataCategory.VOLTAGE);
-            txtVCthdLN.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LINE_CA_THD].Value, DataCategory.VOLTAGE);
+            txtVAthdLN.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LINE_AB_THD].Value, DataCategory.PERCENTAGE);
+            txtVBthdLN.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LINE_BC_THD].Value, DataCategory.PERCENTAGE);
+            txtVCthdLN.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LINE_CA_THD].Value, DataCategory.PERCENTAGE);
             txtIALN.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.I_LINE_A_RMS].Value, DataCategory.CURRENT);
             txtIBLN.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.I_LINE_B_RMS].Value, DataCategory.CURRENT);
             txtICLN.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.I_LINE_C_RMS].Value, DataCategory.CURRENT);
@@ -51,9 +51,9 @@ namespace PassiveControllerInterface
             txtVALD.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LOAD_AB_RMS].Value, DataCategory.VOLTAGE);
             txtVBLD.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LOAD_BC_RMS].Value, DataCategory.VOLTAGE);
             txtVCLD.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LOAD_CA_RMS].Value, DataCategory.VOLTAGE);
-            txtVAthdLD.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LOAD_AB_THD].Value, DataCategory.VOLTAGE);
-            txtVBthdLD.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LOAD_BC_THD].Value, DataCategory.VOLTAGE);
-            txtVCthdLD.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LOAD_CA_THD].Value, DataCategory.VOLTAGE);
+            txtVAthdLD.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LOAD_AB_THD].Value, DataCategory.PERCENTAGE);
+            txtVBthdLD.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LOAD_BC_THD].Value, DataCategory.PERCENTAGE);
+            txtVCthdLD.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.V_LOAD_CA_THD].Value, DataCategory.PERCENTAGE);
             txtIALD.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.I_LOAD_A_RMS].Value, DataCategory.CURRENT);
             txtIBLD.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.I_LOAD_B_RMS].Value, DataCategory.CURRENT);
             txtICLD.Text = PCLogic.getFormattedValue(data.ParamTable[ParamMap.I_LOAD_C_RMS].Value, DataCategory.CURRENT);
@@ -107,6 +107,8 @@ namespace PassiveControllerInterface
                 // The code is stored before rebuilding, so the same code will not trigger another
                 // rebuild on the next call.
                 oldFaultCode = errorCode;
+                foreach (Control oldCtrl in flwFaults.Controls.Cast<Control>().ToList())
+                    oldCtrl.Dispose();
                 flwFaults.Controls.Clear();
                 // Counts the entries added under the current separator; it decides whether that
                 // group gets an OK entry and is reset before each group.
