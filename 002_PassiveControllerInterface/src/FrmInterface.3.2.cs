@@ -363,7 +363,7 @@ namespace PassiveControllerInterface
                 {
                     // The first column header is always Time(ms), even for spectrum charts, whose
                     // first column holds the row index.
-                    string spreadsheet = currentChart.Titles[0].ToString() + "\r\nTime(ms),";
+                    string spreadsheet = currentChart.Titles[0].Text + "\r\nTime(ms),";
 
                     foreach (var seriesString in currentChart.Series)
                     {
@@ -682,7 +682,7 @@ namespace PassiveControllerInterface
             CurrentModel = kitOrNot;
             // The update starts only at access level 2 or higher. Settings are saved first, and
             // the firmware worker polls LoadBootLoaderWorker to wait for that save.
-            if(data.ParamTable[ParameterManager.ParamMap.PARAM_ACCESS_LEVEL_RO].Value >= 2)
+            if(data.ParamTable[ParameterManager.ParamMap.PARAM_ACCESS_LEVEL_RO].Value >= 2 && !bwFirmwareUpdate.IsBusy)
             { 
                 saveSettings();
                 bwFirmwareUpdate.RunWorkerAsync();

@@ -833,7 +833,7 @@ namespace PassiveControllerInterface
                 else { modelType = "DataSim"; }
                 CurrentModel = modelType;
 
-                if (data.ParamTable[ParameterManager.ParamMap.PARAM_ACCESS_LEVEL_RO].Value >= 2)
+                if (data.ParamTable[ParameterManager.ParamMap.PARAM_ACCESS_LEVEL_RO].Value >= 2 && !bwFirmwareUpdate.IsBusy)
                 {
                     saveSettings();                    
                     bwFirmwareUpdate.RunWorkerAsync();
