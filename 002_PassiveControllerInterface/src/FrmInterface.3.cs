@@ -425,7 +425,7 @@ namespace PassiveControllerInterface
                 sfdChartSave.FileName = fileName;
                 if (sfdChartSave.ShowDialog() == DialogResult.OK)
                 {
-                    string saveString = chart.Titles[0].ToString() + "\r\nTime(ms),";
+                    string saveString = chart.Titles[0].Text + "\r\nTime(ms),";
                     foreach (var series in chart.Series)
                     {
                         // Dropping the first four characters turns a name such as "LVW Phase A"
