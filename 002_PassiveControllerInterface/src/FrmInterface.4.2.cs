@@ -243,6 +243,7 @@ namespace PassiveControllerInterface
             // unblocked on success and on failure alike.
             flagIsLoading = false;
             Controls.Remove(ctrlUnlocking);
+            ctrlUnlocking.Dispose();
 
             //Return Code of -1 means success, any other value indecates failure.
             if ((int)e.Result != -1)
@@ -374,6 +375,7 @@ namespace PassiveControllerInterface
         private void btn_PowerLog_Click(object sender, EventArgs e)
         {
             // Create a timer with a 5-second interval
+            _timer?.Dispose();
             _timer = new System.Timers.Timer(5000);
 
             // Hook up the Elapsed event for the timer
@@ -494,6 +496,7 @@ namespace PassiveControllerInterface
             {
                 // If the background thread is busy, remove the loading screen
                 Controls.Remove(ctrlSnapshot);
+                ctrlSnapshot.Dispose();
             }
 
             // This runs as soon as the worker starts, not when it ends, so it can close windows
@@ -533,12 +536,15 @@ namespace PassiveControllerInterface
                         MessageBox.Show("Could not change access level to factory. Please try again", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
 
-                    //Switch it back to tech support level
-                    logic.WriteAccessKeys((int)PassiveControllerEntities.AccessLevel.TechSupport);
+                    //Switch it back to tech support level once no snapshot is still running
+                    if (!bwTakeSnapShot.IsBusy)
+                    {
+                        logic.WriteAccessKeys((int)PassiveControllerEntities.AccessLevel.TechSupport);
 
-                    //use this funvtion to avoid race conditions
-                    System.Threading.Thread.Sleep(10);
-                    logic.UnlockParameterAccess((int)PassiveControllerEntities.AccessLevel.TechSupport);
+                        //use this funvtion to avoid race conditions
+                        System.Threading.Thread.Sleep(10);
+                        logic.UnlockParameterAccess((int)PassiveControllerEntities.AccessLevel.TechSupport);
+                    }
                 }
             }
 
@@ -735,17 +741,23 @@ namespace PassiveControllerInterface
         {
             if (data.ParamTable[ParameterManager.ParamMap.PARAM_ACCESS_LEVEL_RO].Value < (int)PassiveControllerEntities.AccessLevel.TechSupport) return false;
 
-            frmHistory = new HistoryList(data, logic);
-            frmHistory.Show();
-            ctrlSnapshot.BringToFront();
+            Invoke(new Action(() =>
+            {
+                frmHistory = new HistoryList(data, logic);
+                frmHistory.Show();
+                ctrlSnapshot.BringToFront();
 
-            frmHistory.updateFullHistory();
+                frmHistory.updateFullHistory();
+            }));
 
             System.Threading.Thread.Sleep(5000);
             string fileName = "HistoryLog-" + formattedTimeStamp + ".csv";
             string selectedPath = Path.Combine(path, fileName);
-            frmHistory.SaveHistorySnapshot(selectedPath);
-            frmHistory.Close();
+            Invoke(new Action(() =>
+            {
+                frmHistory.SaveHistorySnapshot(selectedPath);
+                frmHistory.Close();
+            }));
             return true;
         }
 
@@ -763,7 +775,7 @@ namespace PassiveControllerInterface
             // Try while it's still in the same window loop location
             bool historySnapout = HistorySnapshot(input[0], input[1]);
 
-            bool settingSnapshot = SettingsSnapShot(input[0], input[1]);
+            bool settingSnapshot = (bool)Invoke(new Func<bool>(() => SettingsSnapShot(input[0], input[1])));
 
             // The half-second pause comes between the settings screenshots and the parameter dump.
             System.Threading.Thread.Sleep(500);
@@ -777,7 +789,7 @@ namespace PassiveControllerInterface
             // handler would get an error instead of a string.
             if ((int)(Enum.Parse(typeof(PassiveControllerEntities.SoftwareRevHierarchy), DSPversion)) >= (int)PassiveControllerEntities.SoftwareRevHierarchy.Core_5_2)
             {
-                DxTraceSnap = DxTraceSnapshot(input[0], input[1]);
+                DxTraceSnap = (bool)Invoke(new Func<bool>(() => DxTraceSnapshot(input[0], input[1])));
             }
             else
             {
@@ -804,6 +816,18 @@ namespace PassiveControllerInterface
         private void bwTakeSnapShot_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             Controls.Remove(ctrlSnapshot);
+            ctrlSnapshot.Dispose();
+
+            //Switch it back to tech support level
+            logic.WriteAccessKeys((int)PassiveControllerEntities.AccessLevel.TechSupport);
+            System.Threading.Thread.Sleep(10);
+            logic.UnlockParameterAccess((int)PassiveControllerEntities.AccessLevel.TechSupport);
+
+            if (e.Error != null)
+            {
+                MessageBox.Show("Error: " + e.Error.Message + ".", "Snapshot Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             string result = (string)e.Result;
             if (result.Contains("Unable to take"))
             {
@@ -831,11 +855,10 @@ namespace PassiveControllerInterface
                 loadBootloader(CurrentModel, detectedRev);
                 return;
             }
-            else
+            else if (flagIsLoading || SaveSettingsUpdateFlag)
             {
-                // A failed bootloader load starts the worker again from its own completion
-                // handler, so it keeps retrying with no limit until LoadBootLoaderWorker returns
-                // true.
+                // While the save still runs, or has just succeeded, the worker starts again from
+                // its own completion handler; a failed or dropped save ends the wait.
                 bwFirmwareUpdate.RunWorkerAsync();
                 return;
             }
