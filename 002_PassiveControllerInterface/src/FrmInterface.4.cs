@@ -87,6 +87,7 @@ namespace PassiveControllerInterface
         private void bwSaveSettings_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             Controls.Remove(ctrlSaving);
+            ctrlSaving.Dispose();
             flagIsLoading = false;
             // On failure the user may retry only while communication is active. Because
             // flagIsLoading was cleared just above, the guard in saveSettings passes again on
@@ -349,6 +350,7 @@ namespace PassiveControllerInterface
         {
             flagIsLoading = false;
             Controls.Remove(ctrlUnlocking);
+            ctrlUnlocking.Dispose();
             // A result other than -1 carries the level that failed.
             if ((int)e.Result != -1)
             {
@@ -534,6 +536,7 @@ namespace PassiveControllerInterface
             else
             {
                 Controls.Remove(ctrlSnapshot);
+                ctrlSnapshot.Dispose();
             }
 
             // Runs right after the worker starts, not after it finishes.
@@ -571,11 +574,14 @@ namespace PassiveControllerInterface
                         MessageBox.Show("Could not change access level to factory. Please try again", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
 
-                    // Access is set to T1 whether the factory unlock worked or not. This runs as
-                    // soon as TakeSnapShot returns, which is when the worker has just started.
-                    logic.WriteAccessKeys((int)AccessLevel.T1_Settings, 0);
-                    Thread.Sleep(10);
-                    logic.UnlockParameterAccess((int)AccessLevel.T1_Settings);
+                    // Access is set to T1 whether the factory unlock worked or not; while the
+                    // snapshot worker runs, its completion handler does this instead.
+                    if (!bwTakeSnapShot.IsBusy)
+                    {
+                        logic.WriteAccessKeys((int)AccessLevel.T1_Settings, 0);
+                        Thread.Sleep(10);
+                        logic.UnlockParameterAccess((int)AccessLevel.T1_Settings);
+                    }
                 }
             }
         }
@@ -589,10 +595,10 @@ namespace PassiveControllerInterface
         {
             //needs to run on main thread 
             //use chart.SaveImage, which requires a path and the file ending. 
+            // Saved so the user's chosen view returns once all four captures are done.
+            WaveformTypes original = currentDisplay;
             try
             {
-                // Saved so the user's chosen view returns once all four captures are done.
-                WaveformTypes original = currentDisplay;
                 // line current chart
                 currentDisplay = WaveformTypes.LineCurrentWaveform;
                 drawCharts();
@@ -629,6 +635,8 @@ namespace PassiveControllerInterface
             catch (Exception e)
             {
                 Console.WriteLine(e.ToString());
+                currentDisplay = original;
+                drawCharts();
                 return false;
             }
         }
@@ -793,15 +801,21 @@ namespace PassiveControllerInterface
         {
             if (data.ParamTable[ParamMap.PARAM_ACCESS_LEVEL_RO].Value >= (ushort)AccessLevel.T1_Settings)
             {
-                frmHistory = new HistoryList(data, logic);
-                frmHistory.Show();
-                ctrlSnapshot.BringToFront();
-                frmHistory.updateFullHistory();
+                this.Invoke((MethodInvoker)(() =>
+                {
+                    frmHistory = new HistoryList(data, logic);
+                    frmHistory.Show();
+                    ctrlSnapshot.BringToFront();
+                    frmHistory.updateFullHistory();
+                }));
                 Thread.Sleep(5000);
                 string fileName = "HistoryLog-" + formattedTimeStamp + ".csv";
                 string filePath = Path.Combine(path, fileName);
-                frmHistory.SaveHistorySnapshot(filePath);
-                frmHistory.Close();
+                this.Invoke((MethodInvoker)(() =>
+                {
+                    frmHistory.SaveHistorySnapshot(filePath);
+                    frmHistory.Close();
+                }));
                 return true;
             }
             return false;
@@ -817,7 +831,7 @@ namespace PassiveControllerInterface
             List<string> input = e.Argument as List<string>;
 
             bool histSC = HistorySnapshot(input[0], input[1]);
-            bool settingSC = SettingsSnapShot(input[0], input[1]);
+            bool settingSC = (bool)Invoke(new Func<bool>(() => SettingsSnapShot(input[0], input[1])));
             Thread.Sleep(500); 
             bool eventSC = paramSnapshot(input[0], input[1]);
 
@@ -828,7 +842,7 @@ namespace PassiveControllerInterface
             // Revisions below V1_2_0 skip the debug-waveform capture and count it as success.
             if ((int)Enum.Parse(typeof(SoftwareRevHierarchy), rev) >= (int)SoftwareRevHierarchy.V1_2_0)
             {
-                dxSC = DxTraceSnapshot(input[0], input[1]);
+                dxSC = (bool)Invoke(new Func<bool>(() => DxTraceSnapshot(input[0], input[1])));
             }
             else
             {
@@ -850,6 +864,15 @@ namespace PassiveControllerInterface
         private void bwTakeSnapShot_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             Controls.Remove(ctrlSnapshot);
+            ctrlSnapshot.Dispose();
+            logic.WriteAccessKeys((int)AccessLevel.T1_Settings, 0);
+            Thread.Sleep(10);
+            logic.UnlockParameterAccess((int)AccessLevel.T1_Settings);
+            if (e.Error != null)
+            {
+                MessageBox.Show("Error: " + e.Error.Message + ".", "Snapshot Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             string result = (string)e.Result;
 
             // Errors are detected by the shared prefix "Unable to take Snap". That prefix matches
@@ -880,12 +903,13 @@ namespace PassiveControllerInterface
         private void bwFirmwareUpdate_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // True continues with loadBootloader for CurrentModel and detectedRev. False starts
-            // the worker again, so it repeats until LoadBootLoaderWorker returns true.
+            // the worker again while the save still runs or has just succeeded, so it repeats
+            // until LoadBootLoaderWorker returns true; a failed or dropped save ends the wait.
             if ((bool)e.Result == true)
             {
                 loadBootloader(CurrentModel, detectedRev);
             }
-            else
+            else if (flagIsLoading || SaveSettingsUpdateFlag)
             {
                 bwFirmwareUpdate.RunWorkerAsync();
             }
