@@ -438,6 +438,7 @@ namespace PassiveControllerInterface
                     this.tbxCommStatus.Text = "NO COM";
                     this.picUpdateIcon.Visible = false;
                     mtsiDiagnostic.Visible = false;
+                    this.accessElementsStale = true;
                     this.mtsiCalibrate.Visible = false;
                     this.mtsiCalibratePre.Visible = false;
                     this.mtsiCalibratePCB.Visible = false;
@@ -536,7 +537,7 @@ namespace PassiveControllerInterface
             {
                 InitialCheckFlag = false;
                 //  check if files exist to allow firmware updates
-                if (!Directory.Exists(PCData.updateDirectory + revList[revList.Count - 1]))
+                if (revList.Count > 0 && !Directory.Exists(PCData.updateDirectory + revList[revList.Count - 1]))
                 {
                     MessageBox.Show("The latest PQconnect Firmware Rev:"+ revList[revList.Count - 1].ToString()+" PQC files were not found.\n\nContact EVDARIA if you require a firmware update. PQvision and PQconnect will still be functional if no action is done...",
                                     "Something went wrong",
@@ -567,16 +568,18 @@ namespace PassiveControllerInterface
             }
         }
         private ParamAccessLevel PreviousAccessLevel;
+        private bool accessElementsStale = true;
         /// <summary>
-        /// Menu visibility is rebuilt only when the reported access level changes, not on every
-        /// pass. Any other change made between level changes stays in place.
+        /// Menu visibility is rebuilt only when the reported access level changes or the link
+        /// has dropped since the last rebuild, not on every pass. Any other change made between
+        /// rebuilds stays in place.
         /// </summary>
         private void updateParamAccessElements()
         {
             // A level value with no named member falls into the final branch and is treated as
             // having no access.
             ParamAccessLevel level = (ParamAccessLevel)data.ParamTable[ParameterManager.ParamMap.PARAM_ACCESS_LEVEL_RO].Value;
-            if (level != this.PreviousAccessLevel)
+            if (level != this.PreviousAccessLevel || this.accessElementsStale)
             {
                 if (level == ParamAccessLevel.User)
                 {
@@ -600,10 +603,10 @@ namespace PassiveControllerInterface
                     // The revision is formatted as text and then parsed back into the enum. The
                     // menu gates depend on that text matching a member name.
                     string pParamAccessSWREV = PCLogic.getFormattedValue(data.ParamTable[ParameterManager.ParamMap.DSP_SW_VER].Value, DataCategory.Misc);
-                    // Enum.Parse throws when the text is not a member name. The exception goes to
-                    // updateGUI's catch, so PreviousAccessLevel is not stored and the whole
-                    // rebuild is tried again on the next pass.
-                    if ((SoftwareRevHierarchy)Enum.Parse(typeof(SoftwareRevHierarchy), pParamAccessSWREV) < SoftwareRevHierarchy.Rev1F)
+                    // Text that is not a member name is treated as below Rev1F, so the reset
+                    // item stays hidden.
+                    SoftwareRevHierarchy parsedSwRev;
+                    if (!Enum.TryParse(pParamAccessSWREV, out parsedSwRev) || parsedSwRev < SoftwareRevHierarchy.Rev1F)
                     {
                         this.mtsiReset.Visible = false;
                     }
@@ -663,7 +666,8 @@ namespace PassiveControllerInterface
                     this.cbxPUScaling.Visible = true;
 
                     string pParamAccessSWREV = PCLogic.getFormattedValue(data.ParamTable[ParameterManager.ParamMap.DSP_SW_VER].Value, DataCategory.Misc);
-                    if ((SoftwareRevHierarchy)Enum.Parse(typeof(SoftwareRevHierarchy), pParamAccessSWREV) < SoftwareRevHierarchy.Rev1F)
+                    SoftwareRevHierarchy parsedSwRev;
+                    if (!Enum.TryParse(pParamAccessSWREV, out parsedSwRev) || parsedSwRev < SoftwareRevHierarchy.Rev1F)
                     {
                         this.mtsiReset.Visible = false;
                     }
@@ -735,6 +739,7 @@ namespace PassiveControllerInterface
             // The level is stored only after a branch has run without error. This makes the change
             // check above fire again if a branch threw partway through.
             this.PreviousAccessLevel = (ParamAccessLevel)data.ParamTable[ParameterManager.ParamMap.PARAM_ACCESS_LEVEL_RO].Value;
+            this.accessElementsStale = false;
         }
 
     }
