@@ -491,7 +491,10 @@ namespace PassiveControllerInterface
                                 // calibration. In the meantime the rest of this method continues
                                 // after the await on the UI context.
                                 await Task.Delay(5000);
-                                await RunWorkerAsync();
+                                if (frmAutomaticFactoryCalibration != null && !frmAutomaticFactoryCalibration.IsDisposed && data.IsCommActive())
+                                {
+                                    await RunWorkerAsync();
+                                }
                             }
 
 
@@ -766,11 +769,8 @@ namespace PassiveControllerInterface
                     // Only allow save option if the rev is high enough as some firmware is missing the needed features
                     string strSoftRev = PCLogic.getFormattedValue(data.ParamTable[ParameterManager.ParamMap.DSP_SW_VER].Value, DataCategory.VersionRev);
 
-                    // Enum.Parse throws if the revision string is not a member of
-                    // SoftwareRevHierarchy. The exception reaches the catch in updateGUI before
-                    // PreviousAccessLevel is stored, so the whole branch runs again on the next
-                    // tick.
-                    if ((int)Enum.Parse(typeof(SoftwareRevHierarchy), strSoftRev) < (int)SoftwareRevHierarchy.Ver_1_1_0)
+                    // A revision string that is not a member of SoftwareRevHierarchy hides Reset.
+                    if (!Enum.TryParse(strSoftRev, out SoftwareRevHierarchy parsedRev) || (int)parsedRev < (int)SoftwareRevHierarchy.Ver_1_1_0)
                     {
                         mtsiReset.Visible = false;
                     }
@@ -824,8 +824,8 @@ namespace PassiveControllerInterface
                     string strSoftRev = PCLogic.getFormattedValue(data.ParamTable[ParameterManager.ParamMap.DSP_SW_VER].Value, DataCategory.VersionRev);
 
                     // Same check as in the customer branch: Reset is shown only from 1.1.0 on, and
-                    // an unknown revision string throws here.
-                    if ((int)Enum.Parse(typeof(SoftwareRevHierarchy), strSoftRev) < (int)SoftwareRevHierarchy.Ver_1_1_0)
+                    // an unknown revision string hides it.
+                    if (!Enum.TryParse(strSoftRev, out SoftwareRevHierarchy parsedRev) || (int)parsedRev < (int)SoftwareRevHierarchy.Ver_1_1_0)
                     {
                         mtsiReset.Visible = false;
                     }
