@@ -327,7 +327,7 @@ namespace PassiveControllerInterface
 
         private void addRows(HistoryRecord record)
         {
-            this.dgvFullHistory.Rows.Add(new object[] { record.index, record.GetFormatedTimestampString(), record.GetFormatedStatusString() });
+            this.dgvFullHistory.Rows.Add(new object[] { record.index, record.GetFormatedTimestampString(), record.GetFormatedFilterAString(), record.GetFormatedFilterBString(), record.GetFormatedLineString(), record.GetFormatedLoadString() });
         }
 
         private void updateRow(DataGridViewRow dgvrToUpdate, HistoryRecord record)
@@ -485,8 +485,9 @@ namespace PassiveControllerInterface
             // start a new clear.
             this.flagIsLoading = false;
             this.Controls.Remove(ctrlClearing);
+            ctrlClearing.Dispose();
 
-            if (!(bool)e.Result)
+            if (e.Error != null || !(bool)e.Result)
             {
                 this.flagIsLoading = false;
                 this.Controls.Remove(ctrlClearing);
