@@ -32,6 +32,7 @@ namespace PassiveControllerInterface
         };
 
         public Thread AutoCalLoopThread;
+        private bool calFailSeen;
 
         /// <summary>
         /// True for the factory calibration, false for the user calibration.
@@ -83,13 +84,15 @@ namespace PassiveControllerInterface
             {
                 SystemState.SystemStates tempSysState = SystemState.SystemStates.Default;
                 bool noPCBCalFlag = false;
-                // Retries until the board reaches an active calibration state; a board that never
-                // gets there keeps this call blocked.
+                calFailSeen = false;
+                // Retries until the board reaches an active calibration state, or stops when the
+                // board reports a safety error or a failed calibration.
                 while (tempSysState != SystemState.SystemStates.CalActive && tempSysState != SystemState.SystemStates.NeedRefCurrents && tempSysState != SystemState.SystemStates.WaitForRefReset)
                 {
                     tempSysState = GetPQconnectCurrentState();
                     Console.Write("System State: \t" + tempSysState + "\n");
                     thisErrorCode = EnterCalibrationMode(tempSysState, out noPCBCalFlag);
+                    if (thisErrorCode == CalibratorErrorCode.SafeState || thisErrorCode == CalibratorErrorCode.CalibrationFailed) { break; }
                 }
             }
             if (thisErrorCode == CalibratorErrorCode.OK)
@@ -103,15 +106,14 @@ namespace PassiveControllerInterface
 
         private CalibratorErrorCode EnterCalibrationMode(SystemState.SystemStates sysState, out bool noPCBCalFlag)
         {
-            noPCBCalFlag = false;
+            noPCBCalFlag = calFailSeen;
             switch (sysState)
             {
-                // The flag is set false just above, so a CalFail state waits and retries instead
-                // of failing right away.
+                // A first CalFail state waits and retries; a later CalFail state fails.
                 case SystemState.SystemStates.CalFail:
                     if (noPCBCalFlag) { return CalibratorErrorCode.CalibrationFailed; }
                     Thread.Sleep(1000);
-                    noPCBCalFlag = true;
+                    noPCBCalFlag = calFailSeen = true;
                     break;
                 case SystemState.SystemStates.EnterCAL:
                     SetSystemMagCallibration(1);
@@ -173,8 +175,7 @@ namespace PassiveControllerInterface
         public void AutoCalLoop()
         {
             Console.WriteLine("Inside Autocal loop\n");
-            // Keeps running for as long as the connection stays valid, even after ReadyToSave is
-            // set, and sets that stage again on every pass.
+            // Keeps running while the connection stays valid, and ends once ReadyToSave is set.
             while(IsConnectionValid())
             {
                 Thread.Sleep(500);
@@ -191,6 +192,7 @@ namespace PassiveControllerInterface
                 else if (IsBoardUnitCalibrated())
                 {
                     CalibrationStageUI = CalibrationStage.ReadyToSave;
+                    break;
                 }
             }
         }
