@@ -751,13 +751,14 @@ namespace MAPM
                     await _writer.WriteLineAsync(json);
 
                     // Main subscription loop - keep reading while connected
+                    using (ct.Register(() => { try { _pipe.Dispose(); } catch { } }))
                     while (!ct.IsCancellationRequested && _pipe.IsConnected)
                     {
                         string line = null;
                         try
                         {
-                            // ReadLineAsync takes no token, so a cancel is seen only after the
-                            // next line arrives or the pipe closes.
+                            // ReadLineAsync takes no token, so a cancel closes the pipe, which
+                            // ends the pending read.
                             line = await _reader.ReadLineAsync();
                         }
                         catch (Exception readEx)
