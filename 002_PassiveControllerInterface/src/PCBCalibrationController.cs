@@ -287,15 +287,15 @@ namespace PassiveControllerInterface
             }
 
             double imbalance = WaveformMath.ThreePhaseVoltageImbalanceCalculation(loadrms, invrms, tuningrms, out double vline);
-            // Above 10, the single lowest reading is named as the faulty phase. If the two lowest
-            // readings are equal, no branch matches and Valid is returned.
+            // Above 10, the lowest reading is named as the faulty phase. If the lowest readings
+            // are equal, the first of them in AB, BC, CA order is named.
             if (imbalance > 10.0)
             {
-                if (loadrms < invrms && loadrms < tuningrms)
+                if (loadrms <= invrms && loadrms <= tuningrms)
                 {
                     return PQconnectFeedbackWiringErrorCodes.VLineROPhaseWiringError;
                 }
-                else if (invrms < loadrms && invrms < tuningrms)
+                else if (invrms < loadrms && invrms <= tuningrms)
                 {
                     return PQconnectFeedbackWiringErrorCodes.VLineYOPhaseWiringError;
                 }
