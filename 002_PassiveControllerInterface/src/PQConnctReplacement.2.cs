@@ -153,10 +153,16 @@ namespace PassiveControllerInterface
                                 "Error Loading File",MessageBoxButtons.OK, MessageBoxIcon.Error);                
             }
 
+            if (!Controller.mrmModels.IsValid)
+            {
+                return;
+            }
+
             if (!Controller.IsConnectionValid())
             {
                 backgroundTimer.Stop();
                 Close();
+                return;
             }
             
             // The stage decides which step group box is enabled, so only one step can be edited at
@@ -313,7 +319,10 @@ namespace PassiveControllerInterface
         private void CheckingPQconnectBoard()
         {
             //Do Not let the system continue if Data Mode is enabled.
-            CheckingDataMode();
+            if (!CheckingDataMode())
+            {
+                return;
+            }
 
             // Always enable Bluetooth first.
             Controller.EnableBluetooth();
@@ -413,10 +422,12 @@ namespace PassiveControllerInterface
                 case BluetoothStatus.disabled:
                     Log.AppendLog("BGM was disabled, please try to check the BGM Status Again.");                    
 
+                    backgroundTimer.Stop();
                     MessageBox.Show("BGM was disabled, please try to check the BGM Status Again.",
                                                            "Bluetooth Radio Disabled", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     //Try bluetooth init again as it was disabled.
                     Controller.EnableBluetooth();
+                    backgroundTimer.Start();
                     break;
 
                 case BluetoothStatus.IncompatiblePQconnect:
@@ -749,9 +760,10 @@ namespace PassiveControllerInterface
                                 cbxLineThermalSwitch.Checked = false;
                             }
 
-                            // Go to the next step.
-                            Controller.CalibrationStagesUI = PQconnectReplacementController.CalibrationUIStages.EnableOptions;
                         }
+
+                        // Go to the next step.
+                        Controller.CalibrationStagesUI = PQconnectReplacementController.CalibrationUIStages.EnableOptions;
                     }
                     else
                     {
@@ -1096,6 +1108,7 @@ namespace PassiveControllerInterface
                         // rebuilt to write only under the local application data folder, so the
                         // log is still saved on a machine without the shared drive.
                         calFile = new CalibrationFile(Controller.data, string.Empty, PCData.appData + @"Calibration Logs/AverageCal/" , true);
+                        calFile.SetLogText(Log.GetLog());
                     }
 
                     /// Send in the serail number.

@@ -148,12 +148,14 @@ namespace PassiveControllerInterface
                 backgroundTimer.Stop();
                 Close();
                 MessageBox.Show(string.Format("Kit models could not be loaded. Please run the latest version of the PQvision installer."), "Error Loading File", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             // Also closes the form when the board connection is lost, whatever the stage.
             if (!Controller.IsConnectionValid())
             {
                 backgroundTimer.Stop();
                 this.Close();
+                return;
             }
 
             switch (Controller.CalibrationStagesUI)
@@ -306,7 +308,10 @@ namespace PassiveControllerInterface
         /// </summary>
         private void CheckingPQconnectBoard()
         {
-            CheckingDataMode();
+            if (!CheckingDataMode())
+            {
+                return;
+            }
             // Turns the radio on before its status is read in CheckingBGMStatus.
             Controller.EnableBluetooth();
             if (!Controller.IsPQconnectPCBCalibrated())
@@ -397,11 +402,13 @@ namespace PassiveControllerInterface
                 // whole board check again.
                 case (BluetoothStatus.ModuleDisabled):
                     Log.AppendLog(string.Format("BGM was disabled, please try to check the BGM Status Again."));
+                    backgroundTimer.Stop();
                     MessageBox.Show(string.Format("BGM was disabled, please try to check the BGM Status Again."),
                                             "Bluetooth Radio Disabled",
                                             MessageBoxButtons.OK, MessageBoxIcon.Error);
                     //try to reenable it.
                     Controller.EnableBluetooth();
+                    backgroundTimer.Start();
                     break;
 
                 case (BluetoothStatus.ERROR):
@@ -699,7 +706,7 @@ namespace PassiveControllerInterface
                         Log.AppendLog("Succesfully Wrote the selected model's parmeters and average Cal Data.");
 
                         // Only boards above Rev03 have their thermal-switch states read back into
-                        // the checkboxes and move on to EnableOptions.
+                        // the checkboxes; every board then moves on to EnableOptions.
                         if (Controller.GetPQconnectRev() > SoftwareRevHierarchy.REV3)
                         {
                             var tuneThermalSwitch = Controller.GetTuneThermalSwitchStatus();
@@ -725,9 +732,9 @@ namespace PassiveControllerInterface
                             {
                                 cbxLineThermalSwitch.Checked = false;
                             }
-
-                            Controller.CalibrationStagesUI = PQconnectReplacementController.CalibrationUIStages.EnableOptions;
                         }
+
+                        Controller.CalibrationStagesUI = PQconnectReplacementController.CalibrationUIStages.EnableOptions;
                     }
                     else
                     {
