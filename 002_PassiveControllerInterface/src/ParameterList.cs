@@ -400,7 +400,8 @@ namespace PassiveControllerInterface
             }
             catch (KeyNotFoundException ex)
             {
-                throw new ParamListsOutOfDateException("Unknown parameter in grid.", ex);
+                Console.WriteLine("Unknown parameter in grid. " + ex.Message + " Reloading grids.");
+                reloadParamTables();
             }
             catch (ParamListsOutOfDateException ex)
             {
@@ -557,7 +558,7 @@ namespace PassiveControllerInterface
                     pinEvents.Add(paramToPin.Address);
             }
 
-            foreach (DataGridViewRow row in dgvPinnedSP.Rows)
+            foreach (DataGridViewRow row in dgvPinnedSP.Rows.Cast<DataGridViewRow>().ToList())
             {
                 int rowAddress = (int)row.Cells[1].Value;
 
@@ -574,7 +575,7 @@ namespace PassiveControllerInterface
                 }
             }
 
-            foreach (DataGridViewRow row in dgvPinnedFB.Rows)
+            foreach (DataGridViewRow row in dgvPinnedFB.Rows.Cast<DataGridViewRow>().ToList())
             {
                 int rowAddress = (int)row.Cells[1].Value;
 
