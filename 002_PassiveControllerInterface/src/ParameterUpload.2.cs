@@ -32,7 +32,7 @@ namespace PassiveControllerInterface
         /// </summary>
         private string exemptFilePath = PCData.appData + "ParameterUploadROList.txt";
         /// <summary>
-        /// These lists are never cleared, so opening a second file appends to the rows already
+        /// These lists are cleared on each open, so opening a second file replaces the rows already
         /// loaded.
         /// </summary>
         List<string> list = new List<string>();
@@ -110,6 +110,12 @@ namespace PassiveControllerInterface
                 {
 
                     string fileName = openFileDialog.FileName;
+                    list.Clear();
+                    lsAddress.Clear();
+                    lsName.Clear();
+                    lsValue.Clear();
+                    lsCheck.Clear();
+                    dgvParameterView.Columns.Clear();
                     using (Stream fileStream = openFileDialog.OpenFile())
                     {
                         string[] fileLines = File.ReadAllLines(fileName);
@@ -147,10 +153,10 @@ namespace PassiveControllerInterface
                                     lsCheck.Add(false);
                                 }
                             }
-                            else
+                            else if (addressValue.Length >= 3)
                             {
-                                // A row with fewer than four fields is read as address,name,value;
-                                // a row with only one or two fields has no index 2 and throws.
+                                // A row with three fields is read as address,name,value;
+                                // a row with only one or two fields is skipped.
                                 int tmpAddress;
 
                                 int.TryParse(addressValue[0], out tmpAddress);
@@ -164,8 +170,8 @@ namespace PassiveControllerInterface
                             }
                         }
 
-                        // Columns are added on every open, so loading twice gives duplicate
-                        // columns.
+                        // Columns are added on every open, after the earlier ones are cleared
+                        // above.
                         dgvParameterView.Columns.Add("colAddress", "Address");
                         dgvParameterView.Columns.Add("colBaseName", "Base Name");
                         dgvParameterView.Columns.Add("colValue", "Value");
@@ -213,16 +219,16 @@ namespace PassiveControllerInterface
 
                 for (int i = 0; i < dgvParameterView.Rows.Count - 1; i++)
                 {
-                    // Equals(true) needs a boxed bool; a null cell value throws here.
-                    if (dgvParameterView[3, i].Value.Equals(true))
+                    // Only a boxed true counts; a null cell value is treated as unchecked.
+                    if (true.Equals(dgvParameterView[3, i].Value))
                     {
                         // Matches by name, not address, so an exempt name is skipped at any
                         // address.
                         if (!lsExcempt.Contains<object>(dgvParameterView[1, i].Value))
                         {
-                            // A non-integer value such as "1.5" parses to 0 and that 0 is still
+                            // A non-integer value such as "1.5" is skipped and nothing is
                             // queued.
-                            int.TryParse(dgvParameterView[2, i].Value.ToString(), out int tmpValue);
+                            if (!int.TryParse(dgvParameterView[2, i].Value.ToString(), out int tmpValue)) { continue; }
                             Console.WriteLine(string.Format("{0}|{1}|{2}|{3}", dgvParameterView[0, i].Value, dgvParameterView[1, i].Value, dgvParameterView[2, i].Value, dgvParameterView[3, i].Value));
                             int.TryParse(dgvParameterView[0, i].Value.ToString(), out int tmpParameter);
                             data.ParamTable.EnqueueWriteParam(tmpParameter, tmpValue, Convert.ToBoolean(dgvParameterView[3, i].Value));
