@@ -35,8 +35,8 @@ namespace PassiveControllerInterface
         /// </summary>
         string exemptFilePath = (PCData.appData + "ParameterUploadROList.txt");
         /// <summary>
-        /// Raw CSV lines; this list and the parallel lists below keep their contents across file
-        /// opens.
+        /// Raw CSV lines; this list and the parallel lists below are refilled on each file
+        /// open.
         /// </summary>
         List<string> list = new List<string>();
         /// <summary>
@@ -129,6 +129,13 @@ namespace PassiveControllerInterface
 
                     var lines = File.ReadAllLines(filePath);
 
+                    list.Clear();
+                    lsAddress.Clear();
+                    lsName.Clear();
+                    lsValue.Clear();
+                    lsCheck.Clear();
+                    dgvParameterView.Columns.Clear();
+
                     using (StreamReader reader = new StreamReader(fileStream))
                     {
                         fileContent = reader.ReadToEnd();
@@ -164,7 +171,7 @@ namespace PassiveControllerInterface
                                 lsCheck.Add(false);
                             }
                         }
-                        else
+                        else if (final.Length >= 3)
                         {
                             int conversion;
                             bool checker = Int32.TryParse(final[0], out conversion);
@@ -232,13 +239,12 @@ namespace PassiveControllerInterface
                     if (dgvParameterView[3, i].Value.Equals(true) && !lsExcempt.Contains<object>(dgvParameterView[1, i].Value))
                     {
                         int update;
-                        // A value that fails to parse leaves update at 0, and 0 is what gets
-                        // queued.
-                        Int32.TryParse(dgvParameterView[2, i].Value.ToString(), out update); //parse value of uploadable parmater
+                        // A row whose value fails to parse is not queued.
+                        if (!Int32.TryParse(dgvParameterView[2, i].Value.ToString(), out update)) continue; //parse value of uploadable parmater
                         Console.WriteLine(dgvParameterView[0, i].Value + "|" + dgvParameterView[1, i].Value + "|" + dgvParameterView[2, i].Value + "|" + dgvParameterView[3, i].Value);
 
                         int address;
-                        Int32.TryParse(dgvParameterView[0, i].Value.ToString(), out address);
+                        if (!Int32.TryParse(dgvParameterView[0, i].Value.ToString(), out address)) continue;
                         // The write is queued on the shared parameter table rather than sent here;
                         // the third argument is the tick, which is always true at this point.
                         data.ParamTable.EnqueueWriteParam(address, update, (bool)dgvParameterView[3, i].Value);
