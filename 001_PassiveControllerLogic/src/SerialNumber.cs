@@ -190,14 +190,14 @@ namespace PassiveControllerLogic
             }
 
             // Check we have valid serial number by checking the existance of the separator '-'
-            if (s.IndexOf('-') != 2)
+            if (s.IndexOf('-') != 8)
             {
                 return;
             }
             
             //Since we have a valid serialNumber, split the string and convert to number
-            string lineNumberString = s.Substring(0, 2);
-            bool retJ = uint.TryParse(s.Substring(3, 10), out jobNumber);
+            string lineNumberString = s.Substring(10, 2);
+            bool retJ = uint.TryParse(s.Substring(0, 7), out jobNumber);
             bool retL = uint.TryParse(lineNumberString, out lineNumber);
 
             //see if there was any failure, since we are setting both numbers at the same place here.
