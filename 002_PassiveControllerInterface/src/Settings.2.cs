@@ -738,9 +738,9 @@ namespace PassiveControllerInterface
             if (boardIsConnected)
             {
                 numericUpDownMBSlave.Value = (Decimal)data.ParamTable[ParamMap.MB_SLAVE_ADDRESS].Value;
-                // The raw stored values are shown here: the baud is still divided by 10 and the
-                // parity is a number, unlike the scaled text in UpdateModbusGUI.
-                comboBoxSBaud.Text = data.ParamTable[ParamMap.MB_BAUD_RATE].Value.ToString();
+                // The baud is shown scaled as in UpdateModbusGUI, while the parity is shown as
+                // its raw stored number.
+                comboBoxSBaud.Text = logic.getScaledValue(data.ParamTable[ParamMap.MB_BAUD_RATE].Value, DataCategory.BAUD).ToString();
                 comboBoxSParity.Text = data.ParamTable[ParamMap.MB_PARITY].Value.ToString();
             }
         }
