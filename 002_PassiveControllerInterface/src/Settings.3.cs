@@ -19,9 +19,9 @@ namespace PassiveControllerInterface
             int newKey;
             int.TryParse(textBoxBluetoothNewPasskey.Text, out newKey);
             // A failed parse leaves newKey at 0, so non-numeric text and an entered 0 are both
-            // refused here. Only zero is rejected: a negative number or a value above 999,999
-            // still passes and is written.
-            if(newKey == 0)
+            // refused here. A negative number or a value above 999,999 is refused
+            // as well.
+            if(newKey < 1 || newKey > 999999)
             {
                 MessageBox.Show("The entered password is invalid. \nEnter a number between 1 and 999,999.", "Cannot Set Password", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
