@@ -310,6 +310,8 @@ namespace PassiveControllerInterface
                     // worker is still restarted below, so polling continues.
                     if(backgroundLoopGate.Enter())
                     {
+                        try
+                        {
                         var currentTable = data.ParamTable;
                         // Controls are editable only while communication is active and the
                         // read-only access level is at least 1. Otherwise they are disabled, but
@@ -324,7 +326,11 @@ namespace PassiveControllerInterface
                         }
 
                         updateGUI();
-                        backgroundLoopGate.Exit();
+                        }
+                        finally
+                        {
+                            backgroundLoopGate.Exit();
+                        }
                     }
 
                     // Restarting here, outside the gate check, keeps the loop alive even on ticks
@@ -340,7 +346,7 @@ namespace PassiveControllerInterface
             }
             catch (Exception ex)
             {
-                MessageBox.Show("Error", "Something went wrong.", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("Something went wrong.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 Console.WriteLine(ex.Message);
                 Console.WriteLine(ex.StackTrace);
                 this.Close();
@@ -374,10 +380,10 @@ namespace PassiveControllerInterface
                 else
                 {
                     string formattedRev = PCLogic.getFormattedValue(currentTable[ParameterManager.ParamMap.DSP_SW_VER].Value, DataCategory.HardwareRev);
-                    // Enum.Parse throws ArgumentException if the formatted revision is not a
-                    // SoftwareRevHierarchy member. updateGUI catches that, and the rest of this
-                    // tick's update is then skipped.
-                    if ((int)Enum.Parse(typeof(SoftwareRevHierarchy), formattedRev) > (int)SoftwareRevHierarchy.v1_4_32b)
+                    // If the formatted revision is not a SoftwareRevHierarchy member, the button
+                    // is hidden and the rest of this tick's update continues.
+                    SoftwareRevHierarchy parsedRev;
+                    if (Enum.TryParse(formattedRev, out parsedRev) && (int)parsedRev > (int)SoftwareRevHierarchy.v1_4_32b)
                     {
                         buttonRequestDebugForceClosed.Visible = true;
                     }
