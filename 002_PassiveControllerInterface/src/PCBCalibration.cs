@@ -106,7 +106,15 @@ namespace PassiveControllerInterface
             double c = waveformRepo.GetChannelRMS(ChannelIndexes.channel3);
             lblScope.Text = string.Format("Scope: A {0:0.0} V, B {1:0.0} V, C {2:0.0} V", a, b, c);
             log.AppendLog(lblScope.Text);
-            voltageCalibration.WriteAutomaticVoltageRms(a, b, c);
+            try
+            {
+                voltageCalibration.WriteAutomaticVoltageRms(a, b, c);
+            }
+            catch (Exception e)
+            {
+                log.AppendLog("Voltage scalars not written: " + e.Message);
+                return false;
+            }
             return true;
         }
 

@@ -230,6 +230,7 @@ namespace PassiveControllerInterface
             catch (Exception e2)
             {
                 Console.WriteLine(e2.ToString());
+                MessageBox.Show(e2.Message, "Auto calibration", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -288,6 +289,7 @@ namespace PassiveControllerInterface
             catch (Exception e2)
             {
                 Console.WriteLine(e2.ToString());
+                throw;
             }
         }
 
