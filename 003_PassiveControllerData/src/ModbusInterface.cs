@@ -45,10 +45,10 @@ namespace PassiveControllerData
             var encoded = Modbus.Encode(initiation);
 
             int counter = 0;
-            while (counter++ < maxRetries && serialInterface.sendPacket(encoded.ToArray(), true))
+            while (counter++ < maxRetries && !serialInterface.sendPacket(encoded.ToArray(), true))
             {
             }
-            if (counter >= maxRetries)
+            if (counter > maxRetries)
             {
                 Console.WriteLine("Failure to write parameter.\n" + initiation.ToString());
                 return false;
@@ -96,10 +96,10 @@ namespace PassiveControllerData
             ModbusPacket initiation = new ModbusPacket(modbusSlaveID, FunctionCodes.READ_HOLDING_REGS, address, 1);
             var encoded = Modbus.Encode(initiation);
             int counter = 0;
-            while (counter++ < maxRetries && serialInterface.sendPacket(encoded.ToArray(), true))
+            while (counter++ < maxRetries && !serialInterface.sendPacket(encoded.ToArray(), true))
             {
             }
-            if (counter >= maxRetries)
+            if (counter > maxRetries)
             {
                 Console.WriteLine("Failure to read parameter.\n" + initiation.ToString());
                 return new ModbusPacket(PacketStatus.STATUS_FAILURE_TO_SEND);
@@ -138,7 +138,7 @@ namespace PassiveControllerData
             while (counter++ < maxRetries && !serialInterface.sendPacket(encoded.ToArray(), true))
             {
             }
-            if (counter >= maxRetries)
+            if (counter > maxRetries)
             {
                 return new ModbusPacket(PacketStatus.STATUS_FAILURE_TO_SEND);
             }
@@ -216,10 +216,10 @@ namespace PassiveControllerData
                 ModbusPacket initiation = new ModbusPacket(modbusSlaveID, FunctionCodes.READ_ANALOG_INPUT, address, length);
                 var encoded = Modbus.Encode(initiation);
                 int counter = 0;
-                while (counter++ < maxRetries && serialInterface.sendPacket(encoded.ToArray(), true))
+                while (counter++ < maxRetries && !serialInterface.sendPacket(encoded.ToArray(), true))
                 {
                 }
-                if (counter >= maxRetries)
+                if (counter > maxRetries)
                 {
                     Console.WriteLine("Failure to read parameter.\n" + initiation.ToString());
                     return PacketStatus.STATUS_FAILURE_TO_SEND;
@@ -295,10 +295,10 @@ namespace PassiveControllerData
                 ModbusPacket initiation = new ModbusPacket(modbusSlaveID, FunctionCodes.READ_ANALOG_INPUT, address, length);
                 var encoded = Modbus.Encode(initiation);
                 int counter = 0;
-                while (counter++ < maxRetries && serialInterface.sendPacket(encoded.ToArray(), true))
+                while (counter++ < maxRetries && !serialInterface.sendPacket(encoded.ToArray(), true))
                 {
                 }
-                if (counter >= maxRetries)
+                if (counter > maxRetries)
                 {
                     Console.WriteLine("Failure to read parameter.\n" + initiation.ToString());
                     return PacketStatus.STATUS_FAILURE_TO_SEND;
