@@ -53,6 +53,7 @@ namespace PassiveControllerData
         /// </summary>
         private Boolean isWaitingForResponse;
         private Int32 requestedAddress;
+        private volatile Boolean portChangePending;
       
         private System.Timers.Timer dataRefreshTimer;
         private const Int32 dataRefreshTimerPeriod = 1; // how often to try and read data from the com port, in milliseconds.
@@ -207,6 +208,7 @@ namespace PassiveControllerData
                 if (IsCommExpired() && isTableLoaded)
                 {
                     loadDefaultTable();
+                    detectedTable = "";
                 }
                 if(serialInterface == null || !serialInterface.isOpen())
                 {
@@ -246,12 +248,13 @@ namespace PassiveControllerData
         private void manageComPort()
         {
             // A restart happens when the stored baud or parity differs from the open interface. A
-            // new port name is handled by SetPort.
-            if (serialInterface == null || baud != serialInterface.baudRate || parity != serialInterface.parity)
+            // new port name from SetPort also triggers a restart here.
+            if (serialInterface == null || portChangePending || baud != serialInterface.baudRate || parity != serialInterface.parity)
             {
                 if (portSelected != "" || !serialInterface.isOpen())
                 {
                     // need to refresh the serial interface
+                    portChangePending = false;
                     RestartComs();
                 }
             }
@@ -413,9 +416,9 @@ namespace PassiveControllerData
                 Parameter readParam = ParamTable.DequeueReadParam();
                 if (readParam != null)
                 {
-                    // The reply is stored from requestedAddress. The request, however, starts at
-                    // ChainHead and covers ChainLength registers.
-                    requestedAddress = readParam.Address;
+                    // The reply is stored from requestedAddress, which is the ChainHead where the
+                    // request starts. The request covers ChainLength registers.
+                    requestedAddress = readParam.ChainHead;
                     mbpacket = new ModbusPacket(modbusSlaveID, FunctionCodes.READ_HOLDING_REGS, readParam.ChainHead, readParam.ChainLength);
                 }
             }
@@ -463,6 +466,7 @@ namespace PassiveControllerData
             Boolean isOk = false;
             if (serialInterface != null && serialInterface.isOpen())
             {
+                requestedAddress = address;
                 List<Byte> packet = Modbus.Encode(new ModbusPacket(modbusSlaveID, FunctionCodes.READ_HOLDING_REGS, address,1));
                 isOk = sendCommand(packet.ToArray());
             }
@@ -986,8 +990,8 @@ namespace PassiveControllerData
             if(GetPortNames().Contains(port) && !port.Equals(portSelected))
             {
                 portSelected = port;
-                // refresh com ports
-                RestartComs();
+                // refresh com ports on the next background tick
+                portChangePending = true;
                 return true;
             }
             return false;

@@ -124,6 +124,7 @@ namespace PassiveControllerData
         public bool fetchSpectrums { get; set; }
         const int serialPortReadTimeoutTimeMilliseconds = 400;
         bool isWaitingForResponse;
+        volatile bool portChangePending;
 
         readonly System.Timers.Timer dataRefreshTimer;   // timer to drive background activity of fetching new values
         /// <summary>
@@ -299,17 +300,18 @@ namespace PassiveControllerData
             dataRefreshTimer.Start();
         }
         /// <summary>
-        /// Restarts only when the saved baud or parity differs from the open interface and a port
-        /// is open; if the port is closed, new values take effect on the next RestartComs, which
-        /// SetPort triggers.
+        /// Restarts when SetPort has selected a new port, or when the saved baud or parity differs
+        /// from the open interface and a port is open; if the port is closed, new values take
+        /// effect on the next RestartComs, which SetPort triggers.
         /// </summary>
         void manageComPortSettings()
         {
-            if (baud == serialInterface.baudRate && parity == serialInterface.parity)
+            if (!portChangePending && baud == serialInterface.baudRate && parity == serialInterface.parity)
                 return;
 
-            if (portSelected != "" && serialInterface.isOpen())
+            if (portSelected != "" && (portChangePending || serialInterface.isOpen()))
             {
+                portChangePending = false;
                 RestartComs();
             }
         }
@@ -664,8 +666,8 @@ namespace PassiveControllerData
         }
 
         /// <summary>
-        /// Returns false when the port is not present or is already selected; otherwise selects it
-        /// and rebuilds the interface.
+        /// Returns false when the port is not present or is already selected; otherwise selects it,
+        /// and the next background tick rebuilds the interface.
         /// </summary>
         public bool SetPort(string port)
         {
@@ -674,7 +676,7 @@ namespace PassiveControllerData
             if (port.Equals(portSelected) == true)
                 return false;
             portSelected = port;
-            RestartComs();
+            portChangePending = true;
             return true;
         }
 
