@@ -543,6 +543,7 @@ namespace PassiveControllerData
             paramUpdateIndex = 0;
             traceUpdateIndex = 0;
             loadedTable = defaultTable;
+            detectedTable = "";
             string paramTablePath = Path.GetFullPath(PCData.paramTables);
             Console.WriteLine(paramTablePath + loadedTable);
             ParamTable = new ConcurrentParameterTable(paramTablePath + loadedTable);
