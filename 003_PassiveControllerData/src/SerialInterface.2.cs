@@ -182,7 +182,7 @@ namespace PassiveControllerData
                 }
                 // Bytes are appended in one call after the loop, so a caller never sees half of
                 // one event's batch.
-                data.AddRange(temp);
+                lock (_data) _data.AddRange(temp);
             }
             catch (Exception ex)
             {
