@@ -185,7 +185,10 @@ namespace PassiveControllerData
             if (port != null && port.IsOpen == true)
             {
                 port.DiscardInBuffer();
-                data.Clear();
+                lock (dataLock)
+                {
+                    _data.Clear();
+                }
             }
         }
         public void clearAwaitResponse()
