@@ -67,10 +67,13 @@ namespace PassiveControllerEntities
         /// </summary>
         public void Refresh()
         {
-            PacketTimeout = false;
-            IsConnected = true;
-            IsConnectionExpired = false;
-            lastCheck = DateTime.Now;
+            lock (lastCheckLock)
+            {
+                lastCheck = DateTime.Now;
+                PacketTimeout = false;
+                IsConnected = true;
+                IsConnectionExpired = false;
+            }
         }
 
         /// <summary>
@@ -83,6 +86,8 @@ namespace PassiveControllerEntities
             while (!flagTerminationPending)
             {
                 Thread.Sleep(100); //sleep for 100ms
+                lock (lastCheckLock)
+                {
                 if (DateTime.Now.Subtract(_lastCheck).TotalMilliseconds > 200) 
                 { 
                     PacketTimeout = true; 
@@ -96,6 +101,7 @@ namespace PassiveControllerEntities
                 if (DateTime.Now.Subtract(_lastCheck).TotalMilliseconds > 3000)
                 {
                     IsConnectionExpired = true;
+                }
                 }
             }
             // The loop has ended, so the termination flag is reset.
