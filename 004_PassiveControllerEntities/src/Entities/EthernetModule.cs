@@ -20,7 +20,8 @@ namespace Entities
 
             applicationStatus = ApplicationStatus.StatusUndef;
 
-            if (!Enum.TryParse<ApplicationStatus>((statusAParam & 0xFF).ToString(), out applicationStatus))
+            if (!Enum.TryParse<ApplicationStatus>((statusAParam & 0xFF).ToString(), out applicationStatus)
+                || !Enum.IsDefined(typeof(ApplicationStatus), applicationStatus))
             {
                 applicationStatus = ApplicationStatus.StatusUndef;
                 success = false;
@@ -46,13 +47,15 @@ namespace Entities
             int rawError = statusBParam & 0xFF;
             int rawException = (statusBParam >> 0x08) & 0xFF;
 
-            if (!Enum.TryParse<ModuleError>(rawError.ToString(), out moduleError))
+            if (!Enum.TryParse<ModuleError>(rawError.ToString(), out moduleError)
+                || !Enum.IsDefined(typeof(ModuleError), moduleError))
             {
                 moduleError = ModuleError.ErrorUndef;
                 success = false;
             }
 
-            if(!Enum.TryParse<ModuleException>(rawException.ToString(), out moduleException))
+            if(!Enum.TryParse<ModuleException>(rawException.ToString(), out moduleException)
+                || !Enum.IsDefined(typeof(ModuleException), moduleException))
             {
                 moduleException = ModuleException.ExcpUndef;
                 success = false;
