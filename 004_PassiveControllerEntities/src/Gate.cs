@@ -91,6 +91,11 @@ namespace PassiveControllerEntities
                 {
                     Monitor.Wait(mutex);
                 }
+                if (isLocked)
+                {
+                    // Another locker took the gate while this one was waiting.
+                    return false;
+                }
                 isLocked = true;
                 return true;
             }
