@@ -89,8 +89,14 @@ namespace Hex_Flash_Utility
         private void bwDeviceInfo_DoWork(object sender, DoWorkEventArgs e)
         {
             serialInterface.openComs();
-            getDeviceInfo();
-            serialInterface.closeComs();
+            try
+            {
+                getDeviceInfo();
+            }
+            finally
+            {
+                serialInterface.closeComs();
+            }
             string[] modelTokens = ((Models)detectedModelNum).ToString().Split('_');
             if (modelTokens.Length != 2)
             {
@@ -149,6 +155,13 @@ namespace Hex_Flash_Utility
             prgDeviceInfo.Style = ProgressBarStyle.Continuous;
             prgDeviceInfo.Value = 100;
             prgDeviceInfo.Visible = false;
+            if (e.Error != null)
+            {
+                Console.WriteLine(e.Error);
+                MessageBox.Show("Unable to read device information.", "Device Information", MessageBoxButtons.OK,
+                    MessageBoxIcon.Error);
+                return;
+            }
             txtModel.Visible = true;
             lblModel.Visible = true;
             lblSoftware.Visible = true;
