@@ -233,10 +233,10 @@ namespace Hex_Flash_Utility
                                 Console.WriteLine("Requesting Program - line " + LineToSend);
                                 txTimeStamp = DateTime.Now;
                                 Console.WriteLine((LineToSend * 100.0d / TotalHexLines) + "% complete");
-                                //send hex line
-                                SerialSend(serialPort, HexLines[LineToSend++]);
                                 CommandState = COMMAND_STATE.Program;
                                 NextCommand = COMMAND_STATE.AwaitingResponse;
+                                //send hex line
+                                SerialSend(serialPort, HexLines[LineToSend++]);
                                 break;
                             case COMMAND_STATE.Reset:
                                 Console.WriteLine("Requesting Reset");
@@ -273,6 +273,7 @@ namespace Hex_Flash_Utility
             {
                 Console.WriteLine(ex);
                 CommandState = COMMAND_STATE.Faulted;
+                ClosePort();
             }
             catch (Exception ex)
             {
