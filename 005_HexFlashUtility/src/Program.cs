@@ -16,10 +16,14 @@ namespace Hex_Flash_Utility {
 
 				if(taskArgs.Length == 4) {
 					SerialInterface useTopInterface = new SerialInterface(taskArgs[3], (System.IO.Ports.Parity)Convert.ToInt32(taskArgs[1]), Convert.ToInt32(taskArgs[0]), 100);
-					Application.EnableVisualStyles();
-					Application.SetCompatibleTextRenderingDefault(false);
-					Application.Run(new FirmwareUpdate(useTopInterface, Convert.ToInt32(taskArgs[2])));
-					useTopInterface.closeComs();
+					try {
+						Application.EnableVisualStyles();
+						Application.SetCompatibleTextRenderingDefault(false);
+						Application.Run(new FirmwareUpdate(useTopInterface, Convert.ToInt32(taskArgs[2])));
+					}
+					finally {
+						useTopInterface.closeComs();
+					}
 				} else {
 					throw new ArgumentException("Passed arguments are invalid or missing.");
 				}
