@@ -27,7 +27,8 @@ namespace Hex_Flash_Utility
         /// LF has been handled.
         /// </summary>
         List<byte> InputBuffer = new List<byte>();
-        private bool done = false;
+        private volatile bool done = false;
+        private readonly object stateLock = new object();
         COMMAND_STATE CommandState = COMMAND_STATE.Handshake;
         COMMAND_STATE PreviousCommand = COMMAND_STATE.Handshake;
         public COMMAND_STATE ProgramState { get; private set; }
@@ -140,13 +141,16 @@ namespace Hex_Flash_Utility
             catch
             {
                 Console.WriteLine("Could not open serial port!");
-                return;
+                ProgramState = COMMAND_STATE.Done;
+                throw;
             }
             DateTime CommandStartTime = DateTime.Now;
             // Busy-polls with no sleep; the loop ends only when readData sees the reset
             // acknowledgement or Terminate is called.
             while (!done)
             {
+                lock (stateLock)
+                {
                 switch (CommandState)
                 {
                     case COMMAND_STATE.AwaitingResponse:
@@ -211,6 +215,7 @@ namespace Hex_Flash_Utility
                         }
                         break;
                 }
+                }
             }
             ProgramState = COMMAND_STATE.Done;
             serialPort.Close();
@@ -244,6 +249,8 @@ namespace Hex_Flash_Utility
                 if (CalculatedChecksum == data_checksum && InputBuffer[4] == (byte)RECORD_TYPE.REC_COMMAND)
                 {
                     // An ACK value outside the enum matches no case, so the state stays unchanged.
+                    lock (stateLock)
+                    {
                     switch ((ACK_TYPE)InputBuffer[5])
                     {
                         case ACK_TYPE.ACK_HANDSHAKE_BOOT:
@@ -278,6 +285,7 @@ namespace Hex_Flash_Utility
                             Console.WriteLine("Resend requested.\n");
                             CommandState = COMMAND_STATE.Resend;
                             break;
+                    }
                     }
 
                 }
