@@ -147,8 +147,8 @@ namespace ParameterManager
             // The file name is appended straight onto path, so path must end with a directory
             // separator. If loading fails, the error is swallowed and the table stays empty.
             loadParameterTable(path + @"ParameterTable.xml");
-            // This constructor creates no lookUpTable, so WriteLookUpTable and LoadWriteValueSet
-            // would hit a null reference until a rating table has been loaded.
+            // This constructor starts with an empty lookUpTable until a rating table has been loaded.
+            lookUpTable = new LookUpTable();
             this.path = path;
         }
 
@@ -214,7 +214,7 @@ namespace ParameterManager
                 XmlDocument doc = new XmlDocument();
                 XmlSerializer XmlSer = new XmlSerializer(typeof(List<Parameter>));
                 List<Parameter> paramList;
-                using (FileStream fs = new FileStream(path, FileMode.Open))
+                using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
                 {
                     XmlReader reader = XmlReader.Create(fs);
                     paramList = (List<Parameter>)XmlSer.Deserialize(reader);
@@ -292,14 +292,15 @@ namespace ParameterManager
 
                 XmlDocument doc = new XmlDocument();
                 XmlSerializer XmlSer = new XmlSerializer(typeof(List<SerializableKVP<string, List<SerializableKVP<int, int>>>>));
-                using (FileStream fs = new FileStream(path, FileMode.Open))
+                using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
                 {
                     XmlReader reader = XmlReader.Create(fs);
 
-                    lookUpTable = new LookUpTable();
-                    // A new table replaces the old one before it is filled, so if deserialization
-                    // fails partway, the old ratings are gone but RatingNames still lists them.
-                    lookUpTable.RestoreTablesFromList((List<SerializableKVP<string, List<SerializableKVP<int, int>>>>)XmlSer.Deserialize(reader));
+                    LookUpTable newTable = new LookUpTable();
+                    // The new table replaces the old one only once it is filled, so if
+                    // deserialization fails, the old ratings and RatingNames stay together.
+                    newTable.RestoreTablesFromList((List<SerializableKVP<string, List<SerializableKVP<int, int>>>>)XmlSer.Deserialize(reader));
+                    lookUpTable = newTable;
 
                 }
                 
@@ -347,12 +348,13 @@ namespace ParameterManager
                 XmlDocument doc = new XmlDocument();
                 XmlSerializer XmlSer = new XmlSerializer(typeof(List<SerializableKVP<string, List<SerializableKVP<int, int>>>>));
               
-                using (FileStream fs = new FileStream(_ratingpath, FileMode.Open))
+                using (FileStream fs = new FileStream(_ratingpath, FileMode.Open, FileAccess.Read))
                 {
                     XmlReader reader = XmlReader.Create(fs);
 
-                    lookUpTable = new LookUpTable();
-                    lookUpTable.RestoreTablesFromList((List<SerializableKVP<string, List<SerializableKVP<int, int>>>>)XmlSer.Deserialize(reader));
+                    LookUpTable newTable = new LookUpTable();
+                    newTable.RestoreTablesFromList((List<SerializableKVP<string, List<SerializableKVP<int, int>>>>)XmlSer.Deserialize(reader));
+                    lookUpTable = newTable;
 
                 }
 
@@ -365,10 +367,10 @@ namespace ParameterManager
             catch (System.Exception ex)
             {
                 System.Console.WriteLine(ex.StackTrace);
+                re += " failed.";
             }
 
-            // After an exception, the message still reads "Load lookup table on path ..." with
-            // neither "failed" nor "successful".
+            // After an exception, the message ends with "failed".
             return re;
         }
 
@@ -418,8 +420,9 @@ namespace ParameterManager
         /// <param name="lookUpTable"></param>
         public void LoadLookUpTable(LookUpTable lookUpTable)
         {
-            // The table is stored by reference, and RatingNames is not refreshed from it.
+            // The table is stored by reference, and RatingNames is refreshed from it.
             this.lookUpTable = lookUpTable;
+            RatingNames = lookUpTable.getAllRatings();
             IsRatingTableLoaded = true;
 
         }
@@ -540,8 +543,10 @@ namespace ParameterManager
                 if (row.Count == 4)
                 {
                     int address;
-                    // A cell that fails to parse gives 0 without an error.
-                    Int32.TryParse(row[0], out address);
+                    // A row whose address cell fails to parse is skipped; other cells that fail
+                    // to parse give 0 without an error.
+                    if (!Int32.TryParse(row[0], out address))
+                        continue;
                     int defVal;
                     Int32.TryParse(row[2], out defVal);
                     int writeVal;
@@ -553,9 +558,8 @@ namespace ParameterManager
                     p.Default = defVal;
                     p.Requested = writeVal;
 
-                    // Add throws on a repeated address, which includes two unparsable addresses
-                    // that both became 0.
-                    customParams.Add(address, p);
+                    // A repeated address replaces the earlier row.
+                    customParams[address] = p;
                 }
             }
             return customParams;
@@ -722,15 +726,16 @@ namespace ParameterManager
         public Parameter DequeueReadParam()
         {
             int Address =-1;
+            bool dequeued = false;
 
             if (!ParamsToReadFast.IsEmpty)
-                ParamsToReadFast.TryDequeue(out Address);
+                dequeued = ParamsToReadFast.TryDequeue(out Address);
             else if (!ParamsToReadSlow.IsEmpty)
-                ParamsToReadSlow.TryDequeue(out Address);
+                dequeued = ParamsToReadSlow.TryDequeue(out Address);
 
-            // An address of 0 or below is treated as "nothing dequeued", so a parameter at address
-            // 0 is never returned. The same applies in DequeueWriteParam.
-            if (Address > 0)
+            // Only a successful dequeue returns a parameter, so address 0 is returned too. The
+            // same applies in DequeueWriteParam.
+            if (dequeued)
                 return ParametersInt[Address];
 
             return null;
@@ -883,8 +888,11 @@ namespace ParameterManager
                 if (ParametersInt[address].Value == ParametersInt[address].Requested)
                     continue;
 
-                // Unlike the single-parameter enqueue, this neither checks for duplicates nor
-                // resets IsWriteSuccessful, so an address already queued gets a second entry.
+                // Like the single-parameter enqueue, an address already queued is not added again.
+                if (ParamsToWrite.Contains(address))
+                    continue;
+
+                ParametersInt[address].IsWriteSuccessful = 0;
                 ParamsToWrite.Enqueue(address);
             }
         }
@@ -897,8 +905,7 @@ namespace ParameterManager
         /// <returns> Parameter dequeued from the queue.</returns>
         public Parameter DequeueWriteParam()
         {
-            ParamsToWrite.TryDequeue(out var Address);
-            if (Address > 0)
+            if (ParamsToWrite.TryDequeue(out var Address))
                 return ParametersInt[Address];
 
             return null;
@@ -945,9 +952,9 @@ namespace ParameterManager
         {
             foreach (var address in ParamsPendingRead.Keys)
             {
-                // Every tracked address is incremented, whatever its pending flag holds, because
-                // the loop checks keys and not values.
-                ParametersInt[address].CycleCount++;
+                // Only addresses whose pending flag is set are incremented.
+                if (ParamsPendingRead[address])
+                    ParametersInt[address].CycleCount++;
             }
         }
 
@@ -1021,7 +1028,7 @@ namespace ParameterManager
             // 1).
             addrList.Sort();
 
-            int lastAddr = -1;
+            int lastAddr = -2;
             int sizeCount = 0;
             int chainStart = -1;
 
