@@ -531,7 +531,7 @@ namespace ParameterManager
             }
             else
             {
-                foreach (PassiveControllerEntities.Fault fault in PassiveControllerEntities.FaultManager.getActiveFilterFaults((UInt64)(_filterStatusB)))
+                foreach (PassiveControllerEntities.Fault fault in PassiveControllerEntities.FaultManager.getActiveFilterFaults((UInt64)(_filterStatusB) << 16))
                 {
                     if (fault.isValid)
                     {
@@ -680,7 +680,7 @@ namespace ParameterManager
             {
                 milliSeconds = InvalidData;
             }
-            else if (seconds < 0)
+            if (seconds < 0)
             {
                 seconds = InvalidData;
             }
