@@ -125,7 +125,7 @@ namespace ParameterManager
                 LookUpTable recoveredParamaterData = new LookUpTable();
                 XmlSerializer reader = new XmlSerializer(typeof(List<SerializableKVP<string, List<SerializableKVP<int, int>>>>));
                 // FileMode.Open requires the file to exist already.
-                using (var fs = new System.IO.FileStream(path, System.IO.FileMode.Open))
+                using (var fs = new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.Read))
                 {
                     XmlReader reader1 = XmlReader.Create(fs);
                     var deserialized = (List<SerializableKVP<string, List<SerializableKVP<int, int>>>>)reader.Deserialize(reader1);
