@@ -91,6 +91,8 @@ namespace PassiveSoftwareUpdate
 
         COMMAND_STATE NextCommand;
 
+        private readonly object stateLock = new object();
+
         List<byte> InputBuffer;
 
         int LineToSend;
@@ -161,7 +163,13 @@ namespace PassiveSoftwareUpdate
                             if (Type.GetType("Mono.Runtime") != null && Connection.serialPort.BytesToRead > 0) readData(Connection.serialPort, null);
                             if (DateTime.Now.Subtract(responseTimeout).TotalMilliseconds > this.responseTimeout)
                             {
-                                NextCommand = COMMAND_STATE.Resend;
+                                lock (stateLock)
+                                {
+                                    if (NextCommand == COMMAND_STATE.AwaitingResponse)
+                                    {
+                                        NextCommand = COMMAND_STATE.Resend;
+                                    }
+                                }
                             }
                             break;
                         case COMMAND_STATE.Handshake:
@@ -240,6 +248,7 @@ namespace PassiveSoftwareUpdate
             {
                 Console.WriteLine(e);
                 CommandState = COMMAND_STATE.Faulted;
+                ClosePort();
             }
             catch (Exception e)
             {
@@ -304,7 +313,8 @@ namespace PassiveSoftwareUpdate
                         }                                   
                    
                         // Determine whether if folder chosen does exist
-                        if (Directory.Exists(updateDirectory+path))
+                        if (Directory.Exists(updateDirectory+path) &&
+                            Directory.GetFiles(updateDirectory+path, "*.pqc").Length != 0)
                         {
                             using (FileStream fsSource = new FileStream(Directory.GetFiles(updateDirectory+path, "*.pqc")[0], FileMode.Open))
                             {
@@ -341,6 +351,7 @@ namespace PassiveSoftwareUpdate
                         }
                         else
                         {
+                            targetRev = string.Empty;
                             e = FirmwareUpdateFileException.noPqcFileFound;
                         }
                     }
@@ -384,9 +395,10 @@ namespace PassiveSoftwareUpdate
         byte cs = ComputeChecksum(InputBuffer.GetRange(1, InputBuffer.Count - 4).ToArray());
         byte readChecksum = InputBuffer[InputBuffer.Count - 3];
         // Checksum is 2s off the checksum bytes in the record, and it's a Command record, so state machine time
-        if ((cs == readChecksum) && (InputBuffer[4] == 0x06))
+        if ((cs == readChecksum) && InputBuffer.Count > 5 && (InputBuffer[4] == 0x06))
         {
           inactivityTimer = DateTime.Now;
+          lock (stateLock)
           switch ((ACK_TYPE)InputBuffer[5])
           {
             case ACK_TYPE.ACK_HANDSHAKE_BOOT:
