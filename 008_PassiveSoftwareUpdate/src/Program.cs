@@ -48,7 +48,7 @@ namespace PassiveSoftwareUpdate
             {
                 if (File.Exists(".\\PQvision.exe"))
                 {
-                    Process.Start(".\\PQvision.exe", splitArgs.Length == 4 ? splitArgs[3] : "");
+                    Process.Start(".\\PQvision.exe", splitArgs.Length >= 4 ? splitArgs[3] : "");
                 }
             }
         }
