@@ -126,21 +126,21 @@ namespace PicoScope
             //=> Start a Block - PICO_STATUS ps4000aRunBlock(int16_t handle, int32_t noOfPreTriggerSamples, int32_t noOfPostTriggerSamples, uint32_t timebase, int32_t * timeIndisposedMs, uint32_t segmentIndex, ps4000aBlockReady lpReady, void * pParameter);
             connectedScope.currentStatus = PicoScope4000Library.Imports.RunBlock(connectedScope.handle, 0, (int)sampleCount, connectedScope.calculatedTimebase, out timeIndisposed, 0, _callbackDelegate, IntPtr.Zero);
             Console.WriteLine("Number of time that was disposed: " + timeIndisposed);
-            // Busy-waits with no timeout; if the callback never fires, for example because
-            // RunBlock failed, this loop never ends.
-            while (!readyFlag)
+            // Busy-waits with no timeout; it is skipped when RunBlock failed, but if the callback
+            // otherwise never fires, this loop never ends.
+            while (!readyFlag && connectedScope.currentStatus == 0)
             {
                 Thread.Sleep(0);  // wait for oscilloscope data to be ready
             }
 
-            // Always true after the loop, so the error branch below is never reached.
+            // False after the loop only when RunBlock failed, which reaches the error branch below.
             if (readyFlag)
             {
                 scopeOverflow = 0;
 
                 // Copies samples into the registered buffers and sets scopeOverflow to a bitmask
                 // with one bit per channel, bit 0 being channel A.
-                PicoScope4000Library.Imports.GetValues(connectedScope.handle,
+                connectedScope.currentStatus = PicoScope4000Library.Imports.GetValues(connectedScope.handle,
                                                  0,
                                                  ref sampleCount,
                                                  1,
@@ -152,6 +152,12 @@ namespace PicoScope
                 // clear buffers before using them for the first time
                 rawScopeData.SetupBuffers(PicoScope.MAX_CHANNELS);
                 scaledScopeData.SetupBuffers(PicoScope.MAX_CHANNELS);
+
+                if (connectedScope.currentStatus != 0)
+                {
+                    Console.WriteLine("USB scope error getting values :" + connectedScope.currentStatus);
+                    return;
+                }
 
                 for (int i = 0; i < sampleCount; i++)
                 {
@@ -197,10 +203,9 @@ namespace PicoScope
                         Imports.Range range = connectedScope.channelSettings[i].range;
                         double maxValue = scaledScopeData.GetMaxChannelData(i);//This function gets the maximum value inside of the channel data
                         Console.WriteLine("Max channel data: " + maxValue);
-                        // Compares the scaled value (volts times 100) with the range in
-                        // millivolts. For the 20 mV range, full scale of 0.02 V scales to 2, which
-                        // stays below 20.
-                        double maxInputRange = scopeChannelInputRangesMV[(int)range];
+                        // Converts the range in millivolts to the same scaled units as the data
+                        // before comparing. For the 20 mV range, full scale of 0.02 V scales to 2.
+                        double maxInputRange = ProbeScaling(scopeChannelInputRangesMV[(int)range] * 0.001, i);
                         Console.WriteLine("Max Input Range: " + maxInputRange);
 
                         if (maxValue >= maxInputRange)
