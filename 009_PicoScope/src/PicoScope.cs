@@ -163,6 +163,7 @@ namespace PicoScope
                 if (picoConn.currentStatus != Imports.OK &&
                     picoConn.currentStatus != Imports.POWER_SUPPLY_CONNECTED)
                 {
+                    Imports.CloseUnit(picoConn.handle);
                     return GeneratedErrorCodes(picoConn.currentStatus) ;
                 }
             }
@@ -176,6 +177,10 @@ namespace PicoScope
                 FoundScopes.Add(picoConn);
 
                 this.ConnectedScope = picoConn;
+            }
+            else
+            {
+                Imports.CloseUnit(picoConn.handle);
             }
 
             // Returns the mapped status; unknown codes come back as PICO_NOT_FOUND.
@@ -240,8 +245,9 @@ namespace PicoScope
         /// </summary>
         public void SetIndividualChannel(Imports.Range range, Imports.Channel channelnum)
         {
-            // The range is stored before the driver call, so the stored setting changes even when
-            // SetChannel fails; the scaling in StartCapture reads this stored value.
+            // The range is stored before the driver call and put back if SetChannel fails; the
+            // scaling in StartCapture reads this stored value.
+            var previousRange = ConnectedScope.channelSettings[(int)channelnum].range;
             ConnectedScope.channelSettings[(int)channelnum].range = range;
             uint status = 0;
             
@@ -288,6 +294,10 @@ namespace PicoScope
                     default:
                         break;
                 }
+                if (status != 0x00000023)
+                {
+                    ConnectedScope.channelSettings[(int)channelnum].range = previousRange;
+                }
             }
 
         }
@@ -319,8 +329,8 @@ namespace PicoScope
                                                             (PicoScope4000Library.Imports.Coupling)ConnectedScope.channelSettings[ch].coupling,               // type of coupling
                                                             (PicoScope4000Library.Imports.Range)ConnectedScope.channelSettings[ch].range,              // voltage range
                                                             ConnectedScope.channelSettings[ch].analogOffset);        // analog offset  
-                // The status is kept in a local only; ConnectedScope.currentStatus is not changed,
-                // so ConnectToScope can still report success after a channel failed.
+                // A failing status is stored in ConnectedScope.currentStatus, so ConnectToScope
+                // reports failure after a channel failed; the user-callback code counts as success.
                 if (status != PicoScope4000Library.Imports.OK)
                 {
                     switch (status)
@@ -356,7 +366,11 @@ namespace PicoScope
                     }
                     // The first failing channel ends the loop, and the channels after it are not
                     // sent to the driver.
-                    return;
+                    if (status != 0x00000023)
+                    {
+                        ConnectedScope.currentStatus = status;
+                        return;
+                    }
                 }                
             }
         }
@@ -445,9 +459,13 @@ namespace PicoScope
             //This function helps turn the USB device to start providing power
 
             System.Text.StringBuilder serialBuilder = new System.Text.StringBuilder(serialNumber);
-            // The returned status is discarded; a failed open leaves the previous ConnectedScope
-            // in place and the steps below run against it.
-            StartConnection(serialBuilder);
+            // A failed open leaves the previous ConnectedScope in place, so the steps below are
+            // skipped and false is returned.
+            PicoScopeInitErrorCodes openStatus = StartConnection(serialBuilder);
+            if (openStatus != PicoScopeInitErrorCodes.PICO_OK && openStatus != PicoScopeInitErrorCodes.PICO_POWER_SUPPLY_CONNECTED)
+            {
+                return false;
+            }
 
             //Setting Pico Channels
             SetConnectedPicoChannels(PicoScope4000Library.Imports.Range.Range_20MV);
@@ -570,13 +588,15 @@ namespace PicoScope
             System.Text.StringBuilder line = new System.Text.StringBuilder((int)80);
 
             short requiredSize = 0;
-            // Only info indexes 0 to 8 are requested, so cases at index 9 or higher in the switch
-            // below are never reached.
-            for (uint i = 0; i < (uint)9; i++)
+            // Info indexes 0 to PICO_FIRMWARE_VERSION_2 are requested, so every case in the switch
+            // below can be reached.
+            for (uint i = 0; i <= (uint)PicoInfo.PICO_FIRMWARE_VERSION_2; i++)
             {
-                // The same builder is reused for every index and the returned status is ignored,
-                // so a failed query stores whatever text is left in it.
-                Imports.GetUnitInfo(_Scope.handle, line, (short)80, ref requiredSize, i);
+                // The same builder is reused for every index; a failed query leaves its field unset.
+                if (Imports.GetUnitInfo(_Scope.handle, line, (short)80, ref requiredSize, i) != Imports.OK)
+                {
+                    continue;
+                }
 
                 switch (i)
                 {
