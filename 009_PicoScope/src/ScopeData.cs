@@ -1,6 +1,7 @@
 using PicoScope4000Library;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 
@@ -22,7 +23,7 @@ namespace PicoScope
         {
             numberOfChannels = 0;
             // A one-slot array holding null until SetupBuffers runs, so Clear skips it and saving
-            // before setup fails.
+            // before setup writes nothing.
             channelData = new List<double>[1];//Instantiate to at least 1 value, this is being done because we don't know for sure how many scopes are initalizing data, but we know at least one is
             channelTime = new List<double>();
             dataIsSet = false;
@@ -127,9 +128,9 @@ namespace PicoScope
             Console.WriteLine("CSV File:" + file);
             Console.WriteLine("File Created");
 
-            // Only channel 0's length is compared; the row loop also reads channels 1 and 2 and so
-            // expects exactly three channels of equal length.
-            if (channelTime.Count == channelData[0].Count)//Saves only if equal,
+            // The row loop reads channels 0, 1 and 2, so saving needs at least three set-up
+            // channels, each as long as the time list.
+            if (numberOfChannels >= 3 && channelTime.Count == channelData[0].Count && channelTime.Count == channelData[1].Count && channelTime.Count == channelData[2].Count)//Saves only if equal,
                                                           //Else state isn't updates, thats
                                                           //Intentionally to help it crash less
             {
@@ -146,10 +147,10 @@ namespace PicoScope
                     for (int i = 0; i < channelTime.Count; i++)
                     {
                         // add the time values from the first channel
-                        String row = channelTime[i].ToString();
+                        String row = channelTime[i].ToString(CultureInfo.InvariantCulture);
 
                         // add the channel data
-                        row += "," + channelData[0][i] + "," + channelData[1][i] + "," + channelData[2][i];
+                        row += "," + channelData[0][i].ToString(CultureInfo.InvariantCulture) + "," + channelData[1][i].ToString(CultureInfo.InvariantCulture) + "," + channelData[2][i].ToString(CultureInfo.InvariantCulture);
                         writer.WriteLine(row);
 
                     }
