@@ -25,7 +25,7 @@ namespace PicoScope
             int arraySize = (int)pointsPerCycle;
             int numberOfPointsToLookAt = arraySize;
 
-            double[] Dr = new double[arraySize], Di = new double[arraySize]; // det real and det implex parts
+            double[] Dr = new double[52], Di = new double[52]; // det real and det implex parts
             _ = new double[numberOfPointsToLookAt]; // test arrays
 
             // Bin K is K cycles across the window; for example 200 points gives 2π/200 per sample
@@ -38,8 +38,7 @@ namespace PicoScope
 
                 for (int N = 0; N < arraySize; N++)
                 {
-                    // Indexes Dr and Di by K up to 51, so pointsPerCycle must be above 51 or this
-                    // throws IndexOutOfRangeException.
+                    // Indexes Dr and Di by K up to 51, so both hold 52 entries.
                     Dr[K] = Dr[K] + signal[N] * Math.Cos(Ang * N);   // real Part
                     Di[K] = Di[K] + signal[N] * Math.Sin(Ang * N);
                 }
@@ -47,8 +46,8 @@ namespace PicoScope
                 // Sum over N then divided by N gives half the peak amplitude, so a sine with peak
                 // A gives A/2 here.
                 spectrumResult[K - 1] = Math.Sqrt((Dr[K] * Dr[K]) + (Di[K] * Di[K])) / (arraySize);
-                // Abs folds the angle into 0 to 90 degrees, losing quadrant and sign.
-                phaseAngleResult[K - 1] = 180 * Math.Atan(Math.Abs((Di[K]) / (Dr[K]))) / Math.PI;
+                // Atan2 keeps quadrant and sign, giving -180 to 180 degrees.
+                phaseAngleResult[K - 1] = 180 * Math.Atan2(Di[K], Dr[K]) / Math.PI;
             }
 
             // A near-zero fundamental means no usable signal, and the ratios computed from it
@@ -163,18 +162,8 @@ namespace PicoScope
                 Math.Abs(Ch3Rms - averageVoltage),
             };
 
-            double min = 0;
-            // Keeps the last positive deviation, not the smallest one.
-            foreach (var item in temp)
-            {
-                if (item > 0)
-                {
-                    min = item;
-                }
-            }
-
-            // Adds that deviation back to the average, so the result is never below the average.
-            LowestRms = min + averageVoltage;
+            // The lowest of the three phase RMS values.
+            LowestRms = Math.Min(Ch1Rms, Math.Min(Ch2Rms, Ch3Rms));
 
             // Largest deviation from the average as a percent of the average; for example 230, 220
             // and 240 give 10/230 × 100 ≈ 4.35%.
