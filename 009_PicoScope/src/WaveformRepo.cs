@@ -27,6 +27,9 @@ namespace PicoScope
 
         private double voltageImbalance = 0;
 
+        private readonly string[] measuredRms = new string[3];
+        private readonly string[] measuredPercFund = new string[3];
+
         /// <summary>
         /// Returns a list that is either a single NoError or one or more failure codes, never a mix
         /// that ends in NoError after a failure.
@@ -125,6 +128,12 @@ namespace PicoScope
                     // Distinct keeps first-seen order, so NoError stays at the front and the last
                     // element is a failure code.
                     parsedErrorCodes = errorCodes.Distinct().ToList();
+                    measuredRms[0] = channelData.channel1RMS.ToString();
+                    measuredRms[1] = channelData.channel2RMS.ToString();
+                    measuredRms[2] = channelData.channel3RMS.ToString();
+                    measuredPercFund[0] = channelData.channel1PercFund[0].ToString();
+                    measuredPercFund[1] = channelData.channel2PercFund[0].ToString();
+                    measuredPercFund[2] = channelData.channel3PercFund[0].ToString();
                     channelData.InitData();
                     TimeShiftedChannelData.Clear();
                     ValdWaveformData = false;
@@ -220,30 +229,30 @@ namespace PicoScope
                             "Voltage Imbalance Found: " + Math.Round(voltageImbalance) + "% \n");
                         break;
                     case WaveformErrorCodes.Ch1VoltageNotWithinRange:
-                        // Reads RMS live from the table; after a failed import InitData has reset
-                        // it to 0, so the message shows 0.
+                        // Reads the RMS captured before InitData reset the table on the failed
+                        // import.
                         ErrorInfoListBoxString.Add("Ch1 Voltage Waveform with less than 200Vrms. " +
-                            "Measured Rms:" + channelData.channel1RMS + " \n");
+                            "Measured Rms:" + measuredRms[0] + " \n");
                         break;
                     case WaveformErrorCodes.Ch2VoltageNotWithinRange:
                         ErrorInfoListBoxString.Add("Ch2 Voltage Waveform with less than 200Vrms. " +
-                            "Measured Rms:" + channelData.channel2RMS + " \n");
+                            "Measured Rms:" + measuredRms[1] + " \n");
                         break;
                     case WaveformErrorCodes.Ch3VoltageNotWithinRange:
                         ErrorInfoListBoxString.Add("Ch3 Voltage Waveform with less than 200Vrms. " +
-                            "Measured Rms:" + channelData.channel3RMS + " \n");
+                            "Measured Rms:" + measuredRms[2] + " \n");
                         break;
                     case WaveformErrorCodes.Ch1VoltageHasAlotOfHarmonics:
                         ErrorInfoListBoxString.Add("Ch1 Voltage Waveform has Harmonics check Fixture. " +
-                            "Measured Fundemntal Harmonic:" + channelData.channel1PercFund[0] + " \n");
+                            "Measured Fundemntal Harmonic:" + measuredPercFund[0] + " \n");
                         break;
                     case WaveformErrorCodes.Ch2VoltageHasAlotOfHarmonics:
                         ErrorInfoListBoxString.Add("Ch2 Voltage Waveform has Harmonics check Fixture. " +
-                            "Measured Fundemntal Harmonic:" + channelData.channel2PercFund[0] + " \n");
+                            "Measured Fundemntal Harmonic:" + measuredPercFund[1] + " \n");
                         break;
                     case WaveformErrorCodes.Ch3VoltageHasAlotOfHarmonics:
                         ErrorInfoListBoxString.Add("Ch3 Voltage Waveform has Harmonics check Fixture. " +
-                            "Measured Fundemntal Harmonic:" + channelData.channel3PercFund[0] + " \n");
+                            "Measured Fundemntal Harmonic:" + measuredPercFund[2] + " \n");
                         break;
                 }
             }
