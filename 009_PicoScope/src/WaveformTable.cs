@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Security.Policy;
 
@@ -245,10 +246,10 @@ namespace PicoScope
                 string[] lineStorage = line.Split(',');
                 if (lineStorage.Count() >= 4)
                 {
-                    double.TryParse(lineStorage[0], out double columnOne);
-                    double.TryParse(lineStorage[1], out double columnTwo);
-                    double.TryParse(lineStorage[2], out double columnThree);
-                    double.TryParse(lineStorage[3], out double columnFour);
+                    double.TryParse(lineStorage[0], NumberStyles.Float, CultureInfo.InvariantCulture, out double columnOne);
+                    double.TryParse(lineStorage[1], NumberStyles.Float, CultureInfo.InvariantCulture, out double columnTwo);
+                    double.TryParse(lineStorage[2], NumberStyles.Float, CultureInfo.InvariantCulture, out double columnThree);
+                    double.TryParse(lineStorage[3], NumberStyles.Float, CultureInfo.InvariantCulture, out double columnFour);
                     timeData.Add(columnOne);
                     channel1.Add(columnTwo);
                     channel2.Add(columnThree);
