@@ -204,6 +204,13 @@ namespace SinewaveSoftwareUpdate
 
         private void bwDeviceInfo_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                this.tbxStatus.Text = "Device information could not be read";
+                this.btnStartUpdate.Enabled = this.btnStartUpdate.Text == "Exit";
+                MessageBox.Show(e.Error.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             this.txtModel.Visible = true;
             this.lblModel.Visible = true;
             this.lblSoftware.Visible = true;
@@ -224,6 +231,8 @@ namespace SinewaveSoftwareUpdate
             }
             else
             {
+                if (bwDeviceInfo.IsBusy)
+                    return;
                 if (MessageBox.Show("PQconnect board may require the user to recalibrated the board to the Unit. Please proceed with caution",
                 "Warning!", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) != DialogResult.OK)
                     return;
@@ -257,7 +266,11 @@ namespace SinewaveSoftwareUpdate
         {
             serialInterface.openComs();
             bool result = ModbusInterface.WriteModbusSingle(serialInterface, modbusSlaveID, ParamTable[ParamMap.BOOTLOADER_START], 1);
-            if (!result) return;
+            if (!result)
+            {
+                serialInterface.closeComs();
+                throw new IOException("Device did not accept the bootloader request.");
+            }
             // Gives the device time to reset into its bootloader before the port is released for
             // the update logic.
             Thread.Sleep(2400);
@@ -375,7 +388,7 @@ namespace SinewaveSoftwareUpdate
         }
 
         /// <summary>
-        /// Reference value for the step rule in bwUpdate_ProgressChanged. It starts at 15 and
+        /// Reference value for the change check in bwUpdate_ProgressChanged. It starts at 15 and
         /// changes only when a programming report is shown.
         /// </summary>
         int OldProgress = 15;
@@ -407,10 +420,9 @@ namespace SinewaveSoftwareUpdate
                     else
                     {
                         
-                        // The bar moves only when the new value is below OldProgress + 5. Starting
-                        // from 15, a report of 18 is shown and becomes the new OldProgress, while
-                        // a report of 25 is ignored.
-                        if((OldProgress + 5) > progress)
+                        // The bar moves whenever the new value differs from OldProgress. Starting
+                        // from 15, a report of 18 or 25 is shown and becomes the new OldProgress.
+                        if(OldProgress != progress)
                         {
                             this.circularProgressBar1.Value = progress;
                             this.circularProgressBar1.Text = this.circularProgressBar1.Value.ToString() + "%";
@@ -530,7 +542,15 @@ namespace SinewaveSoftwareUpdate
 
 
                 tbxStatus.Text = "Branching To Bootloader";
-                branchToBootloader();
+                try
+                {
+                    branchToBootloader();
+                }
+                catch (IOException ex)
+                {
+                    tbxStatus.Text = ex.Message;
+                    return;
+                }
                 tbxStatus.Text = "Software Update InProgress";
                 // Set before starting bwUpdate so the window can't be closed while the device is
                 // in its bootloader.
