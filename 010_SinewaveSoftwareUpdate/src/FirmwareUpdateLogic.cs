@@ -184,23 +184,23 @@ namespace SinewaveSoftwareUpdate
                         case COMMAND_STATE.Handshake:
                             Console.WriteLine("Requesting Handshake");
                             start = DateTime.Now;
-                            SerialSend(Connection.serialPort, GetCommand(COMMAND_TYPE.CMD_HANDSHAKE));
                             CommandState = COMMAND_STATE.Handshake;
                             NextCommand = COMMAND_STATE.AwaitingResponse;
+                            SerialSend(Connection.serialPort, GetCommand(COMMAND_TYPE.CMD_HANDSHAKE));
                             break;
                         case COMMAND_STATE.Erase:
                             Console.WriteLine("Requesting Erase...");
                             start = DateTime.Now;
-                            SerialSend(Connection.serialPort, GetCommand(COMMAND_TYPE.CMD_ERASE));
                             CommandState = COMMAND_STATE.Erase;
                             NextCommand = COMMAND_STATE.AwaitingResponse;
+                            SerialSend(Connection.serialPort, GetCommand(COMMAND_TYPE.CMD_ERASE));
                             break;
                         case COMMAND_STATE.PollEraseComplete:
                             Console.WriteLine("Requesting Erase Comlete Confirmation...");
                             start = DateTime.Now;
-                            SerialSend(Connection.serialPort, GetCommand(COMMAND_TYPE.CMD_POLL_ERASE));
                             CommandState = COMMAND_STATE.PollEraseComplete;
                             NextCommand = COMMAND_STATE.AwaitingResponse;
+                            SerialSend(Connection.serialPort, GetCommand(COMMAND_TYPE.CMD_POLL_ERASE));
                             break;
                         case COMMAND_STATE.Program:
                             Console.WriteLine("Requesting Program - line " + LineToSend);
@@ -208,9 +208,9 @@ namespace SinewaveSoftwareUpdate
 
                             var rounded_progress = Math.Round((LineToSend * 100.0) / TotalHexLines, 1);
                             Console.WriteLine((LineToSend * 100.0) / TotalHexLines + "% complete");
-                            SerialSend(Connection.serialPort, HexLines[LineToSend++]);
                             CommandState = COMMAND_STATE.Program;
                             NextCommand = COMMAND_STATE.AwaitingResponse;
+                            SerialSend(Connection.serialPort, HexLines[LineToSend++]);
 
                             if (lasts == rounded_progress)
                             {
@@ -233,9 +233,9 @@ namespace SinewaveSoftwareUpdate
                         case COMMAND_STATE.Reset:
                             Console.WriteLine("Requesting Reset");
                             start = DateTime.Now;
-                            SerialSend(Connection.serialPort, GetCommand(COMMAND_TYPE.CMD_RESET));
                             CommandState = COMMAND_STATE.Reset;
                             NextCommand = COMMAND_STATE.AwaitingResponse;
+                            SerialSend(Connection.serialPort, GetCommand(COMMAND_TYPE.CMD_RESET));
                             break;
                         case COMMAND_STATE.Resend:
                             Console.WriteLine("Resending previous command\n");
@@ -261,6 +261,7 @@ namespace SinewaveSoftwareUpdate
             {
                 Console.WriteLine(ioexception);
                 CommandState = COMMAND_STATE.Faulted;
+                this.ClosePort();
             }
             catch (Exception ex)
             {
@@ -337,7 +338,7 @@ namespace SinewaveSoftwareUpdate
                         }
                     }
 
-                    if (Directory.Exists(updateDirectory + dirStructure))
+                    if (Directory.Exists(updateDirectory + dirStructure) && Directory.GetFiles(updateDirectory + dirStructure, "*.pqc").Count() > 0)
                     {
                         using (FileStream fileStream = new FileStream(Directory.GetFiles(updateDirectory + dirStructure, "*.pqc")[0], FileMode.Open))
                         {
@@ -374,7 +375,7 @@ namespace SinewaveSoftwareUpdate
             catch (ArgumentException e)
             {
                 Console.WriteLine(e.ToString());
-                returnStatus = FirmwareUpdateFileException.noPqcFileFound;
+                returnStatus = FirmwareUpdateFileException.unknownSoftware;
             }
             catch (Exception e)
             {
