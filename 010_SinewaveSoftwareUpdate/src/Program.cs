@@ -14,7 +14,7 @@ namespace SinewaveSoftwareUpdate
         [STAThread]
         public static void Main(string[] args)
         {
-            System.Console.WriteLine("arges: {0}", args);
+            System.Console.WriteLine("arges: {0}", string.Join(" ", args));
             string[] dataParams = new string[0];
             if (args.Length == 1)
             {
@@ -52,7 +52,7 @@ namespace SinewaveSoftwareUpdate
                 //Start PQvision after update process
                 if (System.IO.File.Exists(@".\PQvision.exe"))
                 {
-                    System.Diagnostics.Process.Start(@".\PQvision.exe", ((dataParams.Length == 4) ? dataParams[3] : ""));
+                    System.Diagnostics.Process.Start(@".\PQvision.exe", ((dataParams.Length >= 4) ? dataParams[3] : ""));
                 }
             }
         }
