@@ -75,7 +75,7 @@ namespace PassiveControllerLogic.Test
         [Fact]
         public void HistoryRecordDecodesWhenItsWordsSumToZero()
         {
-            int[] words = { 100, 1, 0x3C05, 0x0001, 0, 0, 0, 0 };
+            int[] words = { 100, 1, 0x3C05, 0x0001, 0x0001, 0, 0, 0 };
             words[7] = (0x10000 - words.Take(7).Sum() % 0x10000) & 0xFFFF;
             var record = new HistoryRecord(2904, 0);
             record.ParseRawData(words);
@@ -84,6 +84,9 @@ namespace PassiveControllerLogic.Test
             Assert.Equal(65636, record.seconds);
             Assert.Equal(5, record.powerCycleCount);
             Assert.Equal(600, record.milliSeconds);
+            // Filter B's word holds the filter faults from bit 16 on.
+            Assert.Equal("0x0001 - TUN_A", record.GetFormatedFilterAString());
+            Assert.Equal("0x0001 - CLOSE_LIMIT", record.GetFormatedFilterBString());
 
             words[3] = 2;
             record.ParseRawData(words);

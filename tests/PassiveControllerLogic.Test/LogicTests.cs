@@ -161,6 +161,11 @@ namespace PassiveControllerLogic.Test
             var generated = new FilterModel { type = "HGP", ratedVoltage = "480", ratedFrequency = "60" };
             Assert.True(generated.GeneratePartNumer("25"));
             Assert.Equal("HGP0025AW", generated.filterPN);
+            Assert.False(generated.GeneratePartNumer(""));
+
+            // The part-number generator's fixed 400 V, 50 Hz pass.
+            Assert.True(filter.ParseModel("HGL0100LX3C1000"));
+            Assert.Equal(new[] { "HGL", "100", "400", "50" }, new[] { filter.type, filter.ratedPower, filter.ratedVoltage, filter.ratedFrequency });
         }
 
         [Fact]
@@ -222,11 +227,37 @@ namespace PassiveControllerLogic.Test
                 CustomFilterModel read = CustomRatingTableRepo.GetFilterData(file, "TEST-FILTER-1");
                 Assert.Equal(new[] { "SHEET-1", "HGP", "480", "25", "HP" },
                     new[] { read.customParameterSheet, read.type, read.ratedVoltage, read.ratedPower, read.unitOfPower });
+
+                CustomFilterModel missing = CustomRatingTableRepo.GetFilterData(file, "NO-SUCH-FILTER");
+                Assert.Equal(new[] { "NO-SUCH-FILTER", "", "" }, new[] { missing.filterPN, missing.type, missing.ratedPower });
             }
             finally
             {
                 if (before == null) File.Delete(file); else File.WriteAllText(file, before);
             }
+        }
+
+        [Fact]
+        public void CustomSheetIsCopiedWithoutItsPowerAndPartNumberLines()
+        {
+            string source = Path.GetTempFileName(), copy = Path.GetTempFileName();
+            File.WriteAllLines(source, new[] { "520\tRATED_CURRENT\t0\t50", "PART_NUMBER\tSHEET-1", "RATED_POWER\t25", "521\tRATED_VOLTAGE\t0\t4800" });
+
+            CustomParameterSheetRepo.WriteCustomParameterSheet(source, copy);
+
+            Assert.Equal(new[] { "520\tRATED_CURRENT\t0\t50", "521\tRATED_VOLTAGE\t0\t4800" }, File.ReadAllLines(copy));
+            File.Delete(source);
+            File.Delete(copy);
+        }
+    }
+
+    public class SerialNumberTests
+    {
+        [Fact]
+        public void SerialStringParsesBackToItsJobAndLine()
+        {
+            SerialNumber.ParseSerialNumberString(SerialNumber.GetSerialNumberString(1, 12346), out uint line, out uint job);
+            Assert.Equal(new uint[] { 1, 12346 }, new[] { line, job });
         }
     }
 }
