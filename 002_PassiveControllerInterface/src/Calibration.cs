@@ -511,6 +511,7 @@ namespace PassiveControllerInterface
 
         private void cbxCustomUnitSelectRecheck_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (cbxCustomUnitSelectRecheck.SelectedIndex < 0) return;
             string filePath = customUnitNetworkLocation + cbxCustomUnitSelectRecheck.SelectedItem.ToString() + ".txt";
 
 

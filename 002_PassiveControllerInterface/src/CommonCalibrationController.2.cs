@@ -159,14 +159,14 @@ namespace PassiveControllerInterface
             this.data.ParamTable.EnqueueReadParam(ParamMap.CONFIG_MODE_ACTIVE, true);
             var ActiveSensingMode = this.data.ParamTable[ParamMap.CONFIG_MODE_ACTIVE].Value; 
             Console.WriteLine(ActiveSensingMode);
-            // A mode of 0 is treated as not yet known, and the read is queued again until a value
-            // other than zero arrives. The loop has no limit, so a board that keeps reporting 0
-            // blocks here.
-            while (ActiveSensingMode == 0)
+            // The read is queued again until it has succeeded; a mode of 0 is a value the board
+            // may report.
+            while (this.data.ParamTable[ParamMap.CONFIG_MODE_ACTIVE].IsLastReadSuccessful == 0)
             {
                 this.data.ParamTable.EnqueueReadParam(ParamMap.CONFIG_MODE_ACTIVE, true);
                 ActiveSensingMode = this.data.ParamTable[ParamMap.CONFIG_MODE_ACTIVE].Value;
             }
+            ActiveSensingMode = this.data.ParamTable[ParamMap.CONFIG_MODE_ACTIVE].Value;
             
             return (ConfigSensingMode)ActiveSensingMode;
         }

@@ -25,6 +25,11 @@ namespace PassiveControllerInterface
 		/// </summary>
 		private void buttonCheckConfig_Click(object sender, EventArgs e)
 		{
+			// The custom model number is read from the selected part's table before it is shown.
+			if (gbxConfigurationReCheck.modelRecheckUseCustom)
+			{
+				GetCustomsModelNumber();
+			}
 			gbxConfigurationReCheck.ConfiguratioReCheckPoll();
 
 			Log.AppendLog("Performining configuration recheck.");

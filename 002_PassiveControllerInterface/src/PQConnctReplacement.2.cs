@@ -1077,15 +1077,18 @@ namespace PassiveControllerInterface
                 Log.AppendLog("Saving Changes");
 
                 #region Save Parameters Async
-                // The loop retries SaveParameters until it returns true, with no limit and no
-                // delay, so a board that never accepts the save keeps this worker busy and the
-                // loading window stays up.
                 asyncWorker.DoWork += delegate (object bwSender, DoWorkEventArgs bwE)
                 {
                     // Call Async Save Parameters
+                    // Calls SaveParameters until it returns true, at most three times; the
+                    // completion handler reports a save that never succeeded.
+                    int tries = 0;
+                    bool saved;
                     do
                     {
-                    } while (!Controller.logic.SaveParameters());
+                        saved = Controller.logic.SaveParameters();
+                    } while (!saved && ++tries < 3);
+                    bwE.Result = saved;
                 };
 
                 // RunWorkerCompleted runs on the UI thread, which is why the adjustments, log
@@ -1093,6 +1096,14 @@ namespace PassiveControllerInterface
                 // DoWork.
                 asyncWorker.RunWorkerCompleted += delegate (object bwS, RunWorkerCompletedEventArgs bwE)
                 {
+                    // A failed save is reported and may be tried again with the same button.
+                    if (!(bool)bwE.Result)
+                    {
+                        Log.AppendLog("Saving changes failed.");
+                        hideLoadingWindow();
+                        MessageBox.Show("The changes could not be saved to the board.", "Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
                     // Set Adjusts on last page. Prevents other problems from happening.
                     Controller.SetAdjustments();
                     Log.AppendLog("Dumping logs to network File");

@@ -1035,14 +1035,28 @@ namespace PassiveControllerInterface
 
                 asyncWorker.DoWork += delegate (object bwSender, DoWorkEventArgs bwE)
                 {
-                    // Keeps calling SaveParameters until it returns true, so the completion
-                    // handler runs only after a successful save.
-                    do { } while (!Controller.logic.SaveParameters());
+                    // Calls SaveParameters until it returns true, at most three times; the
+                    // completion handler reports a save that never succeeded.
+                    int tries = 0;
+                    bool saved;
+                    do
+                    {
+                        saved = Controller.logic.SaveParameters();
+                    } while (!saved && ++tries < 3);
+                    bwE.Result = saved;
                 };
 
                 asyncWorker.RunWorkerCompleted += delegate (object bwS, RunWorkerCompletedEventArgs bwE)
                 {
-                
+                    // A failed save is reported and may be tried again with the same button.
+                    if (!(bool)bwE.Result)
+                    {
+                        Log.AppendLog("Saving changes failed.");
+                        hideLoadingWindow();
+                        MessageBox.Show("The changes could not be saved to the board.", "Save", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
+
 
 
                 //Setting Custom Filters group adjustments.

@@ -176,14 +176,17 @@ namespace PassiveControllerData
 
                 var status = readChunk(address, length, out double[] data, scale);
                 // Values are copied only when the chunk decoded successfully; otherwise data stays
-                // empty. In that case dataInd does not advance, so later chunks are written where
-                // the missing one would have gone.
+                // empty and the chunk's place is skipped, so later chunks keep their positions.
                 if (data.Length > 0)
                 {
                     for (int j = 0; j < length; j++)
                     {
                         traceToRead.data[dataInd++] = data[j];
                     }
+                }
+                else
+                {
+                    dataInd += length;
                 }
                 if (status == PacketStatus.STATUS_NO_RESPONSE)
                 {

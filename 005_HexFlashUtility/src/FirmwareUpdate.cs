@@ -109,8 +109,14 @@ namespace Hex_Flash_Utility
         {
             DeviceInfoUpdateState updateState = DeviceInfoUpdateState.requestModel;
             bool running = true;
+            int reads = 0;
             while (!bwDeviceInfo.CancellationPending && running)
             {
+                // A device that gives no valid answer to ten reads is reported as unreadable.
+                if (++reads > 10)
+                {
+                    throw new TimeoutException("The device did not answer.");
+                }
                 switch (updateState)
                 {
                     case DeviceInfoUpdateState.requestModel:

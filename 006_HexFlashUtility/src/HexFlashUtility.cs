@@ -115,14 +115,16 @@ namespace Hex_Flash_Utility
             serialPort.DataReceived += new SerialDataReceivedEventHandler(readData);
         }
         /// <summary>
-        /// This constructor never creates serialPort, so calling RunHexUpdate after it throws a
-        /// NullReferenceException.
+        /// Flashes PQCMain.hex through the port the interface names.
         /// </summary>
         public HexFlashUtility( SerialInterface serialInterface)
         {
             HexLines = File.ReadAllText("PQCMain.hex").Replace("\r\n", "\r\n?").Split('?');
             TotalHexLines = HexLines.Count();
             this.serialInterface = serialInterface;
+            this.ComPort = serialInterface.portName;
+            serialPort = new SerialPort();
+            serialPort.DataReceived += new SerialDataReceivedEventHandler(readData);
         }
         public void RunHexUpdate()
         {

@@ -396,16 +396,22 @@ namespace PicoScope
                 {
                     Console.WriteLine(e.ToString());
                 }
-                // Increases the index until the driver accepts BUFFER_SIZE samples at it; the loop
-                // does not stop if no index is ever accepted.
-                while (PicoScope4000Library.Imports.GetTimebase(
+                // Increases the index until the driver accepts BUFFER_SIZE samples at it; any
+                // error other than an invalid timebase ends the search and is kept as the status.
+                uint status;
+                while ((status = PicoScope4000Library.Imports.GetTimebase(
                     ConnectedScope.handle, 
                     timebaseIndex,
                     ConnectedScope.BUFFER_SIZE,
                     ref ConnectedScope.CalculatedTimeInterval,
                     ref returnedMaxSamples,
-                    0) != 0)//Note : On The driver imported "out returnedMaxSamples"  and "CalculatedTimeInterval" have been changed to ref from out, else error
+                    0)) != 0)//Note : On The driver imported "out returnedMaxSamples"  and "CalculatedTimeInterval" have been changed to ref from out, else error
                 {
+                    if (status != 0x0000000E) // PICO_INVALID_TIMEBASE
+                    {
+                        ConnectedScope.currentStatus = status;
+                        return;
+                    }
                     // A higher index means a longer sample interval, so the first accepted index
                     // is the fastest rate that works.
                     timebaseIndex++;

@@ -94,14 +94,13 @@ namespace PicoScope
             if (channelData != null && channel < numberOfChannels && channelData[channel] != null)
             {
                 // Only the highest positive value is checked, so a clip on the negative side is
-                // not detected here.
-                return (new List<double>(channelData[channel])).Max();
+                // not detected here. A channel with no samples gives 0.
+                return (new List<double>(channelData[channel])).DefaultIfEmpty().Max();
             }
             else
             {
-                // Max on an empty list throws InvalidOperationException, so this branch never
-                // returns a value.
-                return (new List<double>()).Max();
+                // A channel not set up gives 0.
+                return (new List<double>()).DefaultIfEmpty().Max();
             }
         }
         public List<double> GetChannelTime()

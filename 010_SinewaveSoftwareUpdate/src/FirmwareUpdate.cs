@@ -135,16 +135,21 @@ namespace SinewaveSoftwareUpdate
 
         /// <summary>
         /// Small state machine that reads the model, then the software version. A failed read
-        /// leaves the state unchanged and is retried at once. The loop ends only on success or
-        /// cancellation, so an unresponsive device keeps it spinning. The caller must have the port
-        /// open.
+        /// leaves the state unchanged and is retried at once. The loop ends on success or
+        /// cancellation; a device that gives no valid answer to ten reads is reported as
+        /// unreadable. The caller must have the port open.
         /// </summary>
         private void getDeviceInfo()
         {
             DeviceInfoUpdateState state = DeviceInfoUpdateState.requestModel;
             bool completed = false;
+            int reads = 0;
             while (!bwDeviceInfo.CancellationPending && !completed)
             {
+                if (++reads > 10)
+                {
+                    throw new TimeoutException("The device did not answer.");
+                }
                 PassiveControllerData.ModbusPacket resp;
                 switch (state)
                 {

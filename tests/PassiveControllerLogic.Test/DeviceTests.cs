@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using System.Threading.Tasks;
 using ParameterManager;
 using PassiveControllerData;
+using PassiveControllerEntities;
 using Xunit;
 
 // Test classes run one after another: each PCData loads the installed parameter table, and under
@@ -146,6 +149,44 @@ namespace PassiveControllerLogic.Test
             finally
             {
                 data.ReleaseBackgroundProcess();
+            }
+        }
+
+        [Fact]
+        public void TraceChunkWithNoReplyKeepsTheNextInItsPlace()
+        {
+            string ends = Path.Combine(Path.GetTempPath(), "tracepeer" + Guid.NewGuid().ToString("N"));
+            Process socat = Process.Start(new ProcessStartInfo("socat", $"pty,raw,echo=0,link={ends}a pty,raw,echo=0,link={ends}b") { UseShellExecute = false });
+            try
+            {
+                Until(() => File.Exists(ends + "a") && File.Exists(ends + "b"));
+                using (var peer = new FileStream(ends + "b", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1))
+                {
+                    var serialInterface = new SerialInterface(ends + "a", System.IO.Ports.Parity.Even, 115200, 100);
+                    serialInterface.openComs();
+                    var trace = new TraceChannel(1000, 240, "trace", DataCategory.V);
+                    Task<PacketStatus> read = Task.Run(() => ModbusInterface.ReadModbusTrace(serialInterface, 10, trace, 1));
+                    // Two requests of 120 registers: only the second is answered, each register 7.
+                    var request = new byte[8];
+                    for (int chunk = 0; chunk < 2; chunk++)
+                        for (int n = 0; n < 8; )
+                            n += peer.Read(request, n, 8 - n);
+                    var reply = new List<byte> { 10, 4, 240 };
+                    for (int i = 0; i < 120; i++)
+                        reply.AddRange(new byte[] { 0, 7 });
+                    ushort crc = Modbus.Crc16(reply, reply.Count);
+                    reply.AddRange(new[] { (byte)crc, (byte)(crc >> 8) });
+                    peer.Write(reply.ToArray(), 0, reply.Count);
+
+                    Assert.Equal(PacketStatus.STATUS_VALID, read.Result);
+                    Assert.Equal(0, trace.data[0]);
+                    Assert.Equal(7, trace.data[120]);
+                    serialInterface.closeComs();
+                }
+            }
+            finally
+            {
+                socat.Kill();
             }
         }
     }

@@ -153,24 +153,7 @@ namespace PassiveControllerLogic.Test
                 using (var dialogs = new Dialogs())
                 using (PQConnctReplacement form = OpenWizard())
                 {
-                    PQconnectReplacementController controller = Get<PQconnectReplacementController>(form, "Controller");
-                    Get<TextBox>(form, "tbxLineNumber").Text = "2";
-                    Get<TextBox>(form, "tbxJobNumber").Text = "54321";
-                    Click(form, "btnSalesNumber");
-                    Get<TextBox>(form, "tbxSalesOrder").Text = "123456";
-                    Click(form, "btnSalesOrder");
-                    // The board may still hold an earlier serial number: wait for the one written.
-                    Until(() => Get<Button>(form, "btnPreCal").Enabled && Get<Label>(form, "lblSalesNumberPresentValue").Text == "0054321 - 02");
-                    Click(form, "btnPreCal");
-
-                    Until(() => controller.CalibrationStagesUI == Step.SelectModel);
-                    ComboBox models = Get<ComboBox>(form, "cbxModelSelect");
-                    models.SelectedIndex = models.FindStringExact(model);
-                    Until(() => Get<Button>(form, "btnModelNext").Enabled);
-                    Click(form, "btnModelNext");
-                    Until(() => controller.CalibrationStagesUI == Step.EnableOptions && Get<GroupBox>(form, "gbxEnableOptions").Enabled);
-                    Click(form, "btnOptionsMode");
-                    Until(() => Get<GroupBox>(form, "gbxVerifyAndSave").Enabled);
+                    ToVerifyAndSave(form, model);
                     Click(form, "btnExit");
                     Until(() => dialogs.Messages.Count == 2);
 
@@ -183,6 +166,57 @@ namespace PassiveControllerLogic.Test
                 }
                 Assert.Equal(new[] { 96, 4800, 1000, 1 }, Saved(ParamMap.RATED_CURRENT, ParamMap.RATED_VOLTAGE, ParamMap.I_LINE_EST_A_SCALAR, ParamMap.SYS_AUTO_CONTACTOR_CLOSE));
         });
+
+        /// <summary>A save the board never takes (the link lost at each of its three tries) is reported.</summary>
+        [Fact]
+        public void ReplacementSaveThatNeverTakesIsReported() => UiThread.Run(() =>
+        {
+                Unlock(AccessLevel.Factory_Settings);
+                using (var dialogs = new Dialogs())
+                using (PQConnctReplacement form = OpenWizard())
+                {
+                    ToVerifyAndSave(form, "HGP0075AW");
+                    data.SuspendBackgroundProcess();
+                    try
+                    {
+                        Click(form, "btnExit");
+                        for (int i = 0; i < 3; i++)
+                        {
+                            Until(() => data.ParamTable.HasParamsToWrite());
+                            data.loadDefaultTable();
+                        }
+                        Until(() => dialogs.Messages.Count == 2);
+                    }
+                    finally
+                    {
+                        data.ReleaseBackgroundProcess();
+                    }
+                    Assert.Equal("The changes could not be saved to the board.", dialogs.Messages[1]);
+                }
+        });
+
+        /// <summary>Serial number, sales order, model and options, up to the save.</summary>
+        void ToVerifyAndSave(PQConnctReplacement form, string model)
+        {
+            PQconnectReplacementController controller = Get<PQconnectReplacementController>(form, "Controller");
+            Get<TextBox>(form, "tbxLineNumber").Text = "2";
+            Get<TextBox>(form, "tbxJobNumber").Text = "54321";
+            Click(form, "btnSalesNumber");
+            Get<TextBox>(form, "tbxSalesOrder").Text = "123456";
+            Click(form, "btnSalesOrder");
+            // The board may still hold an earlier serial number: wait for the one written.
+            Until(() => Get<Button>(form, "btnPreCal").Enabled && Get<Label>(form, "lblSalesNumberPresentValue").Text == "0054321 - 02");
+            Click(form, "btnPreCal");
+
+            Until(() => controller.CalibrationStagesUI == Step.SelectModel);
+            ComboBox models = Get<ComboBox>(form, "cbxModelSelect");
+            models.SelectedIndex = models.FindStringExact(model);
+            Until(() => Get<Button>(form, "btnModelNext").Enabled);
+            Click(form, "btnModelNext");
+            Until(() => controller.CalibrationStagesUI == Step.EnableOptions && Get<GroupBox>(form, "gbxEnableOptions").Enabled);
+            Click(form, "btnOptionsMode");
+            Until(() => Get<GroupBox>(form, "gbxVerifyAndSave").Enabled);
+        }
 
         [Fact]
         public void EmptySalesOrderIsLoggedAndTheWizardWaits() => UiThread.Run(() =>

@@ -109,10 +109,20 @@ namespace PassiveControllerLogic.Test
                 // A node's part number that is no drawing number is looked up in the BOM for its assembly drawing.
                 var (status, files) = await DrawingSearch.SearchForDrawingAsync("HGP0100AW3C1000", false);
                 Assert.Equal(DrawingSearch.SearchStatus.Successfull, status);
+                Assert.True(DrawingSearch.IsAnOldVersion(@"Drawings\old\23456-01.pdf"));
+                Assert.False(DrawingSearch.IsAnOldVersion(@"Drawings\Filter Holder\23456-01.pdf"));
                 using (var search = new FilterPartSearch())
                 {
                     await search.LoadSharedPdf(Assert.Single(files));
                     Assert.EndsWith("23456-01.pdf", search.pdfDocument.FileName);
+                    // A part with no drawing next: the earlier drawing is no longer shown.
+                    using (var close = new Timer { Interval = 100 })
+                    {
+                        close.Tick += delegate { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.Close(); };
+                        close.Start();
+                        search.UnloadPdf();
+                    }
+                    Assert.Null(search.pdfDocument);
                 }
 
                 BomDatabaseReader.BomReadResult unknown = await BomDatabaseReader.TryReadBomWithFiltersAsync("HGP9999XX");

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using PicoScope;
 using Xunit;
 
@@ -41,6 +42,7 @@ namespace PassiveControllerLogic.Test
         {
             var data = new ScopeData();
             data.SetupBuffers(3);
+            Assert.Equal(0, data.GetMaxChannelData(0));
             var phases = Enumerable.Range(0, 3).Select(ph => Phase(rms[ph], ph, 200, 1000)).ToArray();
             for (int i = 0; i < 1000; i++)
             {
@@ -93,6 +95,9 @@ namespace PassiveControllerLogic.Test
             capture.StartCapture();
             capture.Cleanup();
             repo.CloseConnectedPico();
+            // A closed unit ends the timebase search with the driver's error.
+            Assert.True(Task.Run(() => repo.SetConnectedPicoTimeBase()).Wait(5000));
+            Assert.NotEqual(PicoScope4000Library.Imports.OK, repo.ConnectedScope.currentStatus);
 
             Assert.Equal(0, capture.scopeOverflow);
             // The simulated inputs are 4.8 V rms; BlockModeSampling scales volts by 100.

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using Hex_Flash_Utility;
 using PassiveControllerData;
 using PassiveControllerEntities;
@@ -137,6 +138,33 @@ namespace PassiveControllerLogic.Test
             device.AssertProgrammed(9);
             Assert.Equal("CT", device.Revision());
         }
+
+        /// <summary>A device that does not answer (another slave id) ends the device-info read in its error.</summary>
+        [Fact]
+        public void DeviceInfoOfAnUnansweringDeviceEndsInItsError() => UiThread.Run(() =>
+        {
+            var messages = new List<string>();
+            using (var close = new System.Windows.Forms.Timer { Interval = 100 })
+            using (var form = new FirmwareUpdate(new SerialInterface(device.Port, Parity.Even, 115200, 100), 11))
+            {
+                close.Tick += delegate
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+                    {
+                        messages.Add(box.Text);
+                        box.Close();
+                    }
+                };
+                close.Start();
+                DateTime end = DateTime.Now.AddSeconds(30);
+                while (messages.Count == 0 && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+            }
+            Assert.Equal("Device Information", Assert.Single(messages));
+        });
 
         [Fact]
         public void SinewaveSoftwareUpdateFlashesToDone()

@@ -503,16 +503,16 @@ namespace PassiveControllerInterface.Calibrations.Unit.Elements
         }
 
         /// <summary>
-        /// Flags any path that contains lowercase old anywhere, including in folder names; OLD in
-        /// capitals does not match. Null or empty paths are never treated as old.
+        /// Flags any path that holds lowercase old as a word of its own, including in folder
+        /// names; OLD in capitals and words such as holder do not match. Null or empty paths are
+        /// never treated as old.
         /// </summary>
         public static bool IsAnOldVersion(string filePath)
         {
-            // regex would be an overkill here
             bool isAnOldVersion = false;
             if (!string.IsNullOrEmpty(filePath))
             {
-                if (filePath.Contains("old"))
+                if (System.Text.RegularExpressions.Regex.IsMatch(filePath, "(?<![A-Za-z])old(?![A-Za-z])"))
                 {
                     isAnOldVersion = true;
                 }

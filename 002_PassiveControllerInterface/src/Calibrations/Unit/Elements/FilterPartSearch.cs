@@ -205,13 +205,15 @@ namespace PassiveControllerInterface.Calibrations.Unit.Elements
         }
 
         /// <summary>
-        /// Only shows a message and resets the path text. It leaves pdfDocument and the renderer as
-        /// they are, so the previous preview stays on screen.
+        /// Shows a message, resets the path text and releases the previous preview.
         /// </summary>
         public void UnloadPdf()
         {
             MessageBox.Show("PDF not found....");
             tbxFilePath.Text = "No PDF loaded";
+            pdfDocument?.Dispose();
+            pdfDocument = null;
+            pdfRenderer.Visible = false;
         }
 
         public async Task LoadSharedPdf(string networkPath)
