@@ -380,7 +380,7 @@ namespace PassiveControllerLogic.Test
         /// Answers the modal dialogs the windows open, as the user would: each message box is read
         /// and closed, the password dialog gets Password and Mono's open-file dialog gets File.
         /// </summary>
-        sealed class Dialogs : IDisposable
+        internal sealed class Dialogs : IDisposable
         {
             readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             public readonly List<string> Messages = new List<string>();

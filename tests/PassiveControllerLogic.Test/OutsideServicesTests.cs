@@ -116,12 +116,8 @@ namespace PassiveControllerLogic.Test
                     await search.LoadSharedPdf(Assert.Single(files));
                     Assert.EndsWith("23456-01.pdf", search.pdfDocument.FileName);
                     // A part with no drawing next: the earlier drawing is no longer shown.
-                    using (var close = new Timer { Interval = 100 })
-                    {
-                        close.Tick += delegate { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.Close(); };
-                        close.Start();
+                    using (new KitAndReplacementTests.Dialogs())
                         search.UnloadPdf();
-                    }
                     Assert.Null(search.pdfDocument);
                 }
 

@@ -143,27 +143,17 @@ namespace PassiveControllerLogic.Test
         [Fact]
         public void DeviceInfoOfAnUnansweringDeviceEndsInItsError() => UiThread.Run(() =>
         {
-            var messages = new List<string>();
-            using (var close = new System.Windows.Forms.Timer { Interval = 100 })
+            using (var dialogs = new KitAndReplacementTests.Dialogs())
             using (var form = new FirmwareUpdate(new SerialInterface(device.Port, Parity.Even, 115200, 100), 11))
             {
-                close.Tick += delegate
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
-                    {
-                        messages.Add(box.Text);
-                        box.Close();
-                    }
-                };
-                close.Start();
                 DateTime end = DateTime.Now.AddSeconds(30);
-                while (messages.Count == 0 && DateTime.Now < end)
+                while (dialogs.Messages.Count == 0 && DateTime.Now < end)
                 {
                     Application.DoEvents();
                     Thread.Sleep(10);
                 }
+                Assert.Equal("Unable to read device information.", Assert.Single(dialogs.Messages));
             }
-            Assert.Equal("Device Information", Assert.Single(messages));
         });
 
         [Fact]
